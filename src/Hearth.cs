@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Pickup that, when the player touches it, spawns an attack at the current Enemy and then removes
+/// itself.
+/// </summary>
+public class Hearth : MonoBehaviour
+{
+    public GameObject attack;
+    GameObject enemy;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        enemy = GameObject.FindGameObjectWithTag("Enemy");
+    }
+    public void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.tag == "Player")
+        {
+            // Throws if no Enemy existed during the last Update.
+            GameObject attackEnemy = Instantiate(attack, enemy.transform.position, Quaternion.identity);
+            Destroy(gameObject);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Counts enemies entering the room and spawns a heart on each entry.
+/// </summary>
+public class Room : MonoBehaviour
+{
+    public static Room Instance;
+
+    public int enemyNumber;
+
+    GameObject[] enemys;
+    public GameObject hearth;
+
+    public void Awake()
+    {
+        Instance = this;
+    }
+
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+
+
+    public void OnTriggerEnter2D(Collider2D collision)
+    {
+        if(collision.tag == "Enemy")
+        {
+            enemyNumber++;
+
+            enemys = GameObject.FindGameObjectsWithTag("Enemy");
+            // Reads the second entry of the array, so at least two tagged enemies must exist or
+            // this throws.
+            Instantiate(hearth, enemys[1].transform.position, Quaternion.identity);
+
+        }
+    }
+}

@@ -1,0 +1,123 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+
+//weapons seller region
+public class WeaponsSeller : MonoBehaviour
+{
+    // avaible weapons
+    public Sprite gun1;
+    public Sprite gun2;
+    public Sprite sword1;
+    public Sprite sword2;
+    public Sprite clima1;
+    public Sprite clima2;
+    public Sprite noWeapond;
+
+    //UI
+    public Image img1;
+    public Image img2;
+    public int moneyRequired;
+    public GameObject panel;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        //if not civilian style, replace image buy
+        if(PlayerStats.Instance.estiloDePelea != 1 || PlayerStats.Instance.estiloDePelea != 3 || PlayerStats.Instance.estiloDePelea != 5)
+        {
+            img1.sprite = noWeapond;
+            img2.sprite = noWeapond;
+        }
+
+        //if is other fight style, replace image buy
+        if(PlayerStats.Instance.estiloDePelea == 1)
+        {
+            img1.sprite = sword1;
+            img2.sprite = sword2;
+        }
+        if (PlayerStats.Instance.estiloDePelea == 3)
+        {
+            img1.sprite = gun1;
+            img2.sprite = gun2;
+        }
+
+        if (PlayerStats.Instance.estiloDePelea == 5)
+        {
+            img1.sprite = clima1;
+            img2.sprite = clima2;
+        }
+    }
+
+    /// <summary>
+    /// Money is subtracted with no balance check or style check, so it can go negative and is
+    /// charged even when no sprite changes.
+    /// </summary>
+    public void WapondSellerOne()
+    {
+        //buy weapon selected in panel
+        PlayerStats.Instance.money = PlayerStats.Instance.money - moneyRequired;
+
+        //replace final weapon sprite
+        if(PlayerStats.Instance.estiloDePelea == 1)
+        {
+            PlayerGunAndSword.instance.spr.sprite = sword1;
+        }
+
+        if (PlayerStats.Instance.estiloDePelea == 3)
+        {
+            PlayerGunAndSword.instance.spr.sprite = gun1;
+        }
+
+        if (PlayerStats.Instance.estiloDePelea == 5)
+        {
+            PlayerGunAndSword.instance.spr.sprite = clima1;
+        }
+
+    }
+
+    /// <summary>
+    /// Same as the first offer, but equips the second sprite of the current style.
+    /// </summary>
+    public void WapondSellerTwo()
+    {
+        PlayerStats.Instance.money = PlayerStats.Instance.money - moneyRequired;
+
+        if (PlayerStats.Instance.estiloDePelea == 1)
+        {
+            PlayerGunAndSword.instance.spr.sprite = sword2;
+        }
+
+        if (PlayerStats.Instance.estiloDePelea == 3)
+        {
+            PlayerGunAndSword.instance.spr.sprite = gun2;
+        }
+
+        if (PlayerStats.Instance.estiloDePelea == 5)
+        {
+            PlayerGunAndSword.instance.spr.sprite = clima2;
+        }
+    }
+
+    public void Close()
+    {
+        panel.SetActive(false);
+    }
+
+    /// <summary>
+    /// The panel only opens, it is never closed here; Close must be wired to a UI button.
+    /// </summary>
+    public void OnTriggerStay2D(Collider2D collision)
+    {
+        if (collision.tag == "Player" && Input.GetKeyDown(KeyCode.E))
+        {
+            panel.SetActive(true);
+        }
+    }
+}
