@@ -90,9 +90,10 @@ public class FaccionManager : MonoBehaviour
         {
             PlayerStats.Instance.faccion = 0;
             faccionAsigned = true;
-            // Male pirate sets only head and torso; the arms keep their current sprites.
             PlayerStats.Instance.head = Malepiratehead;
             PlayerStats.Instance.torso = MalepirateBody;
+            PlayerStats.Instance.lArm1 = MalepirateArm1;
+            PlayerStats.Instance.rArm1 = MalepirateArm1;
             faccinSelected = true;
             PlayerStats.Instance.Aparence();
         }

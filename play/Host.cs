@@ -1,0 +1,63 @@
+// The host's part: keys held for frames, clicks (a UI button or an animation event calling a
+// script's public method) and the status line read off the game's objects.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class Host
+{
+    /// <summary>Holds the keys ("S+Right") for that many frames, then releases them.</summary>
+    public static void Keys(string keys, int frames = 1)
+    {
+        KeyCode[] codes = keys.Split('+').Select(Key).ToArray();
+        foreach (KeyCode k in codes) Input.Press(k);
+        Engine.Step(frames);
+        foreach (KeyCode k in codes) Input.Release(k);
+    }
+
+    static KeyCode Key(string name) =>
+        Enum.TryParse(name + "Arrow", true, out KeyCode arrow) ? arrow : Enum.Parse<KeyCode>(name, true);
+
+    /// <summary>The first live behaviour of that class.</summary>
+    public static MonoBehaviour Live(string type) =>
+        Engine.Live().SelectMany(g => g.GetComponents<MonoBehaviour>()).FirstOrDefault(b => b.GetType().Name == type);
+
+    /// <summary>Calls "Class.Method" with its arguments on the live behaviour of that class.</summary>
+    public static void Click(string target, params string[] args)
+    {
+        string[] parts = target.Split('.');
+        MonoBehaviour b = Live(parts[0]) ?? throw new ArgumentException($"no live {parts[0]}");
+        MethodInfo m = b.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
+            .First(x => x.Name == parts[1] && x.GetParameters().Count(p => !p.IsOptional) <= args.Length);
+        object[] values = m.GetParameters().Select((p, i) => i < args.Length
+            ? Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture) : p.DefaultValue).ToArray();
+        m.Invoke(b, values);
+    }
+
+    /// <summary>Runs one typed command: keys [frames], "click Class.Method [arg]" (then one frame) or "wait N".</summary>
+    public static void Run(string line)
+    {
+        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return;
+        if (words[0] == "click")
+        {
+            Click(words[1], words.Skip(2).ToArray());
+            Engine.Step();
+        }
+        else if (words[0] == "wait") Engine.Step(int.Parse(words[1]));
+        else Keys(words[0], words.Length > 1 ? int.Parse(words[1]) : 1);
+    }
+
+    public static string Status()
+    {
+        PlayerStats p = PlayerStats.Instance;
+        string player = p == null ? "no player" : string.Format(CultureInfo.InvariantCulture,
+            "pos {0} vel {13} LP {1}/{2} st {3}/{4} ATK {5} DEF {6} doriki {7} money {8} bounty {9} faccion {10} estilo {11} akumaNoMi {12}",
+            p.transform.position, p.LP, p.TotalLP, p.stamina, p.totalStamina, p.ATK, p.DEF, p.doriki, p.money, p.bounty,
+            p.faccion, p.estiloDePelea, p.akumaNoMi, PlayerMove.Instance.rB2D.velocity);
+        return $"frame {Engine.Frame} {player} scene {SceneManager.lastLoaded ?? "-"}";
+    }
+}
