@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class Scene
+public static partial class Scene
 {
     /// <summary>An empty scene: the engine reset and the game's statics (singletons, counters) cleared.</summary>
     public static void Reset()
@@ -26,6 +26,9 @@ public static class Scene
     }
 
     public static T Add<T>(this GameObject g) where T : Component, new() => g.AddComponent<T>();
+
+    public static Component Add(this GameObject g, Type type) =>
+        (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(g, null);
 
     public static BoxCollider2D Box(this GameObject g, float width, float height, bool trigger)
     {
@@ -65,7 +68,7 @@ public static class Scene
         {
             Component own = owner.GetComponents<Component>().FirstOrDefault(c => type.IsInstanceOfType(c));
             if (own != null) return own;
-            return typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(Obj(name, parent: owner), null);
+            return Add(Obj(name, parent: owner), type);
         }
         return null;
     }
@@ -105,10 +108,11 @@ public static class Scene
         return Prefab(main);
     }
 
-    /// <summary>The first story scene: ground, a map with its start, the managers, the player prefabs, menus, HUD and camera; started with one frame.</summary>
-    public static Story Story()
+    /// <summary>The first story scene (random rolls from the seed): ground, a map with its start, the managers, the player prefabs, menus, HUD and camera; started with one frame.</summary>
+    public static Story Story(int seed = 0)
     {
         Reset();
+        UnityEngine.Random.InitState(seed);
         var s = new Story();
         Obj("Ground", "Ground", y: -1.4f).Box(100, 1, true);
 
@@ -132,6 +136,8 @@ public static class Scene
         s.vsMode = Obj("VSMode").Add<VSMode>();
         Fill(s.vsMode.gameObject);
         Obj("UnlockCharacterManager").Add<UnlockCharacterManager>();
+
+        s.offer = Offer();
 
         s.pause = Obj("PauseMenu").Add<PauseMenu>();
         s.pause.mainMenu = "MainMenu";
@@ -171,5 +177,6 @@ public class Story
     public VSMode vsMode;
     public PauseMenu pause;
     public PlayerUI ui;
+    public DevilFruit offer;
     public CameraController camera;
 }
