@@ -1,0 +1,162 @@
+using UnityEngine;
+using Xunit;
+
+public class MiniGameTests
+{
+    static int Clones(string prefix)
+    {
+        int n = 0;
+        foreach (GameObject g in Engine.Live()) if (g.name.StartsWith(prefix) && g.name.EndsWith("(Clone)")) n++;
+        return n;
+    }
+
+    [Fact]
+    public void M1_DavyBackFightOpensPlaysAndRewards()
+    {
+        Given.Player();
+        DavyBackFight davy = Scene.Davy(0);
+        Engine.Step();
+        Host.Keys("E");
+        Assert.True(davy.uiWindow.activeSelf);
+
+        Host.Click("DavyBackFight.PlayRandomMiniGame", "3");
+        Assert.False(davy.uiWindow.activeSelf);
+        Assert.Equal(1, Clones("FutbolMiniGame") + Clones("ShipRaceMiniGame") + Clones("VsBattleMiniGame"));
+
+        Host.Click("DavyBackFight.PlayerWinRandomCrewMember", "21");
+        Assert.Equal(1, Clones("CrewMember"));
+        davy.uiWindow.SetActive(true);
+        Host.Click("DavyBackFight.CloseUIWindow");
+        Assert.False(davy.uiWindow.activeSelf);
+    }
+
+    static void Touch(string tag, Vector3 at)
+    {
+        GameObject g = Scene.Obj(tag, tag);
+        g.transform.position = at;
+        g.Box(1, 1, true);
+        Engine.Step();
+        Object.Destroy(g);
+    }
+
+    [Fact]
+    public void M2_FutbolKickRightWinsEnemyLeftLoses()
+    {
+        Given.Player();
+        DavyBackFight davy = Scene.Davy(10);
+        GameObject main = GameObject.FindGameObjectWithTag("PlayerMain");
+        PlayerStats.Instance.tripulationNumber = 3;
+
+        Object.Instantiate(davy.futbolMiniGame);
+        Engine.Step();
+        Assert.Equal(new Vector3(-3, 20, 0), main.transform.position);
+        GameObject ball = GameObject.Find("Ball");
+        Touch("Enemy", ball.transform.position);
+        Engine.Step(10);
+        Assert.True(ball.transform.position.x < 0);
+        Touch("PlayerAtk", ball.transform.position);
+        Engine.Step(150);
+        Assert.Equal(1, Clones("CrewMember"));
+        Assert.Equal(new Vector3(10, 0, 0), main.transform.position);
+        Assert.Null(GameObject.Find("Ball"));
+
+        Object.Instantiate(davy.futbolMiniGame);
+        Engine.Step();
+        Touch("EnemyATK", GameObject.Find("Ball").transform.position);
+        Engine.Step(150);
+        Assert.Equal(2, PlayerStats.Instance.tripulationNumber);
+        Assert.Equal(1, Clones("CrewMember"));
+        Assert.Null(GameObject.Find("Ball"));
+    }
+
+    [Fact]
+    public void M3_ShipRaceSpeedLanesAndFinish()
+    {
+        Given.Player();
+        DavyBackFight davy = Scene.Davy(10);
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        PlayerStats.Instance.tripulationNumber = 3;
+
+        Object.Instantiate(davy.raceMinigame);
+        Engine.Step();
+        Assert.Equal("GameController", player.tag);
+        var race = GameObject.Find("RaceShip").GetComponent<ShipRaceMiniGame>();
+        Host.Keys("W");
+        Host.Keys("Up");
+        Assert.Equal(0.015f, race.speed, 4);
+        Assert.Equal(40.2f, race.transform.position.y, 3);
+        Touch("Enemy", race.transform.position);
+        Assert.Equal(-0.385f, race.speed, 4);
+
+        race.speed = 6;
+        Engine.Step(120);
+        Assert.Equal(1, Clones("CrewMember"));
+        Assert.Equal("Player", player.tag);
+        Assert.Null(GameObject.Find("RaceShip"));
+
+        Object.Instantiate(davy.raceMinigame);
+        Engine.Step();
+        GameObject.Find("Rival").transform.position = new Vector3(11, 41, 0);
+        Engine.Step();
+        Assert.Equal(2, PlayerStats.Instance.tripulationNumber);
+        Assert.Equal("Player", player.tag);
+        Assert.Null(GameObject.Find("RaceShip"));
+    }
+
+    [Fact]
+    public void M4_BattleWonAtBossZeroLostBackAtMapStart()
+    {
+        Story s = Given.Player();
+        DavyBackFight davy = Scene.Davy(10);
+        GameObject main = GameObject.FindGameObjectWithTag("PlayerMain");
+        PlayerStats.Instance.tripulationNumber = 3;
+
+        Object.Instantiate(davy.battleMiniGame);
+        Engine.Step();
+        Assert.Equal(new Vector3(0, 60, 0), main.transform.position);
+        BossAnimator.instance.LP = 0;
+        Engine.Step();
+        Assert.Equal(1, Clones("CrewMember"));
+        Assert.Equal(new Vector3(10, 0, 0), main.transform.position);
+        Assert.Null(GameObject.Find("VsBattleMiniGame(Clone)"));
+
+        Object.Instantiate(davy.battleMiniGame);
+        Engine.Step();
+        main.transform.position = s.map.startPosition.position;
+        Engine.Step();
+        Assert.Equal(2, PlayerStats.Instance.tripulationNumber);
+        Assert.Null(GameObject.Find("VsBattleMiniGame(Clone)"));
+    }
+
+    [Fact]
+    public void M5_VersusSelectsUpToTheUnlockCountAndStarts()
+    {
+        Story s = Scene.Story();
+        Scene.Versus(s);
+        ButtonManager first = Scene.CharacterButton(1), last = Scene.CharacterButton(2);
+        Host.Run("click UnlockCharacterManager.AddCharacter");
+        Engine.Step();
+        Assert.Same(first.unlockedSPR, first.image.sprite);
+        Assert.Same(last.lockedSPR, last.image.sprite);
+
+        Host.Click("VSMode.SelectPlayer", "2");
+        Host.Click("VSMode.StartBattle");
+        Assert.False(s.vsMode.selectPlayer);
+        Assert.Null(GameObject.FindGameObjectWithTag("PlayerMain"));
+
+        Host.Click("VSMode.SelectPlayer", "1");
+        Host.Click("VSMode.SelectEnemy", "1");
+        Host.Click("VSMode.SelectMap", "0");
+        Assert.Equal(Vector3.zero, GameObject.Find("VersusMap(Clone)").transform.position);
+        Time.timeScale = 0;
+        Host.Click("VSMode.StartBattle");
+
+        Assert.Equal("FemalePlayer(Clone)", GameObject.FindGameObjectWithTag("PlayerMain").name);
+        Assert.Equal(new Vector3(2, 0, 0), GameObject.FindGameObjectWithTag("PlayerMain").transform.position);
+        Assert.Equal(new Vector3(8, 0, 0), GameObject.Find("Rival2(Clone)").transform.position);
+        Assert.False(s.vsMode.menuSelector.activeSelf);
+        Assert.True(s.vsMode.UI.activeSelf);
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(s.gender.playerSelected);
+    }
+}
