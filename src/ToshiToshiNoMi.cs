@@ -102,6 +102,7 @@ public class ToshiToshiNoMi : MonoBehaviour
 
         if(Input.GetKeyDown(KeyCode.DownArrow) && Input.GetKey(KeyCode.Q) && PlayerAnimator.instance.grounded)
         {
+            active = true;
             // genero 0 spawns the male form and 1 the female; movement is deactivated even if
             // genero matches neither.
             if(PlayerStats.Instance.genero == 0)
@@ -175,8 +176,8 @@ public class ToshiToshiNoMi : MonoBehaviour
     }
 
     /// <summary>
-    /// Nothing in this script sets active to true, so this runs only if another script sets it. On
-    /// timeout it restores ATK, speed 5 and hides the attack circle.
+    /// Runs while active, which Kiddictation sets. On timeout it restores the looks, ATK, speed 5
+    /// and hides the attack circle.
     /// </summary>
     public void PowerDuration()
     {

@@ -25,6 +25,7 @@ public class ZoanLimit : MonoBehaviour
 
     public void Awake()
     {
+        instance = this;
     }
 
     private void Start()
