@@ -213,7 +213,7 @@ public class HelperAnimator : MonoBehaviour
         }
         // A logia user takes no damage from attacks without haki and only plays the Logia
         // animation.
-        if (collision.tag == "EnemyAtk" && logiaUser == true)
+        if (collision.tag == "EnemyATK" && logiaUser == true)
         {
             if (BossProyectil.Instance.hasHaki == false)
             {
@@ -224,7 +224,7 @@ public class HelperAnimator : MonoBehaviour
                 ReceiveDamage();
             }
         }
-        else if (collision.tag == "EnemyAtk" && logiaUser == false)
+        else if (collision.tag == "EnemyATK" && logiaUser == false)
         {
             ReceiveDamage();
         }
@@ -236,7 +236,7 @@ public class HelperAnimator : MonoBehaviour
     }
     public void OnTriggerStay2D(Collider2D collision)
     {
-        if (collision.tag == "EnemyAtk" && logiaUser == true)
+        if (collision.tag == "EnemyATK" && logiaUser == true)
         {
             if (BossProyectil.Instance.hasHaki == false)
             {
@@ -251,7 +251,7 @@ public class HelperAnimator : MonoBehaviour
     }
     public void OnTriggerExit2D(Collider2D collision)
     {
-        if (collision.tag == "EnemyAtk" && logiaUser == true)
+        if (collision.tag == "EnemyATK" && logiaUser == true)
         {
             if (BossProyectil.Instance.hasHaki == false)
             {

@@ -208,7 +208,7 @@ public class HelperMove : MonoBehaviour
             speed = regularSpeed;
             touchPlayer = true;
         }
-        if (collision.tag == "EnemyAtk" && logiaUser == true)
+        if (collision.tag == "EnemyATK" && logiaUser == true)
         {
 
             // A logia user dodges an attack without haki by teleporting beside the enemy, and is
@@ -224,7 +224,7 @@ public class HelperMove : MonoBehaviour
                 speed = 0;
             }
         }
-        else if (collision.tag == "EnemyAtk" && logiaUser == false)
+        else if (collision.tag == "EnemyATK" && logiaUser == false)
         {
             speed = 0;
         }
@@ -237,7 +237,7 @@ public class HelperMove : MonoBehaviour
             touchPlayer = false;
         }
         // Leaving any enemy attack restores regular speed, even after several overlapping hits.
-        if (collision.tag == "EnemyAtk")
+        if (collision.tag == "EnemyATK")
         {
             speed = regularSpeed;
         }
