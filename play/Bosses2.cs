@@ -99,6 +99,17 @@ public static partial class Scene
         return change;
     }
 
+    /// <summary>A boss named as one of ChangeEnemy's IDs 7-8 ("Tashigui"): a BossAnimator with that ATK.</summary>
+    public static BossAnimator TashiguiBoss(float atk, float x = 8, float y = 0)
+    {
+        GameObject boss = BossBody2("Tashigui", x, y);
+        BossAnimator anim = boss.Add<BossAnimator>();
+        anim.ATK = atk;
+        anim.LP = anim.maxLP = 100;
+        Fill(boss);
+        return anim;
+    }
+
     /// <summary>An ActiveBoss trigger box at x that wakes the given (inactive) boss.</summary>
     public static ActiveBoss BossGate(GameObject boss, float x, float y = 0)
     {

@@ -166,6 +166,20 @@ public class BossTests2
     }
 
     [Fact]
+    public void B13_TashiguiIsSwappedOnlyWhenThePlayerOutHitsIt()
+    {
+        foreach (var (atk, swapped) in new[] { (50f, false), (5f, true) })
+        {
+            Given.Player();
+            BossAnimator tashigui = Scene.TashiguiBoss(atk);
+            Scene.BossSwap();
+            Engine.Step();
+            Assert.Equal(!swapped, tashigui.gameObject.activeSelf);
+            Assert.Equal(swapped, GameObject.Find("Form8(Clone)") != null);
+        }
+    }
+
+    [Fact]
     public void B14_EnteringWakesTheBossOnce()
     {
         Given.Player();
