@@ -69,6 +69,10 @@ public class DokuDokuNoMi : MonoBehaviour
         {
             VenomDemmon();
         }
+        if (active)
+        {
+            PowerDuration();
+        }
 
         // A second fruit removes this one; tiempoMax is cleared first.
         if (PlayerStats.Instance.akumaNoMi >= 2)

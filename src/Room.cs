@@ -35,9 +35,7 @@ public class Room : MonoBehaviour
             enemyNumber++;
 
             enemys = GameObject.FindGameObjectsWithTag("Enemy");
-            // Reads the second entry of the array, so at least two tagged enemies must exist or
-            // this throws.
-            Instantiate(hearth, enemys[1].transform.position, Quaternion.identity);
+            Instantiate(hearth, enemys[0].transform.position, Quaternion.identity);
 
         }
     }
