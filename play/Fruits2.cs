@@ -1,5 +1,5 @@
 // The host's part: wiring of the fruit prefabs 13-24 beyond blanks (timed forms' inspector values,
-// the beast forms, OpeOpe's room with its heart).
+// the beast forms of Scene.ZoanForm, OpeOpe's room with its heart).
 using UnityEngine;
 
 public static partial class Scene
@@ -10,7 +10,7 @@ public static partial class Scene
         {
             case RyouRyouNoMi ryou:
                 ryou.powerUp = 10;
-                ryou.zoanForm = Beast("AlosaurioForm");
+                ryou.zoanForm = ZoanForm("AlosaurioForm", powerUp: 10);
                 fruit.Box(1, 2, true); // the body a RumbleBall touches
                 break;
             case OpeOpeNoMi ope:
@@ -18,29 +18,15 @@ public static partial class Scene
                 break;
             case DokuDokuNoMi doku:
                 doku.tiempoMax = 10;
-                doku.venomDemon = Beast("VenomDemon");
+                doku.venomDemon = ZoanForm("VenomDemon", powerUp: 10);
                 break;
             case WaraWaraNoMi wara:
-                wara.strawTransformation = Beast("StrawForm");
+                wara.strawTransformation = ZoanForm("StrawForm", powerUp: 10);
                 break;
             case HanaHanaNoMi hana:
                 hana.powerUp = 10;
                 break;
         }
-    }
-
-    /// <summary>A beast form prefab: ZoanLimit (10 s) spawning the body, tagged Player, that ZoanFormMove drives.</summary>
-    static GameObject Beast(string name)
-    {
-        GameObject body = Obj(name + "Body", "Player");
-        body.Add<Rigidbody2D>().freezeRotation = true;
-        body.Box(1, 2, false);
-        body.Add<SpriteRenderer>();
-        body.Add<ZoanFormMove>().speed = 5;
-        ZoanLimit limit = Obj(name).Add<ZoanLimit>();
-        limit.fenixForm = Prefab(body);
-        limit.powerUp = 10;
-        return Prefab(limit.gameObject);
     }
 
     /// <summary>OpeOpe's room: a trigger area that puts a heart at an enemy entering it; the heart, touched by the player, spawns its attack at the enemy.</summary>

@@ -53,12 +53,6 @@ public static partial class Scene
             case Uo_Uo_No_Mi_ModelSeiryu uo when uo.zoanForm == null:
                 uo.zoanForm = ZoanForm("Seiryu", fly: true, canShoot: true);
                 break;
-            case RyouRyouNoMi ryou when ryou.zoanForm == null:
-                ryou.zoanForm = ZoanForm("Allosaurus");
-                break;
-            case DokuDokuNoMi doku when doku.venomDemon == null:
-                doku.venomDemon = ZoanForm("VenomDemon");
-                break;
         }
     }
 }
