@@ -38,6 +38,7 @@ public class AokijiAnimator : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        img.fillAmount = LP / maxLP;
         Cronometro();
 
         if (moves == 0 && grounded == true)

@@ -289,9 +289,9 @@ public class BossAnimator : MonoBehaviour
                 if (PlayerStats.Instance.haki == false)
                 {
                     anim.SetBool("Logia", true);
-                    // Freezes the boss movement through the AkainuMoves singleton while hits pass
+                    // Freezes this boss's movement through the BossMove singleton while hits pass
                     // through.
-                    AkainuMoves.Instance.speed = 0;
+                    BossMove.instance.speed = 0;
                 }
                 else if (PlayerStats.Instance.haki == true)
                 {
@@ -322,7 +322,7 @@ public class BossAnimator : MonoBehaviour
                 if (PlayerStats.Instance.haki == false || PlayerStats.Instance.logiaAkumaNoMi == false)
                 {
                     anim.SetBool("Logia", true);
-                    AkainuMoves.Instance.speed = 0;
+                    BossMove.instance.speed = 0;
                 }
             }
         }
@@ -345,7 +345,7 @@ public class BossAnimator : MonoBehaviour
                     anim.SetBool("Logia", false);
                     anim.SetBool("guard", false);
                     // Restores a fixed speed of 2, not a stored value.
-                    AkainuMoves.Instance.speed = 2;
+                    BossMove.instance.speed = 2;
                 }
             }
         }

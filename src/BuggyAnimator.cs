@@ -24,6 +24,7 @@ public class BuggyAnimator : MonoBehaviour
 
     public void Awake()
     {
+        Instance = this;
     }
 
     // Start is called before the first frame update

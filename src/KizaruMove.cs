@@ -35,8 +35,8 @@ public class KizaruMove : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // With move 0, speed is reset to 4.5 every frame, overriding MoveStop and attack stops
-        // made outside Update.
+        // Copies the animator's move so idle restores chase speed 4.5.
+        move = KizaruAnim.Instance.moves;
         if(move == 0)
         {
             speed = 4.5f;

@@ -1,0 +1,158 @@
+// The host's part: bosses, part 1, as their scenes hold them. A boss is one body (tagged Enemy,
+// Rigidbody2D, trigger box, Animator, sprite) holding its animator and move scripts, an Enemy for
+// the shared direction and an LP bar; its attacks are prefabs.
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scene
+{
+    /// <summary>
+    /// A boss body with both scripts: Transform fields point at the body, a GameObject field named
+    /// itself at the body and the others at attack prefabs named after the field, Transform arrays
+    /// get two points 3 units either side, Image fields an LP bar child; the rest is filled.
+    /// </summary>
+    public static GameObject Boss<TAnim, TMove>(string name, float x = 3, float y = 0)
+        where TAnim : MonoBehaviour, new() where TMove : MonoBehaviour, new()
+    {
+        GameObject boss = Obj(name, "Enemy", x: x, y: y);
+        boss.Add<Rigidbody2D>().freezeRotation = true;
+        boss.Box(1, 2, true);
+        boss.Add<Animator>();
+        boss.Add<SpriteRenderer>();
+        foreach (MonoBehaviour script in new MonoBehaviour[] { boss.Add<TAnim>(), boss.Add<TMove>() })
+            foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                if (f.FieldType == typeof(Transform)) f.SetValue(script, boss.transform);
+                else if (f.FieldType == typeof(GameObject)) f.SetValue(script, f.Name == "itself" ? boss : BossAttack(f.Name));
+                else if (f.FieldType == typeof(Transform[])) f.SetValue(script, new[] { Obj(f.Name + "0", x: x - 3, y: y).transform, Obj(f.Name + "1", x: x + 3, y: y).transform });
+                else if (f.FieldType == typeof(Image)) f.SetValue(script, Obj("LPBar", parent: boss).Add<Image>());
+            }
+        boss.Add<Enemy>();
+        return Fill(boss);
+    }
+
+    /// <summary>An attack prefab a boss spawns: tagged EnemyATK, a trigger box and a BossProyectil.</summary>
+    public static GameObject BossAttack(string name, float damage = 10, float speed = 0)
+    {
+        GameObject g = Obj(name, "EnemyATK");
+        g.Box(1, 1, true);
+        g.Add<SpriteRenderer>();
+        BossProyectil shot = g.Add<BossProyectil>();
+        shot.damage = damage;
+        shot.speed = speed;
+        return Prefab(g);
+    }
+
+    /// <summary>B1: the generic logia boss (BossAnimator + BossMove).</summary>
+    public static GameObject BossGeneric(float x = 3)
+    {
+        GameObject g = Boss<BossAnimator, BossMove>("Boss", x);
+        BossAnimator a = g.GetComponent<BossAnimator>();
+        a.LP = a.maxLP = 200;
+        a.ATK = 15;
+        a.DEF = 2;
+        a.tiempoLimite = 1;
+        a.logiaUser = true;
+        a.doriki = 500;
+        a.money = 20000;
+        a.bounty = 3000000;
+        BossMove m = g.GetComponent<BossMove>();
+        m.logiaUser = true;
+        m.speed = m.regularSpeed = 2;
+        m.maxSpeed = 6;
+        m.regularSize = 1;
+        m.bigSize = 2;
+        return g;
+    }
+
+    /// <summary>B2: Akainu (AkainuAnimator + AkainuMoves).</summary>
+    public static GameObject BossAkainu(float x = 3)
+    {
+        GameObject g = Boss<AkainuAnimator, AkainuMoves>("Akainu", x);
+        AkainuAnimator a = g.GetComponent<AkainuAnimator>();
+        a.LP = a.maxLP = 300;
+        a.ATK = 25;
+        a.DEF = 4;
+        a.tiempoLimite = 1;
+        return g;
+    }
+
+    /// <summary>B3: Aokiji (AokijiAnimator + AokijiMoves).</summary>
+    public static GameObject BossAokiji(float x = 3)
+    {
+        GameObject g = Boss<AokijiAnimator, AokijiMoves>("Aokiji", x);
+        AokijiAnimator a = g.GetComponent<AokijiAnimator>();
+        a.LP = a.maxLP = 300;
+        a.ATK = 22;
+        a.DEF = 4;
+        a.tiempoLimite = 1;
+        g.GetComponent<AokijiMoves>().speed = 4;
+        return g;
+    }
+
+    /// <summary>B4: Kizaru (KizaruAnim + KizaruMove).</summary>
+    public static GameObject BossKizaru(float x = 3)
+    {
+        GameObject g = Boss<KizaruAnim, KizaruMove>("Kizaru", x);
+        KizaruAnim a = g.GetComponent<KizaruAnim>();
+        a.LP = a.maxLP = 300;
+        a.ATK = 20;
+        a.DEF = 4;
+        a.tiempoLimite = 1;
+        return g;
+    }
+
+    /// <summary>B5: Smoker (SmokerAnim + SmokerMovement).</summary>
+    public static GameObject BossSmoker(float x = 3)
+    {
+        GameObject g = Boss<SmokerAnim, SmokerMovement>("Smoker", x);
+        SmokerAnim a = g.GetComponent<SmokerAnim>();
+        a.LP = a.maxLP = 120;
+        a.ATK = 12;
+        a.DEF = 3;
+        a.tiempoLimite = 1;
+        g.GetComponent<SmokerMovement>().speed = 2;
+        return g;
+    }
+
+    /// <summary>B6: Mihawk (MihawkAnimator + MihawkMoves); his bar counts 1500 LP.</summary>
+    public static GameObject BossMihawk(float x = 3)
+    {
+        GameObject g = Boss<MihawkAnimator, MihawkMoves>("Mihawk", x);
+        MihawkAnimator a = g.GetComponent<MihawkAnimator>();
+        a.LP = 1500;
+        a.ATK = 30;
+        a.DEF = 6;
+        a.tiempoMax = 1;
+        g.GetComponent<MihawkMoves>().speed = 3;
+        return g;
+    }
+
+    /// <summary>B7: Arlong (ArlongAnim + ArlongMove) with his crew prefabs.</summary>
+    public static GameObject BossArlong(float x = 3)
+    {
+        GameObject g = Boss<ArlongAnim, ArlongMove>("Arlong", x);
+        ArlongAnim a = g.GetComponent<ArlongAnim>();
+        a.LP = a.maxLP = 200;
+        a.tiempoLimite = 1;
+        ArlongMove m = g.GetComponent<ArlongMove>();
+        m.tiempoMax = 2;
+        m.chew = Prefab(Obj("Chew", "Enemy"));
+        m.hatchan = Prefab(Obj("Hatchan", "Enemy"));
+        m.kurobi = Prefab(Obj("Kurobi", "Enemy"));
+        return g;
+    }
+
+    /// <summary>B8: Buggy (BuggyAnimator + BuggyMoves); his bar counts 64 LP.</summary>
+    public static GameObject BossBuggy(float x = 3)
+    {
+        GameObject g = Boss<BuggyAnimator, BuggyMoves>("Buggy", x);
+        BuggyAnimator a = g.GetComponent<BuggyAnimator>();
+        a.LP = 64;
+        a.idlDuration = 1;
+        a.cronometro = 3;
+        g.GetComponent<BuggyMoves>().idlDuration = 1;
+        return g;
+    }
+}
