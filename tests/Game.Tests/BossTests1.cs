@@ -50,7 +50,7 @@ public class BossTests1
         BossAnimator a = g.GetComponent<BossAnimator>();
         BossMove m = g.GetComponent<BossMove>();
         PlayerStats p = PlayerStats.Instance;
-        Engine.Step(61);
+        Engine.Step(65);
         Assert.InRange(a.moves, 1, 5);
         Assert.Equal(a.moves, a.anim.GetInteger("Move"));
 
