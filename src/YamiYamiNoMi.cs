@@ -125,8 +125,7 @@ public class YamiYamiNoMi : MonoBehaviour
     {
         m_Animator = PlayerAnimator.instance.anim;
 
-        // Needs at least one absorption; since liberation also increments the count, after the
-        // first absorption it never blocks again.
+        // Needs at least one absorption, and spends it.
         if (Input.GetKeyDown(KeyCode.S) && Input.GetKey(KeyCode.C) && absortions > 0)
         {
             m_Animator.SetBool("AkumaAttack", true);
@@ -135,7 +134,7 @@ public class YamiYamiNoMi : MonoBehaviour
 
             AttackCircle.SetActive(true);
             PlayerMove.Instance.speed = 0;
-            absortions++;
+            absortions--;
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 50;
 
             GameObject yLib = Instantiate(yamiLiberation, player.transform.position, Quaternion.identity);

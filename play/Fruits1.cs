@@ -1,0 +1,43 @@
+// The host's part: inspector values and attack prefabs of fruits 1-12 that need more than blanks.
+using UnityEngine;
+
+public static partial class Scene
+{
+    static partial void WireFruits1(GameObject fruit)
+    {
+        switch (fruit.GetComponent<MonoBehaviour>())
+        {
+            case GomuGomuNoMi gomu:
+                gomu.limitGears = 3;
+                gomu.powerUp = 10;
+                break;
+            case ToriTori_Phoenix phoenix:
+                phoenix.powerUp = 10;
+                break;
+            case Uo_Uo_No_Mi_ModelSeiryu seiryu:
+                seiryu.powerUp = 10;
+                break;
+            case DoruDoruNoMi doru:
+                doru.tiempoMax = 10;
+                break;
+            case PikaPikaNoMi pika:
+                pika.shayataKagamiL = Mirror(-1);
+                pika.shayataKagamiR = Mirror(1);
+                break;
+        }
+    }
+
+    /// <summary>The YataNoKagami mirror prefab: a trigger body flying up, then ahead on that side (side -1 left, 1 right), then down.</summary>
+    public static GameObject Mirror(int side)
+    {
+        GameObject g = Obj(side < 0 ? "YataNoKagamiL" : "YataNoKagamiR");
+        YataNoKagami mirror = g.Add<YataNoKagami>();
+        mirror.rb2D = g.Add<Rigidbody2D>();
+        mirror.rb2D.gravityScale = 0;
+        mirror.boxCollider = g.Box(0.5f, 0.5f, true);
+        mirror.itself = g.transform;
+        mirror.speed = 5;
+        mirror.position = new[] { Obj("Point0", parent: g, x: side, y: 2), Obj("Point1", parent: g, x: 6 * side, y: 2), Obj("Point2", parent: g, x: 6 * side, y: -2) };
+        return Prefab(g);
+    }
+}
