@@ -27,7 +27,10 @@ public static partial class Scene
         }
     }
 
-    /// <summary>The YataNoKagami mirror prefab: a trigger body flying up, then ahead on that side (side -1 left, 1 right), then down.</summary>
+    /// <summary>
+    /// The YataNoKagami mirror prefab: a trigger body flying up ahead on that side (side -1 left, 1 right), then down ahead.
+    /// Its points are children, each left behind when it becomes the target, so the second is placed from the first.
+    /// </summary>
     public static GameObject Mirror(int side)
     {
         GameObject g = Obj(side < 0 ? "YataNoKagamiL" : "YataNoKagamiR");
@@ -37,7 +40,7 @@ public static partial class Scene
         mirror.boxCollider = g.Box(0.5f, 0.5f, true);
         mirror.itself = g.transform;
         mirror.speed = 5;
-        mirror.position = new[] { Obj("Point0", parent: g, x: side, y: 2), Obj("Point1", parent: g, x: 6 * side, y: 2), Obj("Point2", parent: g, x: 6 * side, y: -2) };
+        mirror.position = new[] { Obj("Point0", parent: g, x: 2 * side, y: 2), Obj("Point1", parent: g, x: 2 * side, y: -4) };
         return Prefab(g);
     }
 }
