@@ -71,8 +71,6 @@ public class FutbolMiniGame : MonoBehaviour
     //if ball toush, change direction
     public void OnTriggerEnter2D(Collider2D collision)
     {
-        // The tag here is "EnemyATK", a different string from the "EnemyAtk" used in
-        // RehenCountDown, and tag comparison is case-sensitive.
         if(collision.tag == "EnemyATK")
         {
             directionBall = 1;

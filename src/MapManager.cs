@@ -9,11 +9,7 @@ public class MapManager : MonoBehaviour
     public GameObject[] maps;
     public int mapID;
 
-    /// <summary>
-    /// initialPoint is private and never assigned here, so Start will throw a
-    /// NullReferenceException when a player is selected.
-    /// </summary>
-    private Transform initialPoint;
+    public Transform initialPoint;
     public void Awake()
     {
         Instance = this;

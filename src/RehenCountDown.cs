@@ -53,7 +53,7 @@ public class RehenCountDown : MonoBehaviour
             tiempo += 10;
         }
 
-        if (collision.tag == "EnemyAtk")
+        if (collision.tag == "EnemyATK")
         {
             tiempo += 10;
         }
