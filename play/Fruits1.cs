@@ -21,8 +21,8 @@ public static partial class Scene
                 doru.tiempoMax = 10;
                 break;
             case PikaPikaNoMi pika:
-                pika.shayataKagamiL = Mirror(-1);
-                pika.shayataKagamiR = Mirror(1);
+                pika.shayataKagamiL = YataMirror(-1);
+                pika.shayataKagamiR = YataMirror(1);
                 break;
         }
     }
@@ -31,7 +31,7 @@ public static partial class Scene
     /// The YataNoKagami mirror prefab: a trigger body flying up ahead on that side (side -1 left, 1 right), then down ahead.
     /// Its points are children, each left behind when it becomes the target, so the second is placed from the first.
     /// </summary>
-    public static GameObject Mirror(int side)
+    public static GameObject YataMirror(int side)
     {
         GameObject g = Obj(side < 0 ? "YataNoKagamiL" : "YataNoKagamiR");
         YataNoKagami mirror = g.Add<YataNoKagami>();
