@@ -78,6 +78,7 @@ public static partial class Scene
     {
         GameObject main = Obj(genero == 0 ? "MalePlayer" : "FemalePlayer", "PlayerMain");
         GameObject player = Obj("Player", "Player", main);
+        player.layer = PlayerLayer;
         var body = player.Add<Rigidbody2D>();
         body.freezeRotation = true;
         player.Box(1, 2, false);

@@ -1,0 +1,171 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests
+{
+    static PlayerStats P => PlayerStats.Instance;
+
+    static void MovePlayer(float x, float y = 0) => P.transform.position = new Vector3(x, y, 0);
+
+    /// <summary>The player's attack circle out for one frame (from x - 1 if given), then back in.</summary>
+    static void Strike(float? x = null)
+    {
+        if (x != null) MovePlayer(x.Value - 1);
+        P.attackCircle.SetActive(true);
+        Engine.Step();
+        P.attackCircle.SetActive(false);
+        Engine.Step();
+    }
+
+    static int Clones(string name) => Engine.Live().Count(g => g.name == name + "(Clone)");
+
+    [Fact]
+    public void E1_EnemyTakesHitsAboveItsDefFacesThePlayerAndPays()
+    {
+        Given.Player();
+        Enemy e = Scene.EnemyAt(1, LP: 50, DEF: 5, doriki: 30);
+        Engine.Step();
+        Assert.Equal(1, e.direction);
+
+        Strike();
+        Assert.Equal(45, e.LP);
+        e.DEF = 12;
+        Strike();
+        Assert.Equal(45, e.LP);
+
+        e.transform.position = new Vector3(-2, 0, 0);
+        Engine.Step();
+        Assert.Equal(2, e.direction);
+        Scene.Spawn(Scene.EnemyShot(10), 0);
+        Engine.Step();
+        Assert.Equal(80, P.LP);
+        Assert.Equal(0.4f, P.transform.position.x, 3);
+
+        Host.Run("click Enemy.Destroy");
+        Assert.Equal(30, P.doriki);
+        Assert.True(e == null);
+    }
+
+    [Fact]
+    public void E2_MinionPatrolsSeesThePlayerInFrontAttacksAndPays()
+    {
+        Given.Player();
+        Scene.Spawn(Scene.EnemyShot(8, speed: 0), 30);
+        MinionEnemy m = Scene.Minion(1, x: 6, left: 4, right: 8);
+        Transform t = m.transform;
+        MinionPatrol patrol = t.parent.GetComponent<MinionPatrol>();
+        Engine.Step(30);
+        Assert.Equal(7, t.position.x, 1);
+        Assert.Equal(1, t.localScale.x);
+        Assert.Equal(2, Enemy.instance.direction);
+        Engine.Step(40);
+        float edge = t.position.x;
+        Engine.Step(20);
+        Assert.Equal(edge, t.position.x);
+        Engine.Step(30);
+        Assert.True(t.position.x < edge);
+        Assert.Equal(-1, t.localScale.x);
+        Assert.Equal(1, Enemy.instance.direction);
+
+        MovePlayer(t.position.x + 1.5f);
+        Engine.Step();
+        Assert.False(m.animator.GetBool("PirateAtack"));
+        MovePlayer(t.position.x - 1.5f);
+        Engine.Step();
+        float x = t.position.x;
+        Engine.Step(5);
+        Assert.True(m.animator.GetBool("PirateAtack"));
+        Assert.False(patrol.enabled);
+        Assert.Equal(x, t.position.x);
+
+        MovePlayer(t.position.x);
+        Engine.Step();
+        Assert.Equal(92, P.LP);
+        Strike(t.position.x);
+        Assert.Equal(10, P.doriki);
+        Assert.Equal(5, P.bounty);
+
+        m.faccion = 2;
+        P.faccion = 1;
+        MovePlayer(t.position.x);
+        Engine.Step();
+        Strike(t.position.x);
+        Assert.Equal(92, P.LP);
+        Assert.Equal(10, P.doriki);
+        P.faccion = 0;
+        MovePlayer(t.position.x);
+        Engine.Step();
+        Assert.Equal(84, P.LP);
+    }
+
+    [Fact]
+    public void E3_RangeMinionFiresEveryTimerAndPaysWhenHurt()
+    {
+        Given.Player();
+        MinionRange m = Scene.RangeMinion(2, x: 20, timer: 1);
+        Engine.Step();
+        Assert.Equal(1, Clones("EnemyShot"));
+        Assert.True(GameObject.Find("EnemyShot(Clone)").transform.position.x < 20);
+        Engine.Step(60);
+        Assert.Equal(2, Clones("EnemyShot"));
+        Assert.True(m.animator.GetBool("ATK"));
+
+        Strike(20);
+        Assert.Equal(10, P.doriki);
+        Assert.Equal(5, P.bounty);
+        P.faccion = 1;
+        Strike(20);
+        Assert.Equal(10, P.doriki);
+    }
+
+    [Fact]
+    public void E4_BombMinionThrowsTowardThePlayerAndFallsToOneHit()
+    {
+        Given.Player();
+        MinionBomb b = Scene.BombMinion(4);
+        Engine.Step();
+        Host.Run("click MinionBomb.TrowBomb");
+        Assert.Equal(1, Enemy.instance.direction);
+        GameObject bomb = GameObject.Find("EnemyShot(Clone)");
+        Assert.Equal(new Vector3(4 - 5f / 60, 0.5f, 0), bomb.transform.position);
+        Engine.Step(40);
+        Assert.True(bomb == null);
+        Assert.Equal(1, Clones("Explosion"));
+        Assert.True(P.LP < 80);
+
+        MovePlayer(8);
+        Engine.Step();
+        Host.Run("click MinionBomb.TrowBomb");
+        Assert.Equal(2, Enemy.instance.direction);
+
+        Strike(4);
+        Assert.Equal(5, P.doriki);
+        Assert.True(b.animator.GetBool("Defeat"));
+        Host.Run("click MinionBomb.Defeated");
+        Assert.True(b == null);
+    }
+
+    [Fact]
+    public void E5_SubBossWalksItsPointsShootsAndIsDefeated()
+    {
+        Given.Player();
+        SubBossPatroll s = Scene.SubBoss(15, 1, 6, 9);
+        Engine.Step();
+        Assert.Equal(1, s.currentPoint);
+        Assert.True(s.spr.flipX);
+        Engine.Step(55);
+        Assert.Equal(0, s.currentPoint);
+        Assert.False(s.spr.flipX);
+        Assert.Equal(2, Enemy.instance.direction);
+        Assert.Equal(0, Clones("EnemyShot"));
+        Engine.Step(10);
+        Assert.Equal(1, Clones("EnemyShot"));
+
+        Strike(s.transform.position.x);
+        Assert.Equal(5, s.LP);
+        Assert.False(s.animator.GetBool("Defeat"));
+        Strike(s.transform.position.x);
+        Assert.True(s.animator.GetBool("Defeat"));
+    }
+}
