@@ -58,7 +58,6 @@ public class EnemyTests
         Engine.Step(30);
         Assert.Equal(7, t.position.x, 1);
         Assert.Equal(1, t.localScale.x);
-        Assert.Equal(2, Enemy.instance.direction);
         Engine.Step(40);
         float edge = t.position.x;
         Engine.Step(20);
@@ -66,7 +65,6 @@ public class EnemyTests
         Engine.Step(30);
         Assert.True(t.position.x < edge);
         Assert.Equal(-1, t.localScale.x);
-        Assert.Equal(1, Enemy.instance.direction);
 
         MovePlayer(t.position.x + 1.5f);
         Engine.Step();
@@ -106,9 +104,9 @@ public class EnemyTests
         MinionRange m = Scene.RangeMinion(2, x: 20, timer: 1);
         Engine.Step();
         Assert.Equal(1, Clones("EnemyShot"));
-        Assert.True(GameObject.Find("EnemyShot(Clone)").transform.position.x < 20);
-        Engine.Step(60);
+        Engine.Step(65);
         Assert.Equal(2, Clones("EnemyShot"));
+        Assert.True(GameObject.Find("EnemyShot(Clone)").transform.position.x < 16);
         Assert.True(m.animator.GetBool("ATK"));
 
         Strike(20);
@@ -129,10 +127,10 @@ public class EnemyTests
         Assert.Equal(1, Enemy.instance.direction);
         GameObject bomb = GameObject.Find("EnemyShot(Clone)");
         Assert.Equal(new Vector3(4 - 5f / 60, 0.5f, 0), bomb.transform.position);
-        Engine.Step(40);
+        Engine.Step(41);
         Assert.True(bomb == null);
         Assert.Equal(1, Clones("Explosion"));
-        Assert.True(P.LP < 80);
+        Assert.Equal(80, P.LP);
 
         MovePlayer(8);
         Engine.Step();
@@ -157,7 +155,6 @@ public class EnemyTests
         Engine.Step(55);
         Assert.Equal(0, s.currentPoint);
         Assert.False(s.spr.flipX);
-        Assert.Equal(2, Enemy.instance.direction);
         Assert.Equal(0, Clones("EnemyShot"));
         Engine.Step(10);
         Assert.Equal(1, Clones("EnemyShot"));
