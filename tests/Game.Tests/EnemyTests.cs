@@ -165,4 +165,101 @@ public class EnemyTests
         Strike(s.transform.position.x);
         Assert.True(s.animator.GetBool("Defeat"));
     }
+
+    [Fact]
+    public void E6_RichyAttacksWhileThePlayerIsNearShootsAndFalls()
+    {
+        Given.Player();
+        Richy r = Scene.RichyAt(3, LP: 15);
+        MovePlayer(3);
+        Engine.Step();
+        Assert.True(r.animator.GetBool("ATK"));
+        MovePlayer(0);
+        Engine.Step();
+        Assert.False(r.animator.GetBool("ATK"));
+
+        Host.Click("Richy.DistanceATK");
+        Assert.Equal(new Vector3(3, 0, 0), GameObject.Find("EnemyShot(Clone)").transform.position);
+        Strike(3);
+        Strike(3);
+        Assert.Equal(-5, r.LP);
+        Assert.True(r.animator.GetBool("Defeat"));
+        Host.Run("click Richy.DestroyGMObj");
+        Assert.True(r == null);
+    }
+
+    [Fact]
+    public void E7_PearlAttacksAboveLeftAndPays50AtZero()
+    {
+        Given.Player();
+        Pearl p = Scene.PearlAt(3, LP: 15);
+        Host.Run("click Pearl.Attack");
+        Assert.Equal(new Vector3(1.5f, 3, 0), GameObject.Find("PearlAttack(Clone)").transform.position);
+        Strike(3);
+        Assert.Equal(5, p.LP);
+        Assert.Equal(0, P.doriki);
+        Strike(3);
+        Assert.Equal(50, P.doriki);
+        Assert.True(p == null);
+    }
+
+    [Fact]
+    public void E8_PandamanGivesOneRewardOrAFruitOfferAndGoes()
+    {
+        var seen = new System.Collections.Generic.HashSet<string>();
+        for (int seed = 0; seen.Count < 4 && seed < 40; seed++)
+        {
+            Scene.Story(seed);
+            Host.Run("click GenderCharacter.MaleSummon");
+            Pandaman panda = Scene.PandamanAt(3);
+            Strike(3);
+            Assert.True(panda == null);
+            string reward = (P.money == 5000 ? "money" : "") + (P.doriki == 150 ? "doriki" : "") +
+                (P.bounty == 5000 ? "bounty" : "") + (Clones("DevilFruit") == 1 ? "fruit" : "");
+            Assert.Contains(reward, new[] { "money", "doriki", "bounty", "fruit" });
+            seen.Add(reward);
+        }
+        Assert.Equal(4, seen.Count);
+    }
+
+    [Fact]
+    public void E9_AvildaTeleportsUnderThePlayerStrikesAndPaysAtZero()
+    {
+        Given.Player();
+        AvildaAnimations a = Scene.Avilda(5, LP: 15, tiempoMAX: 1);
+        Engine.Step();
+        Assert.False(a.spriteRenderer.flipX);
+        MovePlayer(2);
+        Engine.Step(60);
+        Assert.Equal(new Vector3(2, 0, 0), a.transform.position);
+        Engine.Step();
+        Assert.Equal(96, P.LP);
+        Assert.True(a.GetComponent<Animator>().GetBool("ATK"));
+
+        Strike();
+        Strike();
+        Assert.True(a == null);
+        Assert.True(AvildaUno.instance == null);
+        Assert.Equal(50, P.doriki);
+        Assert.Equal(250, P.bounty);
+    }
+
+    [Fact]
+    public void E10_ObstacleShowsItsLPRevealsItsObjectAndOffensiveOnesHurt()
+    {
+        Given.Player();
+        Obstacle o = Scene.ObstacleAt(3, LP: 15, ofensive: true, ATK: 1);
+        GameObject revealed = o.obstacle;
+        Engine.Step();
+        Assert.False(revealed.activeSelf);
+        Strike(3);
+        Assert.Equal(1f / 3, o.image.fillAmount, 4);
+
+        MovePlayer(3);
+        Engine.Step(3);
+        Assert.Equal(98, P.LP);
+        Strike(3);
+        Assert.True(revealed.activeSelf);
+        Assert.True(o == null);
+    }
 }
