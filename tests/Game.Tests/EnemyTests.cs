@@ -20,6 +20,9 @@ public class EnemyTests
 
     static int Clones(string name) => Engine.Live().Count(g => g.name == name + "(Clone)");
 
+    static string[] Positions(string name) =>
+        Engine.Live().Where(g => g.name == name + "(Clone)").Select(g => g.transform.position.ToString()).ToArray();
+
     [Fact]
     public void E1_EnemyTakesHitsAboveItsDefFacesThePlayerAndPays()
     {
@@ -261,5 +264,174 @@ public class EnemyTests
         Strike(3);
         Assert.True(revealed.activeSelf);
         Assert.True(o == null);
+    }
+
+    [Fact]
+    public void E11_BossShotFliesByTheEnemyHurtsExplodesAndClashes()
+    {
+        Given.Player();
+        Scene.EnemyAt(6);
+        Engine.Step();
+        GameObject shot = Scene.Spawn(Scene.EnemyShot(10, speed: 6, explosive: true), 3);
+        Engine.Step();
+        Assert.Equal(2.9f, shot.transform.position.x, 3);
+        Assert.True(shot.GetComponent<SpriteRenderer>().flipX);
+        while (shot != null) Engine.Step();
+        Assert.Equal(80, P.LP);
+        Assert.Equal(1, Clones("Explosion"));
+        Engine.Step(40);
+
+        P.haki = true;
+        GameObject strong = Scene.Spawn(Scene.EnemyShot(20, speed: 0, haki: true), P.transform.position.x + 1);
+        Strike();
+        Assert.False(strong == null);
+        Assert.Equal(1, Clones("Explosion"));
+        GameObject weak = Scene.Spawn(Scene.EnemyShot(5, speed: 0), P.transform.position.x + 1);
+        Strike();
+        Assert.True(weak == null);
+    }
+
+    [Fact]
+    public void E11_BulletHakiClashCannonBallExplosionAndSpikes()
+    {
+        Given.Player();
+        Enemy e = Scene.EnemyAt(2);
+        Engine.Step();
+        Scene.Spawn(Scene.EnemyShot(10, speed: 0), 30);
+        GameObject bullet = Scene.Spawn(Scene.EnemyBullet(6), 3);
+        Engine.Step(30);
+        Assert.True(bullet == null);
+        Assert.Equal(90, P.LP);
+
+        MovePlayer(0);
+        e.haki = P.haki = true;
+        bullet = Scene.Spawn(Scene.EnemyBullet(0), 1);
+        Strike();
+        Assert.False(bullet == null);
+        Assert.Equal(1, Clones("HakiClash"));
+        Engine.Step(10);
+        Assert.Equal(89.5f, P.LP, 3);
+        Assert.Equal(49.5f, e.LP, 3);
+        e.ATK = 20;
+        Strike();
+        Assert.True(bullet == null);
+
+        GameObject ball = Scene.Spawn(Scene.CannonBall(6), -8);
+        Engine.Step(10);
+        Assert.Equal(-7, ball.transform.position.x, 3);
+        ball.transform.position = new Vector3(1, 0, 0);
+        Strike();
+        Assert.True(ball == null);
+
+        MovePlayer(-5);
+        float lp = P.LP;
+        Scene.Spawn(Scene.Blast(2), -5);
+        Engine.Step(4);
+        Assert.Equal(lp - 6, P.LP, 3);
+        MovePlayer(-10);
+        Engine.Step(40);
+        Assert.Equal(0, Clones("Explosion"));
+
+        GameObject spike = Scene.Spawn(Scene.Spike(5), 5, 2);
+        Engine.Step(40);
+        Assert.Equal(RigidbodyType2D.Static, spike.GetComponent<Rigidbody2D>().bodyType);
+        float y = spike.transform.position.y;
+        Engine.Step();
+        Assert.Equal(y, spike.transform.position.y);
+        MovePlayer(5);
+        Engine.Step();
+        Assert.Equal(lp - 8, P.LP, 3);
+    }
+
+    [Fact]
+    public void F37_PlayerShotFliesByFacingAndTheWeakerClashingShotGoes()
+    {
+        Given.Player();
+        Enemy e = Scene.EnemyAt(9, ATK: 20);
+        Host.Keys("Left");
+        GameObject shot = Scene.Spawn(Scene.PlayerShot(6), 2);
+        Engine.Step();
+        Assert.Equal(1.9f, shot.transform.position.x, 3);
+        Assert.True(shot.GetComponent<SpriteRenderer>().flipX);
+
+        Host.Keys("Right");
+        shot = Scene.Spawn(Scene.PlayerShot(6), 2);
+        GameObject boss = Scene.Spawn(Scene.EnemyShot(20, speed: 0), 4);
+        Engine.Step(20);
+        Assert.True(shot == null);
+        Assert.False(boss == null);
+
+        e.ATK = 5;
+        shot = Scene.Spawn(Scene.PlayerShot(6), 5);
+        GameObject bullet = Scene.Spawn(Scene.EnemyBullet(0), 6);
+        Engine.Step(20);
+        Assert.True(bullet == null);
+        Assert.True(shot.transform.position.x > 6.5f);
+    }
+
+    [Fact]
+    public void F37_ExplosiveAttacksLeaveTheirBlastWhichLastsItsTime()
+    {
+        Given.Player();
+        Scene.EnemyAt(4);
+        Engine.Step();
+        GameObject onEnemy = Scene.Spawn(Scene.ExplosiveShot(), 4);
+        GameObject onGround = Scene.Spawn(Scene.ExplosiveShot(), 8, -1);
+        Scene.Spawn(Scene.EnemyShot(10, speed: 0), 12);
+        GameObject onShot = Scene.Spawn(Scene.ExplodingAttack(), 12);
+        Engine.Step();
+        Assert.True(onEnemy == null && onGround == null && onShot == null);
+        Assert.Equal(new[] { 4f, 8f, 12f }, Engine.Live().Where(g => g.name == "PlayerBlast(Clone)").Select(g => g.transform.position.x).Order());
+        Engine.Step(30);
+        Assert.Equal(3, Clones("PlayerBlast"));
+        Engine.Step();
+        Assert.Equal(0, Clones("PlayerBlast"));
+    }
+
+    [Fact]
+    public void F37_SpecialShotFallsByFacingLeavesGrassAndStopsOnAnArrow()
+    {
+        Given.Player();
+        Host.Keys("Right");
+        GameObject s = Scene.Spawn(Scene.SpecialShot(6), 3, 1);
+        Engine.Step();
+        Assert.Equal(new Vector3(3.1f, 0.9f, 0), s.transform.position);
+        Engine.Step(20);
+        Assert.Equal(1, Clones("GrassWall"));
+        Host.Keys("Left");
+        Vector3 at = s.transform.position;
+        Engine.Step(5);
+        Assert.Equal(at, s.transform.position);
+    }
+
+    [Fact]
+    public void F37_MaguSpecialSendsMeteorsDownLeftAndRight()
+    {
+        Given.Player();
+        Scene.Spawn(Scene.MaguSpecial(6), 2);
+        Host.Click("SpecialMagu.SummonMeteors");
+        Engine.Step();
+        Host.Click("SpecialMagu.YamiLiberation");
+        Host.Click("SpecialMagu.AshuraCut");
+        Assert.Equal(new[] { "(1.90, -0.10, 0.00)", "(-1.00, 4.00, 0.00)", "(1.90, 4.00, 0.00)" }, Positions("LeftMeteor"));
+        Assert.Equal(new[] { "(2.10, -0.10, 0.00)", "(5.00, 4.00, 0.00)", "(2.10, 4.00, 0.00)" }, Positions("RightMeteor"));
+        Host.Run("click SpecialMagu.Destroy");
+        Assert.Null(GameObject.Find("SpecialMagu(Clone)"));
+    }
+
+    [Fact]
+    public void F37_AttackBoxHurtsTheSharedEnemiesOnEveryFrameOfContact()
+    {
+        Given.Player();
+        MinionEnemy melee = Scene.Minion(1, x: 20, left: 20, right: 20);
+        MinionRange range = Scene.RangeMinion(1, x: 30);
+        Enemy e = Scene.EnemyAt(4, LP: 50, DEF: 5, doriki: 1);
+        Engine.Step();
+        Scene.Spawn(Scene.AttackBox(), 4);
+        Engine.Step(2);
+        Assert.Equal(35, e.LP);
+        Assert.Equal(4, P.doriki);
+        Assert.Equal(10, P.bounty);
+        Assert.True(melee.animator.GetBool("Hurt") && range.animator.GetBool("Hurt"));
     }
 }
