@@ -15,11 +15,8 @@ public static partial class Scene
     public static GameObject Boss<TAnim, TMove>(string name, float x = 3, float y = 0)
         where TAnim : MonoBehaviour, new() where TMove : MonoBehaviour, new()
     {
-        GameObject boss = Obj(name, "Enemy", x: x, y: y);
+        GameObject boss = EnemyBody(name, x, y);
         boss.Add<Rigidbody2D>().freezeRotation = true;
-        boss.Box(1, 2, true);
-        boss.Add<Animator>();
-        boss.Add<SpriteRenderer>();
         foreach (MonoBehaviour script in new MonoBehaviour[] { boss.Add<TAnim>(), boss.Add<TMove>() })
             foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {

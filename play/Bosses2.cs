@@ -7,10 +7,7 @@ public static partial class Scene
     /// <summary>A boss body tagged Enemy: trigger box, Animator, SpriteRenderer and an Enemy for the shared direction.</summary>
     static GameObject BossBody2(string name, float x, float y)
     {
-        GameObject boss = Obj(name, "Enemy", x: x, y: y);
-        boss.Box(1, 2, true);
-        boss.Add<Animator>();
-        boss.Add<SpriteRenderer>();
+        GameObject boss = EnemyBody(name, x, y);
         boss.Add<Enemy>();
         return boss;
     }

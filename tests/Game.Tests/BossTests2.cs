@@ -200,16 +200,9 @@ public class BossTests2
 
     static BossProyectil Shot(Vector3 at, float damage, bool haki)
     {
-        GameObject shot = Scene.Obj("Shot", "EnemyATK");
-        shot.Box(0.5f, 0.5f, true);
-        shot.Add<SpriteRenderer>();
-        BossProyectil p = shot.Add<BossProyectil>();
-        p.damage = damage;
-        p.hasHaki = haki;
-        Scene.Fill(shot);
-        shot.transform.position = at;
+        GameObject shot = Scene.Spawn(Scene.EnemyShot(damage, 0, haki: haki), at.x, at.y);
         Engine.Step();
-        return p;
+        return shot.GetComponent<BossProyectil>();
     }
 
     [Fact]

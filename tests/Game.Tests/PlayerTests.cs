@@ -104,14 +104,8 @@ public class PlayerTests
 
     static void Hit(float damage, bool haki = false)
     {
-        GameObject shot = Scene.Obj("Shot", "EnemyATK");
-        shot.Box(0.5f, 0.5f, true);
-        shot.Add<SpriteRenderer>();
-        BossProyectil p = shot.Add<BossProyectil>();
-        p.damage = damage;
-        p.hasHaki = haki;
-        Scene.Fill(shot);
-        shot.transform.position = PlayerStats.Instance.transform.position;
+        Vector3 at = PlayerStats.Instance.transform.position;
+        Scene.Spawn(Scene.EnemyShot(damage, 0, haki: haki), at.x, at.y);
         Engine.Step();
     }
 
