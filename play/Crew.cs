@@ -1,7 +1,6 @@
 // The host's part: the shop and crew NPCs beside the player, and the crew prefabs (a HUD slot
 // with its summon button, the member it summons and that member's fighters).
 using UnityEngine;
-using UnityEngine.UI;
 
 public static partial class Scene
 {
@@ -43,7 +42,6 @@ public static partial class Scene
         CrewMemberManager manager = slot.Add<CrewMemberManager>();
         manager.crewMemeber = Prefab(member);
         manager.buttonCrew = Obj("CrewButton", parent: slot);
-        manager.buttonCrew.Add<Button>();
         return Prefab(slot);
     }
 }

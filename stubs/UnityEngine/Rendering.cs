@@ -13,7 +13,6 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public bool flipX;
-        public Color color = Color.white;
     }
 
     public class Camera : Behaviour { }
@@ -25,12 +24,9 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value) => parameters[name] = value;
         public void SetInteger(string name, int value) => parameters[name] = value;
-        public void SetFloat(string name, float value) => parameters[name] = value;
         public void SetTrigger(string name) => parameters[name] = true;
-        public void ResetTrigger(string name) => parameters[name] = false;
         public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && v is bool b && b;
         public int GetInteger(string name) => parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out object v) && v is float f ? f : 0;
 
         internal override void CopiedTo(Component copy) => ((Animator)copy).parameters = new Dictionary<string, object>();
     }
@@ -40,11 +36,6 @@ namespace UnityEngine
         public static Color color;
 
         public static void DrawWireCube(Vector3 center, Vector3 size) { }
-    }
-
-    public static class Debug
-    {
-        public static void Log(object message) => System.Console.Error.WriteLine(message);
     }
 
     public static class Application
@@ -66,8 +57,6 @@ namespace UnityEngine.SceneManagement
         public static string lastLoaded;
 
         public static void LoadScene(string sceneName) => lastLoaded = sceneName;
-
-        public static void LoadScene(int sceneBuildIndex) => lastLoaded = sceneBuildIndex.ToString();
     }
 }
 

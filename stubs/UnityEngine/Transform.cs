@@ -51,7 +51,5 @@ namespace UnityEngine
         public Vector3 up => Vector3.up;
 
         public void Translate(Vector3 translation) => position += translation;
-
-        internal override Component CloneFor(GameObject owner) => owner.transform;
     }
 }

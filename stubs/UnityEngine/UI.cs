@@ -5,26 +5,12 @@ namespace UnityEngine.UI
     public class Text : Behaviour
     {
         public string text = "";
-        public Color color = Color.white;
     }
 
     public class Image : Behaviour
     {
         public Sprite sprite;
         public float fillAmount = 1;
-        public Color color = Color.white;
-    }
-
-    public class Button : Behaviour { }
-
-    public class Toggle : Behaviour
-    {
-        public bool isOn;
-    }
-
-    public class Slider : Behaviour
-    {
-        public float value;
     }
 }
 
