@@ -8,12 +8,7 @@ public class FruitTests1
     static Animator Anim => PlayerAnimator.instance.anim;
     static Vector3 At => P.transform.position;
 
-    /// <summary>The male player eats fruit id through the story scene's offer; its controller has started under PlayerMain.</summary>
-    static void Eat(int id)
-    {
-        Given.Player().offer.devilFruitID = id;
-        Host.Run("click DevilFruit.getDevilFruit");
-    }
+    static void Eat(int id) => Given.Eat(id);
 
     static GameObject Spawned(string name) => GameObject.Find(name + "(Clone)");
 

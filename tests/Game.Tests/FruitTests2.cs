@@ -8,14 +8,7 @@ public class FruitTests2
     static Animator Anim => PlayerAnimator.instance.anim;
 
     /// <summary>The player summoned, standing at (2, 0), then the offer's fruit eaten: its controller.</summary>
-    static T Eat<T>(int id) where T : MonoBehaviour
-    {
-        Story s = Given.Player();
-        P.transform.position = new Vector3(2, 0, 0);
-        s.offer.devilFruitID = id;
-        Host.Run("click DevilFruit.getDevilFruit");
-        return (T)Host.Live(typeof(T).Name);
-    }
+    static T Eat<T>(int id) where T : MonoBehaviour => (T)Given.Eat(id, 2);
 
     static GameObject Spawned(string name) => GameObject.Find(name + "(Clone)");
 

@@ -8,13 +8,7 @@ public class FruitTests3
     static Animator Anim => PlayerAnimator.instance.anim;
 
     /// <summary>The male player who ate fruit id through the offer; its controller, started.</summary>
-    static T Eat<T>(int id) where T : MonoBehaviour
-    {
-        Story s = Given.Player();
-        s.offer.devilFruitID = id;
-        Host.Run("click DevilFruit.getDevilFruit");
-        return (T)Host.Live(typeof(T).Name);
-    }
+    static T Eat<T>(int id) where T : MonoBehaviour => (T)Given.Eat(id);
 
     /// <summary>Tier 3 bought with exactly 550 doriki, after tier 1 was refused at 149.</summary>
     static void BuyAll(MonoBehaviour fruit)

@@ -14,6 +14,16 @@ static class Given
         return s;
     }
 
+    /// <summary>The male player, standing at (x, 0), eats fruit id through the story scene's offer: its controller, started.</summary>
+    public static MonoBehaviour Eat(int id, float x = 0)
+    {
+        Story s = Player();
+        PlayerStats.Instance.transform.position = new Vector3(x, 0, 0);
+        s.offer.devilFruitID = id;
+        Host.Run("click DevilFruit.getDevilFruit");
+        return Host.Live(Scene.FruitTypes[id - 1].Name);
+    }
+
     /// <summary>The player with a faction and a fighting style chosen through FaccionManager.</summary>
     public static Story Styled(string style, string faction = "Pirate")
     {
