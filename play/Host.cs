@@ -1,14 +1,20 @@
 // The host's part: keys held for frames, clicks (a UI button or an animation event calling a
 // script's public method) and the status line read off the game's objects.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 public static class Host
 {
+    /// <summary>The running story scene (a builder's Story parameter) and the object the last build returned ($).</summary>
+    public static Story story;
+    static object built;
+
     /// <summary>Holds the keys ("S+Right") for that many frames, then releases them.</summary>
     public static void Keys(string keys, int frames = 1)
     {
@@ -37,18 +43,48 @@ public static class Host
         m.Invoke(b, values);
     }
 
-    /// <summary>Runs one typed command: keys [frames], "click Class.Method [arg]" (then one frame) or "wait N".</summary>
-    public static void Run(string line)
+    /// <summary>Calls the builder Scene.Name (a generic one takes the class name first) with the typed arguments; "$" is the last build's object.</summary>
+    public static object Build(string name, params string[] args)
+    {
+        MethodInfo m = typeof(Scene).GetMethods(BindingFlags.Static | BindingFlags.Public).FirstOrDefault(x => x.Name == name)
+            ?? throw new ArgumentException($"no builder {name}");
+        if (m.IsGenericMethodDefinition)
+            m = m.MakeGenericMethod(typeof(PlayerStats).Assembly.GetType(args[0]) ?? throw new ArgumentException($"no class {args[0]}"));
+        var typed = new Queue<string>(m.IsGenericMethod ? args.Skip(1) : args);
+        object[] values = m.GetParameters().Select(p => p.ParameterType == typeof(Story) ? story
+            : typed.Count == 0 ? (p.IsOptional ? p.DefaultValue : throw new ArgumentException($"{name} needs {p.Name}"))
+            : Value(typed.Dequeue(), p.ParameterType)).ToArray();
+        return built = m.Invoke(null, values);
+    }
+
+    static object Value(string word, Type type)
+    {
+        if (word != "$") return Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
+        if (built is Component c && type == typeof(GameObject)) return c.gameObject;
+        if (built is GameObject g && typeof(Component).IsAssignableFrom(type)) return g.GetComponents<Component>().FirstOrDefault(type.IsInstanceOfType);
+        return built;
+    }
+
+    /// <summary>The screen: a line for each live object whose name holds the text, with its tag, position and the text or fill it shows.</summary>
+    public static string Look(string text = "") => string.Concat(Engine.Live().Where(g => g.name.Contains(text)).Select(g =>
+        $"{g.name} [{g.tag}] {g.transform.position}{(g.GetComponent<Text>() is Text t ? $" \"{t.text}\"" : "")}" +
+        $"{(g.GetComponent<Image>() is Image i ? string.Format(CultureInfo.InvariantCulture, " fill {0:0.00}", i.fillAmount) : "")}\n"));
+
+    /// <summary>Runs one typed command: keys [frames], "click Class.Method [arg]" or "build Name [args]" (then one frame), "wait N" or "look [text]" (returns the screen).</summary>
+    public static string Run(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length == 0) return;
-        if (words[0] == "click")
+        if (words.Length == 0) return null;
+        if (words[0] == "look") return Look(words.Length > 1 ? words[1] : "");
+        if (words[0] == "click" || words[0] == "build")
         {
-            Click(words[1], words.Skip(2).ToArray());
+            if (words[0] == "click") Click(words[1], words.Skip(2).ToArray());
+            else Build(words[1], words.Skip(2).ToArray());
             Engine.Step();
         }
         else if (words[0] == "wait") Engine.Step(int.Parse(words[1]));
         else Keys(words[0], words.Length > 1 ? int.Parse(words[1]) : 1);
+        return null;
     }
 
     public static string Status()

@@ -12,7 +12,7 @@ public static class Program
         {
             try
             {
-                Host.Run(line);
+                Console.Write(Host.Run(line));
             }
             catch (Exception e)
             {

@@ -114,7 +114,7 @@ public static partial class Scene
     {
         Reset();
         UnityEngine.Random.InitState(seed);
-        var s = new Story();
+        var s = Host.story = new Story();
         Obj("Ground", "Ground", y: -1.4f).Box(100, 1, true);
 
         s.map = Obj("Map").Add<Map>();

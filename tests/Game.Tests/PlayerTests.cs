@@ -194,4 +194,14 @@ public class PlayerTests
         Host.Click("PauseMenu.Twitter");
         Assert.StartsWith("https://", Application.lastURL);
     }
+
+    [Fact]
+    public void Console_BuildPlacesAPartAndLookShowsIt()
+    {
+        Given.Player();
+        Assert.Null(Host.Run("build BossAkainu 2.5"));
+        Assert.StartsWith("Akainu [Enemy] (2.40, 0.00, 0.00)", Host.Run("look Akainu"));
+        Assert.EndsWith(" fill 1.00\n", Host.Run("look LPBar"));
+        Assert.Throws<System.ArgumentException>(() => Host.Run("build Nope"));
+    }
 }
