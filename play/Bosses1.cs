@@ -17,6 +17,7 @@ public static partial class Scene
     {
         GameObject boss = EnemyBody(name, x, y);
         boss.Add<Rigidbody2D>().freezeRotation = true;
+        Obj("Feet", parent: boss).Box(1, 2, false); // stands on the ground; the trigger box takes the hits
         foreach (MonoBehaviour script in new MonoBehaviour[] { boss.Add<TAnim>(), boss.Add<TMove>() })
             foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {

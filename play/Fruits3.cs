@@ -15,6 +15,7 @@ public static partial class Scene
     {
         GameObject form = Obj(name + "Form", "Player");
         form.Add<Rigidbody2D>().freezeRotation = true;
+        form.Box(1, 2, false);
         form.Add<SpriteRenderer>();
         var move = form.Add<ZoanFormMove>();
         move.fly = fly;

@@ -22,10 +22,11 @@ public static partial class Scene
         return davy;
     }
 
-    /// <summary>The pitch: the ball, the player's spot and the two goals (Marine wins, Pirate loses), 20 units up.</summary>
+    /// <summary>The pitch on its ground: the ball, the player's spot and the two goals (Marine wins, Pirate loses), 20 units up.</summary>
     public static GameObject FutbolGame()
     {
         GameObject all = Obj("FutbolMiniGame", y: 20);
+        Ground(0, -1, 20, all);
         GameObject ball = Obj("Ball", parent: all);
         ball.Box(0.5f, 0.5f, true);
         FutbolMiniGame game = ball.Add<FutbolMiniGame>();
@@ -51,10 +52,11 @@ public static partial class Scene
         return Prefab(all);
     }
 
-    /// <summary>The arena, 60 units up: the player's spot and a boss.</summary>
+    /// <summary>The arena on its ground, 60 units up: the player's spot and a boss.</summary>
     public static GameObject BattleGame()
     {
         GameObject all = Obj("VsBattleMiniGame", y: 60);
+        Ground(0, -1, 20, all);
         VsBattleMiniGame battle = all.Add<VsBattleMiniGame>();
         battle.all = all;
         battle.player1 = Obj("Player1", parent: all).transform;

@@ -73,6 +73,15 @@ public static partial class Scene
         return null;
     }
 
+    /// <summary>Ground whose surface is at y: a solid floor to stand on under a Ground trigger reaching a little above it (what stands there is grounded).</summary>
+    public static GameObject Ground(float x, float y, float width, GameObject parent = null)
+    {
+        GameObject ground = Obj("Ground", "Ground", parent, x, y - 0.4f);
+        ground.Box(width, 1, true);
+        Obj("Floor", parent: ground, y: -0.1f).Box(width, 1, false);
+        return ground;
+    }
+
     /// <summary>PlayerMain > Player, with its body renderers, attack circle, torso, gun arm and weapon prefabs (genero 0 male, 1 female).</summary>
     public static GameObject Player(int genero)
     {
@@ -115,7 +124,7 @@ public static partial class Scene
         Reset();
         UnityEngine.Random.InitState(seed);
         var s = Host.story = new Story();
-        Obj("Ground", "Ground", y: -1.4f).Box(100, 1, true);
+        Ground(0, -1, 100);
 
         s.map = Obj("Map").Add<Map>();
         s.map.startPosition = Obj("StartPosition", parent: s.map.gameObject).transform;

@@ -35,6 +35,7 @@ public static partial class Scene
     {
         GameObject g = Obj(big ? "BigShip" : "SmallShip", "Ship");
         g.Box(4, 1, true);
+        Obj("Deck", "Ship", g).Box(4, 1, false).offset = new Vector2(0, -0.5f); // stood on: its top is the ship's middle
         PlayerShip ship = g.Add<PlayerShip>();
         ship.bigShip = big;
         ship.points = route;

@@ -64,7 +64,7 @@ namespace UnityEngine
             foreach (Transform child in g.transform.children.ToList()) AwakeTree(child.gameObject);
         }
 
-        /// <summary>One frame: Start, physics, Update, pending destroys, key states.</summary>
+        /// <summary>One frame: Start, physics (gravity, moves, push-outs, contacts), Update (newest object first), pending destroys, key states.</summary>
         public static void Step(int frames = 1)
         {
             for (int i = 0; i < frames; i++)
@@ -86,13 +86,17 @@ namespace UnityEngine
             }
         }
 
+        // Newest object first, as the scripts assume.
         static List<MonoBehaviour> Behaviours() =>
-            Live().SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.awoken && b.enabled && !b.destroyed).ToList();
+            Live().Reverse().SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.awoken && b.enabled && !b.destroyed).ToList();
 
         static void Physics()
         {
             foreach (Rigidbody2D body in Live().Select(g => g.GetComponent<Rigidbody2D>()).Where(r => r != null && r.bodyType != RigidbodyType2D.Static))
+            {
+                if (body.bodyType == RigidbodyType2D.Dynamic) body.velocity.y -= 9.81f * body.gravityScale * Time.deltaTime;
                 body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
+            }
 
             List<Collider2D> colliders = Live().SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled && !c.destroyed).ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
@@ -104,10 +108,41 @@ namespace UnityEngine
                     now.Add((a, b));
                 }
             foreach (var (a, b) in now)
+            {
+                PushOut(a, b);
+                PushOut(b, a);
+            }
+            foreach (var (a, b) in now)
                 Contact(a, b, touching.Contains((a, b)) ? "Stay" : "Enter");
             foreach (var (a, b) in touching)
                 if (!now.Contains((a, b))) Contact(a, b, "Exit");
             touching = now;
+        }
+
+        static Rigidbody2D DynamicBody(Collider2D c)
+        {
+            Rigidbody2D body = c.GetComponentInParent<Rigidbody2D>();
+            return body != null && body.bodyType == RigidbodyType2D.Dynamic ? body : null;
+        }
+
+        // A Dynamic body's solid box is pushed out of a solid box with no Dynamic body along the
+        // axis of least overlap, its velocity on that axis zeroed: it lands and stands.
+        static void PushOut(Collider2D a, Collider2D b)
+        {
+            Rigidbody2D body = DynamicBody(a);
+            if (body == null || a.isTrigger || b.isTrigger || DynamicBody(b) != null || !a.bounds.Overlaps(b.bounds)) return;
+            Bounds p = a.bounds, q = b.bounds;
+            float x = Math.Min(p.max.x, q.max.x) - Math.Max(p.min.x, q.min.x), y = Math.Min(p.max.y, q.max.y) - Math.Max(p.min.y, q.min.y);
+            if (x < y)
+            {
+                body.transform.position += new Vector3(p.center.x < q.center.x ? -x : x, 0, 0);
+                body.velocity.x = 0;
+            }
+            else
+            {
+                body.transform.position += new Vector3(0, p.center.y < q.center.y ? -y : y, 0);
+                body.velocity.y = 0;
+            }
         }
 
         static bool SameBody(Collider2D a, Collider2D b)

@@ -1,5 +1,5 @@
-// Plain stand-in for the Unity engine: 2D bodies and boxes. Bodies move by their velocity; there
-// is no gravity and no collision response. Overlaps send the trigger and collision messages.
+// Plain stand-in for the Unity engine: 2D bodies and boxes. Dynamic bodies fall by gravity and
+// stand on solid boxes; bodies move by their velocity. Overlaps send the trigger and collision messages.
 using System.Linq;
 
 namespace UnityEngine

@@ -400,8 +400,8 @@ public class FruitTests1
         GameObject mirror = Spawned("YataNoKagamiR");
         Assert.Equal(At, mirror.transform.position);
         Assert.Equal(75, P.stamina);
-        Scene.Obj("Boss", "Enemy", x: 1.5f, y: 1.5f).Box(1, 1, false);
-        Engine.Step(60);
+        Scene.Obj("Boss", "Enemy", x: 1.5f, y: 1.5f).Box(1, 1, true);
+        for (int i = 0; i < 60 && mirror != null; i++) Engine.Step();
         Assert.True(mirror == null);
         Assert.True(Vector3.Distance(mirror.transform.position, At) < 0.1f);
         Assert.InRange(At.x, 0.7f, 0.9f);
@@ -413,8 +413,8 @@ public class FruitTests1
         mirror = Spawned("YataNoKagamiL");
         Engine.Step(150);
         Assert.True(mirror == null);
-        Assert.True(Vector3.Distance(mirror.transform.position, At) < 0.1f);
-        Assert.InRange(At.y, -0.9f, -0.6f);
+        Assert.Equal(mirror.transform.position.x, At.x, 1);
+        Assert.Equal(0, At.y, 2); // dropped where the mirror met the ground, standing on it
     }
 
     [Fact]

@@ -72,6 +72,10 @@ public class FruitTests3
         Assert.Equal(P.attackCircle.transform.position, At("fireFall"));
         Assert.Equal(15, PlayerMove.Instance.rB2D.gravityScale);
         Assert.Equal(25, P.stamina);
+        Engine.Step(10);
+        Assert.True(PlayerMove.Instance.rB2D.velocity.y < -20); // a plain fall is at -1.8 by then
+        Engine.Step(30);
+        Assert.Equal(0, P.transform.position.y, 3);
 
         P.akumaNoMi = 2;
         Engine.Step();
@@ -97,6 +101,7 @@ public class FruitTests3
         BuyAll(shiro);
         Host.Keys("S+Q");
         Assert.Equal(90, P.stamina);
+        Engine.Step();
         Assert.True(crew.buttonCrew.activeSelf);
 
         Host.Keys("S+Down");
@@ -418,10 +423,13 @@ public class FruitTests3
         Engine.Step();
         Vector3 spot = form.transform.position;
 
-        Engine.Step((int)(Scene.FormSeconds * 60));
+        for (int i = 0; i < Scene.FormSeconds * 60 && form != null; i++) Engine.Step();
         Assert.True(form == null);
         Assert.True(P.gameObject.activeSelf);
-        Assert.Equal(spot, P.transform.position);
+        Assert.Equal(spot.x, P.transform.position.x, 2);
+        Assert.Equal(spot.y, P.transform.position.y, 1);
+        Host.Keys("Right", 3);
+        Assert.Equal(5, PlayerMove.Instance.rB2D.velocity.x); // walks again
 
         P.doriki = 99;
         Host.Click("RyouRyouPtedodactilo.IncreaseGearDuration");

@@ -8,12 +8,12 @@ public class PlayerTests
     public void P1_GenderSpawnsThePlayerAtTheMapStart()
     {
         Story s = Scene.Story();
-        s.map.startPosition.position = new Vector3(3, 1, 0);
+        s.map.startPosition.position = new Vector3(3, 0, 0);
         Host.Run("click GenderCharacter.MaleSummon");
 
         GameObject main = GameObject.FindGameObjectWithTag("PlayerMain");
         Assert.Equal("MalePlayer(Clone)", main.name);
-        Assert.Equal(new Vector3(3, 1, 0), PlayerStats.Instance.transform.position);
+        Assert.Equal(new Vector3(3, 0, 0), PlayerStats.Instance.transform.position);
         Assert.NotNull(PlayerMove.Instance);
         Assert.NotNull(PlayerAnimator.instance);
         Assert.True(s.gender.playerSelected);
@@ -99,7 +99,7 @@ public class PlayerTests
         PlayerStats.Instance.transform.position = new Vector3(0, 5, 0);
         Engine.Step(2);
         Host.Keys("Z");
-        Assert.Equal(0, PlayerMove.Instance.rB2D.velocity.y);
+        Assert.True(PlayerMove.Instance.rB2D.velocity.y < 0);
     }
 
     static void Hit(float damage, bool haki = false)
@@ -107,6 +107,29 @@ public class PlayerTests
         Vector3 at = PlayerStats.Instance.transform.position;
         Scene.Spawn(Scene.EnemyShot(damage, 0, haki: haki), at.x, at.y);
         Engine.Step();
+    }
+
+    [Fact]
+    public void P4_AJumpAndAKnockBackLandOnTheGroundAndTheBrawlerStillFights()
+    {
+        Given.Styled("BrawlerStyle");
+        Transform player = PlayerStats.Instance.transform;
+        Host.Keys("Z");
+        Engine.Step(30);
+        Assert.True(player.position.y > 1);
+        Engine.Step(60);
+        Assert.Equal(0, player.position.y, 3);
+        Assert.True(PlayerAnimator.instance.grounded);
+
+        Scene.EnemyAt(5);
+        Engine.Step();
+        Hit(10);
+        Assert.True(player.position.y > 0.2f);
+        Engine.Step(30);
+        Assert.Equal(0, player.position.y, 3);
+        Host.Keys("X");
+        Assert.True(PlayerAnimator.instance.anim.GetBool("StyleAttack"));
+        Assert.True(PlayerStats.Instance.attackCircle.activeSelf);
     }
 
     [Fact]

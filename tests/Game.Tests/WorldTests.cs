@@ -123,10 +123,10 @@ public class WorldTests
         Assert.Equal(0, Count("Map1(Clone)"));
 
         p.LP = 0;
-        Engine.Step();
+        Engine.Step(2);
         Assert.Equal("3/3", counter.vidasTxt.text);
-        Engine.Step();
         Assert.Equal(1, Count("Map1(Clone)"));
+        Engine.Step();
         Assert.Equal(0, p.deats);
         Assert.Equal(new Vector3(10, 0, 0), p.transform.position);
     }
@@ -146,9 +146,7 @@ public class WorldTests
         Touch("EnemyATK", new Vector3(10, 0, 0));
         Assert.InRange(hostage.tiempo, 21, 21.1f);
         Touch("Enemy", new Vector3(10, 0, 0));
-        Assert.Equal(0, p.LP);
         Assert.Equal(0, hostage.tiempo);
-        Engine.Step();
         Assert.Equal(1, p.deats);
 
         Go(10);
@@ -253,7 +251,6 @@ public class WorldTests
         p.mascara = new Sprite("Mask");
         p.estrivor = new Sprite("Prow");
         Scene.Obj("Marine", "Enemy", x: 40).Add<Enemy>().ATK = 30;
-        RehenCountDown hostage = Scene.Piece<RehenCountDown>(-20, wire: r => r.tiempoMax = 1000);
         Scene.Piece<Sea>(3, wire: sea => sea.id = 2, parent: s.map.gameObject);
         Go(3);
         Engine.Step();
@@ -261,6 +258,7 @@ public class WorldTests
         Assert.Equal(new Vector3(20, -1, 0), ship.transform.position);
         Engine.Step(10);
         Assert.Equal(new Vector3(21, -1, 0), ship.transform.position);
+        Assert.Equal(new Vector3(21, 0, 0), p.transform.position); // carried, standing on its deck
         Assert.True(ship.Vela2.activeSelf && ship.Vela3.activeSelf);
         Assert.Same(p.mascara, ship.mascara.sprite);
         Assert.Same(p.estrivor, ship.estrivor.sprite);
@@ -275,10 +273,10 @@ public class WorldTests
         Assert.Equal(0, ship.speed);
         Assert.Equal(sunk, ship.transform.position);
 
-        hostage.tiempo = 1000;
+        p.LP = 0;
         Engine.Step();
         Assert.Equal(60, ship.LP);
-        Assert.Equal(new Vector3(20, -2, 0), ship.transform.position);
+        Assert.Equal(new Vector3(20, 0, 0), ship.transform.position); // the map, updating after the ship, puts it at the start
 
         Engine.Step();
         Scene.Piece<NextMap>(20, wire: n => n.nextMap = 1);
