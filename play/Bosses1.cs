@@ -1,16 +1,24 @@
 // The host's part: bosses, part 1, as their scenes hold them. A boss is one body (tagged Enemy,
 // Rigidbody2D, trigger box, Animator, sprite) holding its animator and move scripts, an Enemy for
 // the shared direction and an LP bar; its attacks are prefabs.
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static partial class Scene
 {
+    /// <summary>The boss attacks the move scripts send off from the boss as shots: they fly (BossProyectil speed).</summary>
+    static readonly string[] BossShots =
+    {
+        "distanceATK", "distanceATK2", "magmaDog", "miniLaser", "bigLaser", "whitSnake", "acuaShoot", "waveATK",
+        "throwKnife", "knifeFeets", "baraBaraPunch", "cannonBall", "slash", "thornadus",
+    };
+
     /// <summary>
     /// A boss body with both scripts: Transform fields point at the body, a GameObject field named
     /// itself at the body and the others at attack prefabs named after the field, Transform arrays
-    /// get two points 3 units either side, Image fields an LP bar child; the rest is filled.
+    /// get two points 3 units either side, Image fields an LP bar child; the rest is filled. Its shots fly.
     /// </summary>
     public static GameObject Boss<TAnim, TMove>(string name, float x = 3, float y = 0)
         where TAnim : MonoBehaviour, new() where TMove : MonoBehaviour, new()
@@ -22,7 +30,7 @@ public static partial class Scene
             foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
                 if (f.FieldType == typeof(Transform)) f.SetValue(script, boss.transform);
-                else if (f.FieldType == typeof(GameObject)) f.SetValue(script, f.Name == "itself" ? boss : BossAttack(f.Name));
+                else if (f.FieldType == typeof(GameObject)) f.SetValue(script, f.Name == "itself" ? boss : BossAttack(f.Name, speed: BossShots.Contains(f.Name) ? 6 : 0));
                 else if (f.FieldType == typeof(Transform[])) f.SetValue(script, new[] { Obj(f.Name + "0", x: x - 3, y: y).transform, Obj(f.Name + "1", x: x + 3, y: y).transform });
                 else if (f.FieldType == typeof(Image)) f.SetValue(script, Obj("LPBar", parent: boss).Add<Image>());
             }
@@ -30,8 +38,8 @@ public static partial class Scene
         return Fill(boss);
     }
 
-    /// <summary>An attack prefab a boss spawns: tagged EnemyATK, a trigger box and a BossProyectil.</summary>
-    public static GameObject BossAttack(string name, float damage = 10, float speed = 0)
+    /// <summary>An attack prefab a boss spawns: tagged EnemyATK, a trigger box and a BossProyectil; an explosive one leaves a Blast.</summary>
+    public static GameObject BossAttack(string name, float damage = 10, float speed = 0, bool explosive = false)
     {
         GameObject g = Obj(name, "EnemyATK");
         g.Box(1, 1, true);
@@ -39,6 +47,8 @@ public static partial class Scene
         BossProyectil shot = g.Add<BossProyectil>();
         shot.damage = damage;
         shot.speed = speed;
+        shot.isExplocive = explosive;
+        if (explosive) shot.Explosion = Blast(1);
         return Prefab(g);
     }
 

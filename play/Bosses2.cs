@@ -12,20 +12,17 @@ public static partial class Scene
         return boss;
     }
 
-    /// <summary>A blank attack prefab (an EnemyATK object with that name).</summary>
-    static GameObject Attack2(string name) => Prefab(Obj(name, "EnemyATK"));
-
-    /// <summary>DonKrieg with its four attack prefabs and the inactive level end panel.</summary>
+    /// <summary>DonKrieg with its four thrown attack prefabs (the bombs explode) and the inactive level end panel.</summary>
     public static DonKrieg KriegBoss(float x = 5, float y = 0)
     {
         GameObject boss = BossBody2("DonKrieg", x, y);
         DonKrieg krieg = boss.Add<DonKrieg>();
         krieg.tiempoLimite = 1;
         krieg.LP = krieg.MaxLP = 100;
-        krieg.poisonProyectil = Attack2("Poison");
-        krieg.bombs = Attack2("Bombs");
-        krieg.proyectil = Attack2("KriegShot");
-        krieg.pinchos = Attack2("Pinchos");
+        krieg.poisonProyectil = BossAttack("Poison", speed: 6);
+        krieg.bombs = BossAttack("Bombs", speed: 6, explosive: true);
+        krieg.proyectil = BossAttack("KriegShot", speed: 6);
+        krieg.pinchos = BossAttack("Pinchos", speed: 6);
         krieg.levelEnd = Obj("LevelEnd");
         krieg.levelEnd.SetActive(false);
         Fill(boss);
@@ -58,8 +55,8 @@ public static partial class Scene
         moves.itself = boss;
         moves.itselfTR = boss.transform;
         moves.points = new[] { Obj("MorganPoint1", x: x + 3, y: y).transform, Obj("MorganPoint2", x: x - 3, y: y).transform };
-        moves.lowAttack = Attack2("LowAttack");
-        moves.highAttack = Attack2("HighAttack");
+        moves.lowAttack = BossAttack("LowAttack");
+        moves.highAttack = BossAttack("HighAttack");
         moves.MarineSw = Prefab(Obj("MarineSw", "Marine"));
         moves.MarineSh = Prefab(Obj("MarineSh", "Marine"));
         Fill(boss);
@@ -137,9 +134,9 @@ public static partial class Scene
         move.maxSpeed = 4;
         move.regularSize = move.bigSize = 1;
         move.logiaUser = logia;
-        move.distanceATK = Prefab(Obj("AllyShot", "PlayerAtk"));
-        move.upATK = Prefab(Obj("AllyUp", "PlayerAtk"));
-        move.downATK = Prefab(Obj("AllyDown", "PlayerAtk"));
+        move.distanceATK = Prefab(Shot("AllyShot", "PlayerAtk", 1));
+        move.upATK = Prefab(Shot("AllyUp", "PlayerAtk", 1));
+        move.downATK = Prefab(Shot("AllyDown", "PlayerAtk", 1));
         Fill(ally);
         return anim;
     }

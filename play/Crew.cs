@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static partial class Scene
 {
-    /// <summary>An NPC: a trigger box holding the script, its panel a hidden child.</summary>
+    /// <summary>An NPC: a trigger box holding the script, its panel a hidden child; a recruiter's member is a fighter's crew slot.</summary>
     public static T Npc<T>(float x) where T : MonoBehaviour, new()
     {
         GameObject npc = Obj(typeof(T).Name, x: x);
@@ -15,6 +15,7 @@ public static partial class Scene
         foreach (string name in new[] { "panel", "news", "panelCrew" })
             typeof(T).GetField(name)?.SetValue(script, panel);
         typeof(T).GetField("itself")?.SetValue(script, npc);
+        typeof(T).GetField("crewMember")?.SetValue(script, CrewSlot(2));
         Fill(npc);
         Engine.AwakeAll();
         return script;

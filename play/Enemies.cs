@@ -128,14 +128,15 @@ public static partial class Scene
         return r;
     }
 
-    /// <summary>Pearl at x; its attack is a fire blast.</summary>
+    /// <summary>Pearl at x; its attack is a fire blast falling from where it appears, above Pearl, to the ground.</summary>
     public static Pearl PearlAt(float x, float LP = 30)
     {
         GameObject body = EnemyBody("Pearl", x);
         Pearl p = body.Add<Pearl>();
         p.LP = LP;
         p.itself = body.transform;
-        p.attack = Blast(1, "PearlAttack");
+        p.attack = Blast(1, "PearlAttack", 2);
+        p.attack.Add<Rigidbody2D>();
         Fill(body);
         return p;
     }
@@ -220,12 +221,12 @@ public static partial class Scene
         return Prefab(g);
     }
 
-    /// <summary>An explosion prefab (Explosion): damage each frame the player stays in its 2x2 box, for half a second.</summary>
-    public static GameObject Blast(float damage, string name = "Explosion")
+    /// <summary>An explosion prefab (Explosion): damage each frame the player stays in its 2x2 box, for half a second unless said.</summary>
+    public static GameObject Blast(float damage, string name = "Explosion", float seconds = 0.5f)
     {
         GameObject g = Shot(name, "Untagged", 2);
         g.Add<Explosion>().damage = damage;
-        g.Add<TiempoDeVida>().tiempoDeVida = 0.5f;
+        g.Add<TiempoDeVida>().tiempoDeVida = seconds;
         return Prefab(g);
     }
 

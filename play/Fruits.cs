@@ -1,5 +1,5 @@
 // The host's part: the devil fruit offer and its 35 fruit prefabs, each an object holding that
-// fruit's controller with blank attack prefabs, upgrade panel and buttons.
+// fruit's controller with its attack prefabs, upgrade panel and buttons.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -38,6 +38,7 @@ public static partial class Scene
         WireFruits1(g);
         WireFruits2(g);
         WireFruits3(g);
+        Attacks(g);
         return Prefab(g);
     }
 

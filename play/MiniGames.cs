@@ -5,14 +5,14 @@ using UnityEngine.UI;
 
 public static partial class Scene
 {
-    /// <summary>The Davy Back Fight host (tagged Respawn: the mini-games send the player back to it) with 22 crew prefabs.</summary>
+    /// <summary>The Davy Back Fight host (tagged Respawn: the mini-games send the player back to it) with 22 crew slot prefabs (fighters and healers).</summary>
     public static DavyBackFight Davy(float x)
     {
         GameObject host = Obj("Foxy", "Respawn", x: x);
         host.Box(2, 2, true);
         DavyBackFight davy = host.Add<DavyBackFight>();
         davy.crew = new GameObject[22];
-        for (int i = 0; i < davy.crew.Length; i++) davy.crew[i] = Prefab(Obj("CrewMember" + i));
+        for (int i = 0; i < davy.crew.Length; i++) davy.crew[i] = CrewSlot(2 + i % 2);
         davy.uiWindow = Obj("DavyWindow", parent: host);
         davy.uiWindow.SetActive(false);
         davy.futbolMiniGame = FutbolGame();
@@ -61,6 +61,7 @@ public static partial class Scene
         battle.all = all;
         battle.player1 = Obj("Player1", parent: all).transform;
         GameObject boss = Obj("Boss", "Enemy", all, 4);
+        boss.Box(1, 2, true);
         boss.Add<Animator>();
         BossAnimator animator = boss.Add<BossAnimator>();
         animator.LP = animator.maxLP = 50;
@@ -68,7 +69,7 @@ public static partial class Scene
         return Prefab(all);
     }
 
-    /// <summary>Wires the story scene's versus selection: both player prefabs, a fighter and a map.</summary>
+    /// <summary>Wires the story scene's versus selection as the versus scene holds it: both player prefabs, a fighter, a map, battle mode on.</summary>
     public static void Versus(Story s)
     {
         s.vsMode.playerCharacter = new[] { s.gender.male, s.gender.female };
@@ -77,6 +78,7 @@ public static partial class Scene
         Map m = map.Add<Map>();
         m.startPosition = Obj("Start", parent: map, x: 2).transform;
         s.vsMode.map = new[] { Prefab(map) };
+        s.vsMode.battleMode = true;
     }
 
     /// <summary>A character button of the versus menu.</summary>

@@ -168,11 +168,12 @@ public static partial class Scene
         return s;
     }
 
-    /// <summary>A fighting style prefab: the style component with its upgrade panel, three buttons and attack objects.</summary>
+    /// <summary>A fighting style prefab: the style component with its upgrade panel, three buttons and attack prefabs.</summary>
     public static GameObject Style<T>() where T : MonoBehaviour, new()
     {
         GameObject g = Obj(typeof(T).Name);
         g.Add<T>();
+        Attacks(g);
         return Prefab(g);
     }
 }

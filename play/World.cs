@@ -66,10 +66,10 @@ public static partial class Scene
     public static CrewMemberManager Crew() =>
         Piece<CrewMemberManager>(0, box: false, wire: c => c.crewMemeber = Prefab(Obj("CrewMember")));
 
-    /// <summary>The ship's cannon firing a PlayerCanon ball of speed 6.</summary>
+    /// <summary>The ship's cannon firing a PlayerCanon ball (PlayerAtk) of speed 6.</summary>
     public static ShipCanon Canon(float x, float y)
     {
-        GameObject ball = Obj("CanonBall");
+        GameObject ball = Shot("CanonBall", "PlayerAtk");
         ball.Add<PlayerCanon>().speed = 6;
         return Piece<ShipCanon>(x, y, c => c.canonBall = Prefab(ball));
     }
@@ -77,15 +77,13 @@ public static partial class Scene
     /// <summary>An enemy ship (3x1 trigger) at (x, y): LP 20, speed 6, looping to x+4 and back, a cannonball every 0.5 s.</summary>
     public static EnemyShip EnemyShip(float x, float y)
     {
-        GameObject ball = Obj("CannonBall");
-        ball.Add<EnemyCannonBall>().speed = 3;
         EnemyShip ship = Piece<EnemyShip>(x, y, e =>
         {
             e.points = new[] { Obj("Point0", x: x + 4, y: y).transform, Obj("Point1", x: x, y: y).transform };
             e.LP = 20;
             e.speed = 6;
             e.timeLimit = 0.5f;
-            e.cannonBall = Prefab(ball);
+            e.cannonBall = CannonBall(3);
         });
         ship.GetComponent<BoxCollider2D>().size = new Vector2(3, 1);
         ship.ship = ship.transform;

@@ -65,6 +65,7 @@ public class BossTests1
         Assert.Equal(1, g.transform.localScale.x);
 
         // Logia, no haki: intangible, frozen through its own BossMove (no Akainu here), teleported past the player.
+        Scene.Obj("Lingering", "EnemyATK", x: 10); // BossMove looks up an EnemyATK every frame: one stays while the shot flies off
         string errors = Errors(() => Strike(g));
         Assert.Equal("", errors);
         Assert.True(a.anim.GetBool("Logia"));
@@ -78,8 +79,9 @@ public class BossTests1
         Assert.Equal(192, a.LP);
         Assert.Equal(0.96f, a.img.fillAmount, 4);
 
+        float lp = p.LP; // the distance shot reached the player
         Touch(g);
-        Assert.Equal(90, p.LP);
+        Assert.Equal(lp - 10, p.LP);
         Assert.True(m.touchPlayer);
 
         Host.Click("BossAnimator.Defeat");
@@ -296,11 +298,14 @@ public class BossTests1
         Assert.True(MihawkMoves.Instance.farDistance);
         int far = a.animator.GetInteger("Attack");
         Assert.InRange(far, 7, 8);
-        Assert.NotNull(GameObject.Find(far == 7 ? "slash(Clone)" : "thornadus(Clone)"));
+        GameObject cut = GameObject.Find(far == 7 ? "slash(Clone)" : "thornadus(Clone)");
         Assert.True(g.transform.position.x < 8);
+        Engine.Step(60);
+        Assert.True(cut == null); // it flew to the player
+        Assert.Equal(80, p.LP);
 
         Touch(g);
-        Assert.Equal(75, p.LP);
+        Assert.Equal(55, p.LP);
         Assert.InRange(a.animator.GetInteger("Attack"), 1, 3);
         g.transform.position += new Vector3(0, 5, 0);
         Engine.Step();

@@ -19,12 +19,18 @@ public class BossTests2
         foreach (string e in new[] { "ThrowPoison", "ThrowBombs", "ThrowProyectiles", "ThrowPinchos" }) Host.Click("DonKrieg." + e);
         foreach (string shot in new[] { "Poison", "Bombs", "KriegShot", "Pinchos" })
             Assert.Equal(new Vector3(5, 0, 0), GameObject.Find(shot + "(Clone)").transform.position);
+        GameObject bomb = GameObject.Find("Bombs(Clone)");
         Host.Run("click DonKrieg.AnimatorToZero");
         Assert.Equal(0, krieg.animator.GetInteger("ATK"));
+        Engine.Step(50);
+        Assert.True(bomb == null); // thrown at the player, it burst there
+        Assert.True(p.LP < 100);
+        Engine.Step(30);
 
-        krieg.transform.position = Vector3.zero;
+        float lp = p.LP;
+        krieg.transform.position = p.transform.position; // the hits knocked the player back
         Engine.Step();
-        Assert.Equal(92, p.LP);
+        Assert.Equal(lp - 8, p.LP);
         Assert.Equal(5, krieg.animator.GetInteger("ATK"));
         p.attackCircle.SetActive(true);
         Engine.Step();
@@ -211,7 +217,8 @@ public class BossTests2
         Given.Player();
         GameObject foe = Scene.Obj("Foe", "Enemy", x: 8);
         foe.Box(1, 2, true);
-        foe.Add<Enemy>();
+        Enemy stats = foe.Add<Enemy>();
+        stats.LP = 50;
         HelperAnimator ally = Scene.Ally();
         HelperMove move = ally.GetComponent<HelperMove>();
         Engine.Step(61);
@@ -243,6 +250,10 @@ public class BossTests2
         Assert.Equal(new Vector3(9.8f, 0, 0), ally.transform.position);
         Shot(ally.transform.position, 25, true);
         Assert.Equal(70, ally.LP);
+
+        ally.transform.position = new Vector3(7.5f, 0, 0);
+        Host.Run("click HelperMove.DistanceATK");
+        Assert.Equal(40, stats.LP); // the ally's attack hit the foe beside it
 
         ally.LP = 0;
         Engine.Step();

@@ -96,7 +96,6 @@ public class CrewTests
     {
         Story s = Given.Player();
         CrewRecruit npc = Scene.Npc<CrewRecruit>(0);
-        npc.crewMember = Scene.CrewSlot(1);
         npc.dinero = true;
         npc.money = 100;
         npc.rechazoDialogo = "no";

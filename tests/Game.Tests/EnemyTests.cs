@@ -196,8 +196,13 @@ public class EnemyTests
     {
         Given.Player();
         Pearl p = Scene.PearlAt(3, LP: 15);
+        MovePlayer(1);
         Host.Run("click Pearl.Attack");
-        Assert.Equal(new Vector3(1.5f, 3, 0), GameObject.Find("PearlAttack(Clone)").transform.position);
+        Vector3 blast = GameObject.Find("PearlAttack(Clone)").transform.position;
+        Assert.Equal(1.5f, blast.x);
+        Assert.Equal(3, blast.y, 1);
+        Engine.Step(40);
+        Assert.True(P.LP < 100); // the blast came down on the player standing under it
         Strike(3);
         Assert.Equal(5, p.LP);
         Assert.Equal(0, P.doriki);

@@ -59,6 +59,8 @@ public class FruitTests3
         BuyAll(mera);
         Host.Keys("S+Right");
         Assert.Equal(Off(0, 0), At("hiken"));
+        Engine.Step(6);
+        Assert.Equal(Off(0.8f, 0), At("hiken")); // flies ahead
         Assert.Equal(90, P.stamina);
         Assert.Equal(0, PlayerMove.Instance.speed);
         Attack(true, 2, 1);
@@ -76,6 +78,7 @@ public class FruitTests3
         Assert.True(PlayerMove.Instance.rB2D.velocity.y < -20); // a plain fall is at -1.8 by then
         Engine.Step(30);
         Assert.Equal(0, P.transform.position.y, 3);
+        Assert.Single(Clones("PlayerBlast")); // the fire fell and burst on the ground
 
         P.akumaNoMi = 2;
         Engine.Step();

@@ -23,8 +23,9 @@ public class MiniGameTests
         Assert.False(davy.uiWindow.activeSelf);
         Assert.Equal(1, Clones("FutbolMiniGame") + Clones("ShipRaceMiniGame") + Clones("VsBattleMiniGame"));
 
-        Host.Click("DavyBackFight.PlayerWinRandomCrewMember", "21");
-        Assert.Equal(1, Clones("CrewMember"));
+        Host.Run("click DavyBackFight.PlayerWinRandomCrewMember 21");
+        Assert.Equal(1, Clones("CrewSlot"));
+        Assert.Equal(1, PlayerStats.Instance.tripulationNumber); // a crew member joined
         davy.uiWindow.SetActive(true);
         Host.Click("DavyBackFight.CloseUIWindow");
         Assert.False(davy.uiWindow.activeSelf);
@@ -56,7 +57,7 @@ public class MiniGameTests
         Assert.True(ball.transform.position.x < 0);
         Touch("PlayerAtk", ball.transform.position);
         Engine.Step(150);
-        Assert.Equal(1, Clones("CrewMember"));
+        Assert.Equal(1, Clones("CrewSlot"));
         Assert.Equal(new Vector3(10, 0, 0), main.transform.position);
         Assert.Null(GameObject.Find("Ball"));
 
@@ -64,8 +65,8 @@ public class MiniGameTests
         Engine.Step();
         Touch("EnemyATK", GameObject.Find("Ball").transform.position);
         Engine.Step(150);
-        Assert.Equal(2, PlayerStats.Instance.tripulationNumber);
-        Assert.Equal(1, Clones("CrewMember"));
+        Assert.Equal(3, PlayerStats.Instance.tripulationNumber); // one won, one lost
+        Assert.Equal(0, Clones("CrewSlot")); // the newest member leaves
         Assert.Null(GameObject.Find("Ball"));
     }
 
@@ -90,7 +91,7 @@ public class MiniGameTests
 
         race.speed = 6;
         Engine.Step(120);
-        Assert.Equal(1, Clones("CrewMember"));
+        Assert.Equal(1, Clones("CrewSlot"));
         Assert.Equal("Player", player.tag);
         Assert.Null(GameObject.Find("RaceShip"));
 
@@ -98,7 +99,7 @@ public class MiniGameTests
         Engine.Step();
         GameObject.Find("Rival").transform.position = new Vector3(11, 41, 0);
         Engine.Step();
-        Assert.Equal(2, PlayerStats.Instance.tripulationNumber);
+        Assert.Equal(3, PlayerStats.Instance.tripulationNumber); // one won, one lost
         Assert.Equal("Player", player.tag);
         Assert.Null(GameObject.Find("RaceShip"));
     }
@@ -114,9 +115,13 @@ public class MiniGameTests
         Object.Instantiate(davy.battleMiniGame);
         Engine.Step();
         Assert.Equal(new Vector3(0, 60, 0), main.transform.position);
+        PlayerStats.Instance.transform.position = new Vector3(3, 60, 0);
+        PlayerStats.Instance.attackCircle.SetActive(true);
+        Engine.Step();
+        Assert.True(BossAnimator.instance.LP < 50); // the punch reached the arena's boss
         BossAnimator.instance.LP = 0;
         Engine.Step();
-        Assert.Equal(1, Clones("CrewMember"));
+        Assert.Equal(1, Clones("CrewSlot"));
         Assert.Equal(new Vector3(10, 0, 0), main.transform.position);
         Assert.Null(GameObject.Find("VsBattleMiniGame(Clone)"));
 
@@ -124,7 +129,7 @@ public class MiniGameTests
         Engine.Step();
         main.transform.position = s.map.startPosition.position;
         Engine.Step();
-        Assert.Equal(2, PlayerStats.Instance.tripulationNumber);
+        Assert.Equal(3, PlayerStats.Instance.tripulationNumber); // one won, one lost
         Assert.Null(GameObject.Find("VsBattleMiniGame(Clone)"));
     }
 

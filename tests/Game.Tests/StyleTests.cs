@@ -131,8 +131,13 @@ public class StyleTests
     public void S4_ShooterShotVinesFlameBirdAndWolfTree()
     {
         Given.Styled("ShootStyle");
+        Host.Keys("Right");
         Move("X", 3, 1, 1);
         Spawned("normalShoot");
+        Enemy target = Scene.EnemyAt(3);
+        Engine.Step(30);
+        Assert.True(GameObject.Find("normalShoot(Clone)").transform.position.x > 3); // flew ahead through the enemy
+        Assert.Equal(45, target.LP);
         EndClip();
         Locked("ShootStyli", "X+C", "wolfTree", 1);
 
@@ -164,10 +169,13 @@ public class StyleTests
         Move("X+C", 1, 1, 5);
         Spawned("wind");
         EndClip();
+        Enemy target = Scene.EnemyAt(1.5f);
         Move("X+Down", 1, 3, 20);
         Assert.False(P.attackCircle.activeSelf);
         Assert.Equal(5, PlayerMove.Instance.speed);
         Spawned("storm");
+        Engine.Step();
+        Assert.Equal(45, target.LP); // the storm landed on it
         EndClip();
         Move("X+Left", 1, 4, 50);
         Assert.Equal(0, PlayerMove.Instance.speed);

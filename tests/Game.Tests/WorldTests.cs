@@ -267,7 +267,9 @@ public class WorldTests
         Touch("Enemy", ship.transform.position + new Vector3(1.5f, 0, 0));
         Assert.Equal(30, ship.LP);
         Assert.Equal(0.5f, ship.shipLP.fillAmount);
-        Touch("EnemyATK", ship.transform.position + new Vector3(1.5f, 0, 0));
+        Scene.EnemyShip(ship.transform.position.x + 1.5f, -1);
+        Engine.Step(31); // its first cannon ball
+        Assert.Equal(0, ship.LP);
         Vector3 sunk = ship.transform.position;
         Engine.Step(5);
         Assert.Equal(0, ship.speed);
@@ -295,11 +297,13 @@ public class WorldTests
         Host.Keys("R");
         Assert.Equal(2, canon.direction);
         Assert.Equal(-1, canon.transform.localScale.x);
+        EnemyShip target = Scene.EnemyShip(6, 5);
         Host.Keys("T");
         GameObject right = GameObject.Find("CanonBall(Clone)");
         Assert.Equal(new Vector3(3, 5, 0), right.transform.position);
         Engine.Step(60);
         Assert.Equal(9, right.transform.position.x, 3);
+        Assert.Equal(10, target.LP); // the ball caught the enemy ship
 
         Host.Keys("E");
         Assert.Equal(1, canon.direction);
@@ -327,10 +331,11 @@ public class WorldTests
         Touch("PlayerAtk", ship.transform.position);
         Assert.Equal(0, ship.LP);
         Vector3 sunk = ship.transform.position;
+        int balls = Count("CannonBall(Clone)");
         Engine.Step(60);
         Assert.Equal(sunk, ship.transform.position);
         Assert.False(ship.canShoot);
-        Assert.Equal(2, Count("CannonBall(Clone)"));
+        Assert.Equal(balls, Count("CannonBall(Clone)"));
         Assert.True(ship != null);
     }
 
