@@ -86,7 +86,6 @@ public class BuggyAnimator : MonoBehaviour
                             {
                                 RandomItem(6);
                                 timer = 0;
-                                move = 0;
                             }
             }
     }

@@ -374,6 +374,9 @@ public class BossTests1
         string attack = new[] { "buggyAxe", "baraBaraPunch", "knifeFeets", "throwKnife", null, null, "cannonBall" }[move - 1];
         if (attack != null) Assert.NotNull(GameObject.Find(attack + "(Clone)"));
         Assert.Equal(1, Enemy.instance.direction);
+        Assert.Equal(move, a.move);
+        Touch(g);
+        Assert.Equal(100 - new[] { 5, 3, 3, 3, 7, 10, 6 }[move - 1], p.LP);
 
         Strike(g);
         Assert.Equal(54, a.LP);
