@@ -55,9 +55,9 @@ public class BossMove : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Looked up every frame; throws if no object with tag PlayerMain or EnemyATK exists in the
+        // Looked up every frame; throws if no object with tag Player or EnemyATK exists in the
         // scene.
-        player = GameObject.FindGameObjectWithTag("PlayerMain").transform;
+        player = GameObject.FindGameObjectWithTag("Player").transform;
         enemyATK = GameObject.FindGameObjectWithTag("EnemyATK").transform;
 
         // Moves the transform directly, bypassing the Rigidbody2D; speed 0 holds the boss still.
@@ -291,8 +291,6 @@ public class BossMove : MonoBehaviour
 
     public void MoveToEnemy()
     {
-        // Uses tag Player here, while Update uses PlayerMain; Update overwrites player again next
-        // frame.
         player = GameObject.FindGameObjectWithTag("Player").transform;
         speed = maxSpeed;
         itself.position = Vector3.MoveTowards(itself.position, player.position, speed * Time.deltaTime);
@@ -325,7 +323,8 @@ public class BossMove : MonoBehaviour
     public void DesGrabPlayer()
     {
         touchPlayer = false;
-        PlayerMove.Instance.ParentOFF();
+        player = GameObject.FindGameObjectWithTag("PlayerMain").transform;
+        player.transform.parent = null;
         // Resets scale and rotation that parenting may have altered.
         player.transform.localScale = new Vector3(1, 1, 1);
         player.transform.rotation = Quaternion.identity;

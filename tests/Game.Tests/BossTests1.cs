@@ -58,11 +58,12 @@ public class BossTests1
         Assert.Equal(new Vector3(4, 0, 0), GameObject.Find("distanceATK(Clone)").transform.position);
         Assert.Equal(0, m.speed);
         Host.Run("click BossAnimator.AnimatorToZero");
+        p.transform.position = new Vector3(6, 0, 0); // the player walks past the boss; PlayerMain stays at 0
         Host.Run("click BossMove.Move");
         Engine.Step(29);
-        Assert.Equal(4 - 2 * 30 / 60f, g.transform.position.x, 3);
-        Assert.Equal(1, Enemy.instance.direction);
-        Assert.Equal(1, g.transform.localScale.x);
+        Assert.Equal(4 + 2 * 30 / 60f, g.transform.position.x, 3);
+        Assert.Equal(2, Enemy.instance.direction);
+        Assert.Equal(-1, g.transform.localScale.x);
 
         // Logia, no haki: intangible, frozen through its own BossMove (no Akainu here), teleported past the player.
         string errors = Errors(() => Strike(g));
@@ -70,7 +71,7 @@ public class BossTests1
         Assert.True(a.anim.GetBool("Logia"));
         Assert.Equal(0, m.speed);
         Assert.Equal(200, a.LP);
-        Assert.Equal(-1.8f, g.transform.position.x, 3);
+        Assert.Equal(6 - 1.8f, g.transform.position.x, 3);
         Engine.Step();
         Assert.Equal(-1, g.transform.localScale.x);
         p.haki = true;
@@ -119,10 +120,13 @@ public class BossTests1
         up.transform.position += new Vector3(1, 1, 0);
         Assert.Equal(new Vector3(1, 1, 0), body.position);
         Host.Click("BossMove.DesGrabPlayer");
-        Assert.Null(body.parent);
+        Assert.Null(body.parent.parent);
         Assert.False(m.touchPlayer);
         up.transform.position += new Vector3(1, 1, 0);
         Assert.Equal(new Vector3(1, 1, 0), body.position);
+        UnityEngine.Object.Destroy(up);
+        Engine.Step();
+        Assert.True(body != null);
     }
 
     [Fact]
