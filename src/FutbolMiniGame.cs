@@ -25,7 +25,7 @@ public class FutbolMiniGame : MonoBehaviour
     {
         //math tag for return to initial map position
         Foxy = GameObject.FindGameObjectWithTag("Respawn");
-        playerMain = GameObject.FindGameObjectWithTag("PlayerMain");
+        playerMain = PlayerMove.Instance.gameObject;
         playerMain.transform.position = player1.position;
     }
 

@@ -19,7 +19,7 @@ public class VsBattleMiniGame : MonoBehaviour
     {
         //math tag for return to initial map position
         Foxy = GameObject.FindGameObjectWithTag("Respawn");
-        playerMain = GameObject.FindGameObjectWithTag("PlayerMain");
+        playerMain = PlayerMove.Instance.gameObject;
         // Must run after the player and Respawn objects exist; Map.instance is also required by
         // Update.
         playerMain.transform.position = player1.position;

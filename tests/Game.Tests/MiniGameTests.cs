@@ -44,12 +44,13 @@ public class MiniGameTests
     {
         Given.Player();
         DavyBackFight davy = Scene.Davy(10);
-        GameObject main = GameObject.FindGameObjectWithTag("PlayerMain");
+        Transform player = PlayerStats.Instance.transform;
+        player.position = new Vector3(9, 0, 0); // walked to Foxy; PlayerMain stays at 0
         PlayerStats.Instance.tripulationNumber = 3;
 
         Object.Instantiate(davy.futbolMiniGame);
         Engine.Step();
-        Assert.Equal(new Vector3(-3, 20, 0), main.transform.position);
+        Assert.Equal(new Vector3(-3, 20, 0), player.position);
         GameObject ball = GameObject.Find("Ball");
         Touch("Enemy", ball.transform.position);
         Engine.Step(10);
@@ -57,7 +58,7 @@ public class MiniGameTests
         Touch("PlayerAtk", ball.transform.position);
         Engine.Step(150);
         Assert.Equal(1, Clones("CrewMember"));
-        Assert.Equal(new Vector3(10, 0, 0), main.transform.position);
+        Assert.Equal(new Vector3(10, 0, 0), player.position);
         Assert.Null(GameObject.Find("Ball"));
 
         Object.Instantiate(davy.futbolMiniGame);
@@ -106,24 +107,26 @@ public class MiniGameTests
     [Fact]
     public void M4_BattleWonAtBossZeroLostBackAtMapStart()
     {
-        Story s = Given.Player();
+        Given.Player();
         DavyBackFight davy = Scene.Davy(10);
-        GameObject main = GameObject.FindGameObjectWithTag("PlayerMain");
+        Transform player = PlayerStats.Instance.transform;
+        player.position = new Vector3(9, 0, 0); // walked to Foxy; PlayerMain stays at 0
         PlayerStats.Instance.tripulationNumber = 3;
 
         Object.Instantiate(davy.battleMiniGame);
         Engine.Step();
-        Assert.Equal(new Vector3(0, 60, 0), main.transform.position);
+        Assert.Equal(new Vector3(0, 60, 0), player.position);
         BossAnimator.instance.LP = 0;
         Engine.Step();
         Assert.Equal(1, Clones("CrewMember"));
-        Assert.Equal(new Vector3(10, 0, 0), main.transform.position);
+        Assert.Equal(new Vector3(10, 0, 0), player.position);
         Assert.Null(GameObject.Find("VsBattleMiniGame(Clone)"));
 
         Object.Instantiate(davy.battleMiniGame);
         Engine.Step();
-        main.transform.position = s.map.startPosition.position;
-        Engine.Step();
+        PlayerStats.Instance.LP = 0; // the respawn puts the player at the map start
+        Engine.Step(2);
+        Assert.Equal(new Vector3(10, 0, 0), player.position);
         Assert.Equal(2, PlayerStats.Instance.tripulationNumber);
         Assert.Null(GameObject.Find("VsBattleMiniGame(Clone)"));
     }
