@@ -97,6 +97,7 @@ public class PlayerShip : MonoBehaviour
             speed = 0;
         }     
 
+        ReStart();
         ShipUILP();     
         ChangeMap();
         ChangeAspect();

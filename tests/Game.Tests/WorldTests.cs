@@ -272,6 +272,9 @@ public class WorldTests
         Engine.Step(5);
         Assert.Equal(0, ship.speed);
         Assert.Equal(sunk, ship.transform.position);
+        Host.Keys("Q");
+        Assert.Equal(60, ship.LP);
+        Assert.Equal(new Vector3(20, -2, 0), ship.transform.position);
 
         p.LP = 0;
         Engine.Step();
