@@ -124,6 +124,19 @@ public class CrewRecruit : MonoBehaviour
                 text.text = rechazoDialogo;
             }
         }
+        if(mismoEstiloDeCombate)
+        {
+            if(PlayerStats.Instance.estiloDePelea == estiloDePelea)
+            {
+                Instantiate(crewMember, transform.position, Quaternion.identity);
+                text.text = aceptacionDialogo;
+                Destroy(itself);
+            }
+            else
+            {
+                text.text = rechazoDialogo;
+            }
+        }
         // Marine-only NPCs accept faction 1 and no other.
         if (marine)
         {

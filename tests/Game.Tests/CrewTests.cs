@@ -129,6 +129,16 @@ public class CrewTests
         Host.Run("click CrewRecruit.changeFaction 0");
         Assert.Equal(0, PlayerStats.Instance.faccion);
         Assert.True(npc == null);
+
+        npc = Scene.Npc<CrewRecruit>(0);
+        npc.mismoEstiloDeCombate = true;
+        npc.estiloDePelea = 4;
+        npc.rechazoDialogo = "no";
+        Host.Click("CrewRecruit.Reclutar");
+        Assert.Equal("no", npc.text.text);
+        PlayerStats.Instance.estiloDePelea = 4;
+        Host.Run("click CrewRecruit.Reclutar");
+        Assert.True(npc == null);
     }
 
     [Fact]
