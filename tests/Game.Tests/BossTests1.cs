@@ -58,20 +58,20 @@ public class BossTests1
         Assert.Equal(new Vector3(4, 0, 0), GameObject.Find("distanceATK(Clone)").transform.position);
         Assert.Equal(0, m.speed);
         Host.Run("click BossAnimator.AnimatorToZero");
+        p.transform.position = new Vector3(6, 0, 0); // the player walks past the boss; PlayerMain stays at 0
         Host.Run("click BossMove.Move");
         Engine.Step(29);
-        Assert.Equal(4 - 2 * 30 / 60f, g.transform.position.x, 3);
-        Assert.Equal(1, Enemy.instance.direction);
-        Assert.Equal(1, g.transform.localScale.x);
+        Assert.Equal(4 + 2 * 30 / 60f, g.transform.position.x, 3);
+        Assert.Equal(2, Enemy.instance.direction);
+        Assert.Equal(-1, g.transform.localScale.x);
 
         // Logia, no haki: intangible, frozen through its own BossMove (no Akainu here), teleported past the player.
-        Scene.Obj("Lingering", "EnemyATK", x: 10); // BossMove looks up an EnemyATK every frame: one stays while the shot flies off
         string errors = Errors(() => Strike(g));
         Assert.Equal("", errors);
         Assert.True(a.anim.GetBool("Logia"));
         Assert.Equal(0, m.speed);
         Assert.Equal(200, a.LP);
-        Assert.Equal(-1.8f, g.transform.position.x, 3);
+        Assert.Equal(6 - 1.8f, g.transform.position.x, 3);
         Engine.Step();
         Assert.Equal(-1, g.transform.localScale.x);
         p.haki = true;
@@ -79,9 +79,8 @@ public class BossTests1
         Assert.Equal(192, a.LP);
         Assert.Equal(0.96f, a.img.fillAmount, 4);
 
-        float lp = p.LP; // the distance shot reached the player
         Touch(g);
-        Assert.Equal(lp - 10, p.LP);
+        Assert.Equal(90, p.LP);
         Assert.True(m.touchPlayer);
 
         Host.Click("BossAnimator.Defeat");
@@ -121,10 +120,13 @@ public class BossTests1
         up.transform.position += new Vector3(1, 1, 0);
         Assert.Equal(new Vector3(1, 1, 0), body.position);
         Host.Click("BossMove.DesGrabPlayer");
-        Assert.Null(body.parent);
+        Assert.Null(body.parent.parent);
         Assert.False(m.touchPlayer);
         up.transform.position += new Vector3(1, 1, 0);
         Assert.Equal(new Vector3(1, 1, 0), body.position);
+        UnityEngine.Object.Destroy(up);
+        Engine.Step();
+        Assert.True(body != null);
     }
 
     [Fact]
@@ -379,6 +381,9 @@ public class BossTests1
         string attack = new[] { "buggyAxe", "baraBaraPunch", "knifeFeets", "throwKnife", null, null, "cannonBall" }[move - 1];
         if (attack != null) Assert.NotNull(GameObject.Find(attack + "(Clone)"));
         Assert.Equal(1, Enemy.instance.direction);
+        Assert.Equal(move, a.move);
+        Touch(g);
+        Assert.Equal(100 - new[] { 5, 3, 3, 3, 7, 10, 6 }[move - 1], p.LP);
 
         Strike(g);
         Assert.Equal(54, a.LP);
