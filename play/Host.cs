@@ -68,7 +68,7 @@ public static class Host
     /// <summary>The screen: a line for each live object whose name holds the text, with its tag, position, the text or fill it shows and the LP its script holds.</summary>
     public static string Look(string text = "") => string.Concat(Engine.Live().Where(g => g.name.Contains(text)).Select(g =>
         $"{g.name} [{g.tag}] {g.transform.position}{(g.GetComponent<Text>() is Text t ? $" \"{t.text}\"" : "")}" +
-        $"{(g.GetComponents<MonoBehaviour>().Select(b => b.GetType().GetField("LP")?.GetValue(b)).FirstOrDefault(v => v != null) is object lp ? " LP " + Convert.ToString(lp, CultureInfo.InvariantCulture) : "")}" +
+        $"{(g.GetComponents<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetField("LP")?.FieldType == typeof(float)) is MonoBehaviour s ? string.Format(CultureInfo.InvariantCulture, " LP {0}", s.GetType().GetField("LP").GetValue(s)) : "")}" +
         $"{(g.GetComponent<Image>() is Image i ? string.Format(CultureInfo.InvariantCulture, " fill {0:0.00}", i.fillAmount) : "")}\n"));
 
     /// <summary>Runs one typed command: keys [frames], "click Class.Method [arg]" or "build Name [args]" (then one frame), "wait N" or "look [text]" (returns the screen).</summary>
