@@ -61,15 +61,26 @@ public static class Host
     {
         if (word != "$") return Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
         if (built is Component c && type == typeof(GameObject)) return c.gameObject;
-        if (built is GameObject g && typeof(Component).IsAssignableFrom(type)) return g.GetComponents<Component>().FirstOrDefault(type.IsInstanceOfType);
+        if (built is GameObject g && typeof(Component).IsAssignableFrom(type)) return g.GetComponent(type);
         return built;
     }
 
     /// <summary>The screen: a line for each live object whose name holds the text, with its tag, position, the text or fill it shows and the LP its script holds.</summary>
-    public static string Look(string text = "") => string.Concat(Engine.Live().Where(g => g.name.Contains(text)).Select(g =>
-        $"{g.name} [{g.tag}] {g.transform.position}{(g.GetComponent<Text>() is Text t ? $" \"{t.text}\"" : "")}" +
-        $"{(g.GetComponents<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetField("LP")?.FieldType == typeof(float)) is MonoBehaviour s ? string.Format(CultureInfo.InvariantCulture, " LP {0}", s.GetType().GetField("LP").GetValue(s)) : "")}" +
-        $"{(g.GetComponent<Image>() is Image i ? string.Format(CultureInfo.InvariantCulture, " fill {0:0.00}", i.fillAmount) : "")}\n"));
+    public static string Look(string text = "") => string.Concat(Engine.Live().Where(g => g.name.Contains(text)).Select(Line));
+
+    static string Line(GameObject g)
+    {
+        string line = $"{g.name} [{g.tag}] {g.transform.position}";
+        if (g.GetComponent<Text>() is Text t) line += $" \"{t.text}\"";
+        foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour>())
+            if (b.GetType().GetField("LP") is FieldInfo lp && lp.FieldType == typeof(float))
+            {
+                line += string.Format(CultureInfo.InvariantCulture, " LP {0}", lp.GetValue(b));
+                break;
+            }
+        if (g.GetComponent<Image>() is Image i) line += string.Format(CultureInfo.InvariantCulture, " fill {0:0.00}", i.fillAmount);
+        return line + "\n";
+    }
 
     /// <summary>Runs one typed command: keys [frames], "click Class.Method [arg]" or "build Name [args]" (then one frame), "wait N" or "look [text]" (returns the screen).</summary>
     public static string Run(string line)
@@ -77,10 +88,14 @@ public static class Host
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return null;
         if (words[0] == "look") return Look(words.Length > 1 ? words[1] : "");
-        if (words[0] == "click" || words[0] == "build")
+        if (words[0] == "click")
         {
-            if (words[0] == "click") Click(words[1], words.Skip(2).ToArray());
-            else Build(words[1], words.Skip(2).ToArray());
+            Click(words[1], words.Skip(2).ToArray());
+            Engine.Step();
+        }
+        else if (words[0] == "build")
+        {
+            Build(words[1], words.Skip(2).ToArray());
             Engine.Step();
         }
         else if (words[0] == "wait") Engine.Step(int.Parse(words[1]));

@@ -66,7 +66,7 @@ public static partial class Scene
         if (type == typeof(Transform)) return Obj(name, parent: owner).transform;
         if (typeof(Component).IsAssignableFrom(type) && type.Assembly == typeof(Component).Assembly)
         {
-            Component own = owner.GetComponents<Component>().FirstOrDefault(c => type.IsInstanceOfType(c));
+            Component own = owner.GetComponent(type);
             if (own != null) return own;
             return Add(Obj(name, parent: owner), type);
         }

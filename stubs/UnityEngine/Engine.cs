@@ -130,8 +130,9 @@ namespace UnityEngine
         static void PushOut(Collider2D a, Collider2D b)
         {
             Rigidbody2D body = DynamicBody(a);
-            if (body == null || a.isTrigger || b.isTrigger || DynamicBody(b) != null || !a.bounds.Overlaps(b.bounds)) return;
+            if (body == null || a.isTrigger || b.isTrigger || DynamicBody(b) != null) return;
             Bounds p = a.bounds, q = b.bounds;
+            if (!p.Overlaps(q)) return;
             float x = Math.Min(p.max.x, q.max.x) - Math.Max(p.min.x, q.min.x), y = Math.Min(p.max.y, q.max.y) - Math.Max(p.min.y, q.min.y);
             if (x < y)
             {

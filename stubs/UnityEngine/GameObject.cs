@@ -49,6 +49,8 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
 
+        public Component GetComponent(Type type) => components.Where(c => !c.destroyed).FirstOrDefault(type.IsInstanceOfType);
+
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
 
         public T GetComponentInChildren<T>()
