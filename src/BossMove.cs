@@ -55,10 +55,8 @@ public class BossMove : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Looked up every frame; throws if no object with tag Player or EnemyATK exists in the
-        // scene.
+        // Looked up every frame; throws if no object with tag Player exists in the scene.
         player = GameObject.FindGameObjectWithTag("Player").transform;
-        enemyATK = GameObject.FindGameObjectWithTag("EnemyATK").transform;
 
         // Moves the transform directly, bypassing the Rigidbody2D; speed 0 holds the boss still.
         itself.position = Vector3.MoveTowards(itself.position, player.position, speed * Time.deltaTime);

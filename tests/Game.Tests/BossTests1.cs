@@ -55,13 +55,15 @@ public class BossTests1
         Assert.Equal(a.moves, a.anim.GetInteger("Move"));
 
         Host.Click("BossMove.DistanceATK");
-        Assert.Equal(new Vector3(4, 0, 0), GameObject.Find("distanceATK(Clone)").transform.position);
+        Vector3 at = g.transform.position; // it has chased the player since it woke
+        Assert.Equal(at, GameObject.Find("distanceATK(Clone)").transform.position);
         Assert.Equal(0, m.speed);
         Host.Run("click BossAnimator.AnimatorToZero");
         p.transform.position = new Vector3(6, 0, 0); // the player walks past the boss; PlayerMain stays at 0
+        UnityEngine.Object.Destroy(GameObject.Find("distanceATK(Clone)")); // no EnemyATK left, the boss chases all the same
         Host.Run("click BossMove.Move");
-        Engine.Step(29);
-        Assert.Equal(4 + 2 * 30 / 60f, g.transform.position.x, 3);
+        Assert.Equal("", Errors(() => Engine.Step(29)));
+        Assert.Equal(at.x + 2 * 30 / 60f, g.transform.position.x, 3);
         Assert.Equal(2, Enemy.instance.direction);
         Assert.Equal(-1, g.transform.localScale.x);
 
@@ -102,7 +104,7 @@ public class BossTests1
         Engine.Step();
         Host.Click("BossMove.UpATK");
         GameObject up = GameObject.Find("upATK(Clone)");
-        Assert.Equal(new Vector3(4, 2, 0), up.transform.position);
+        Assert.Equal(g.transform.position + new Vector3(0, 2, 0), up.transform.position);
 
         Host.Run("click BossMove.Fly");
         Assert.Equal(RigidbodyType2D.Kinematic, m.rb2D.bodyType);
