@@ -139,6 +139,14 @@ public class PlayerStats : MonoBehaviour
     }
     void Update()
     {
+        if(VSMode.vSMode.battleMode)
+        {
+            if(LP <= 0)
+            {
+                Destroy(this.gameObject);
+            }
+        }
+
         // Respawning refills LP, so each death is counted once.
         if (LP <= 0)
         {
@@ -159,14 +167,6 @@ public class PlayerStats : MonoBehaviour
         if(akumaNoMi >= 2)
         {
             logiaAkumaNoMi = false;
-        }
-
-        if(VSMode.vSMode.battleMode)
-        {
-            if(LP <= 0)
-            {
-                Destroy(this.gameObject);
-            }
         }
 
         mapID = Map.instance.mapID;

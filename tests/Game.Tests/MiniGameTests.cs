@@ -166,5 +166,9 @@ public class MiniGameTests
         Assert.True(s.vsMode.UI.activeSelf);
         Assert.Equal(1, Time.timeScale);
         Assert.True(s.gender.playerSelected);
+
+        Scene.Spawn(Scene.EnemyShot(damage: 200), 2); // a shot takes the versus player's LP to 0: removed, not respawned
+        Engine.Step(2);
+        Assert.Null(GameObject.FindGameObjectWithTag("Player"));
     }
 }
