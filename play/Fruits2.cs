@@ -29,12 +29,12 @@ public static partial class Scene
         }
     }
 
-    /// <summary>OpeOpe's room: a trigger area that puts a heart at an enemy entering it; the heart, touched by the player, spawns its attack at the enemy.</summary>
+    /// <summary>OpeOpe's room: a trigger area that puts a heart at an enemy entering it; the heart, touched by the player, spawns its attack prefab at the enemy.</summary>
     static GameObject OpeRoom()
     {
         GameObject hearth = Obj("Hearth");
         hearth.Box(1, 1, true);
-        hearth.Add<Hearth>();
+        hearth.Add<Hearth>().attack = PlayerAttack("attack");
         GameObject room = Obj("Room");
         room.Box(8, 4, true);
         room.Add<Room>().hearth = Prefab(hearth);

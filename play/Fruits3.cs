@@ -9,7 +9,7 @@ public static partial class Scene
 
     /// <summary>
     /// A beast form prefab: ZoanLimit ending after powerUp seconds, its form prefab tagged Player
-    /// (the normal player is inactive meanwhile) with a body, a renderer and ZoanFormMove.
+    /// (the normal player is inactive meanwhile) with a body, a renderer and ZoanFormMove with its attack prefabs.
     /// </summary>
     public static GameObject ZoanForm(string name, bool fly = false, bool canShoot = false, float powerUp = FormSeconds)
     {
@@ -21,6 +21,7 @@ public static partial class Scene
         move.fly = fly;
         move.canShoot = canShoot;
         move.speed = 5;
+        Attacks(form);
         var limit = Obj(name).Add<ZoanLimit>();
         limit.powerUp = powerUp;
         limit.fenixForm = Prefab(form);

@@ -12,11 +12,14 @@ public static partial class Scene
     static readonly string[] Shots =
     {
         "normalShoot", "flameBird", "thornadus", "hiken", "iceFaisan", "pikaBeam", "nikyuProyectil", "pistolKiss",
-        "sleveArrow", "boroBreath", "littleThornadus", "bigThornadus", "shadowBat", "mokuSnake",
+        "sleveArrow", "boroBreath", "littleThornadus", "bigThornadus", "shadowBat", "mokuSnake", "leftATK",
     };
 
     /// <summary>The attacks that drop from the air and explode where they land (PlayerExplotion).</summary>
-    static readonly string[] Falls = { "ryuFall", "phoenixFall", "fireFall", "mokuFall", "pteroWaveFall", "meteoros" };
+    static readonly string[] Falls =
+    {
+        "ryuFall", "phoenixFall", "fireFall", "mokuFall", "pteroWaveFall", "meteoros", "rayo", "gravito", "escombros", "DownAtk",
+    };
 
     /// <summary>Every attack field of the controller on this prefab still empty (not its panel or buttons) gets its attack prefab.</summary>
     static void Attacks(GameObject g)

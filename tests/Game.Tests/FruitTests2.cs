@@ -133,8 +133,8 @@ public class FruitTests2
     public void F15_OpeRoomPutsAHeartOnTheEnemyThatStrikesItWhenTouched()
     {
         var f = Eat<OpeOpeNoMi>(15);
-        GameObject enemy = Scene.Obj("Enemy", "Enemy", x: 12);
-        enemy.Box(1, 2, false);
+        Enemy target = Scene.EnemyAt(12);
+        GameObject enemy = target.gameObject;
         Host.Keys("S+Up");
         Assert.Equal(At(), Spawned("Room").transform.position);
         Assert.Equal(At(), Spawned("roomCreator").transform.position);
@@ -150,6 +150,8 @@ public class FruitTests2
         Engine.Step();
         Assert.Equal(enemy.transform.position, Spawned("attack").transform.position);
         Assert.True(heart == null);
+        Engine.Step();
+        Assert.Equal(45, target.LP);
 
         Buy(f, 1);
         Host.Keys("S+Up");
@@ -163,11 +165,13 @@ public class FruitTests2
     public void F16_GoroIsLogiaStrikesAboveTheEnemyAndThrowsTheBallAhead()
     {
         var f = Eat<GoroGoroNoMi>(16);
-        Scene.Obj("Enemy", "Enemy", x: 6, y: 1);
+        Enemy enemy = Scene.EnemyAt(6, 1);
         Host.Keys("S+Down");
         Assert.True(P.logiaAkumaNoMi);
         Assert.Equal(new Vector3(6, 3, 0), Spawned("rayo").transform.position);
         Assert.Equal(95, P.stamina);
+        Engine.Step(10);
+        Assert.True(enemy.LP < 50); // the bolt fell on it
         Host.Keys("Q+S");
         Assert.Null(Spawned("rayoTP"));
 

@@ -221,11 +221,13 @@ public class FruitTests3
     public void F30_ZushiZushi_GravityOverTheEnemyMeteorsTygerDebris()
     {
         ZushiZushiNoMi zushi = Eat<ZushiZushiNoMi>(30);
-        Scene.Obj("Boss", "Enemy", x: 4, y: 1);
+        Enemy boss = Scene.EnemyAt(4, 1);
         Host.Keys("S+Down");
         Assert.Equal(new Vector3(4, 3, 0), At("gravito"));
         Assert.Equal(95, P.stamina);
         Attack(true, 2, 2);
+        Engine.Step(10);
+        Assert.True(boss.LP < 50); // it fell on the boss
         Host.Keys("S+Up");
         Assert.Empty(Clones("meteoros"));
 
@@ -416,6 +418,7 @@ public class FruitTests3
         Assert.True(form.transform.position.y > 2);
         Assert.True(form.transform.position.x < -1);
         Assert.Equal(1, PlayerMove.Instance.directions);
+        Enemy below = Scene.EnemyAt(form.transform.position.x);
         Host.Keys("Z+Up");
         Assert.Equal(form.transform.position, At("UpAtk"));
         Assert.Equal(30, P.totalATK);
@@ -423,7 +426,8 @@ public class FruitTests3
         Host.Keys("Z+Left");
         Assert.Single(Clones("DownAtk"));
         Assert.Single(Clones("leftATK"));
-        Engine.Step();
+        Engine.Step(20);
+        Assert.True(below.LP < 50); // the down shot fell on it
         Vector3 spot = form.transform.position;
 
         for (int i = 0; i < Scene.FormSeconds * 60 && form != null; i++) Engine.Step();
