@@ -52,9 +52,27 @@ public static class Host
             m = m.MakeGenericMethod(typeof(PlayerStats).Assembly.GetType(args[0]) ?? throw new ArgumentException($"no class {args[0]}"));
         var typed = new Queue<string>(m.IsGenericMethod ? args.Skip(1) : args);
         object[] values = m.GetParameters().Select(p => p.ParameterType == typeof(Story) ? story
+            : p.IsDefined(typeof(ParamArrayAttribute)) ? Rest(typed, p.ParameterType.GetElementType())
             : typed.Count == 0 ? (p.IsOptional ? p.DefaultValue : throw new ArgumentException($"{name} needs {p.Name}"))
             : Value(typed.Dequeue(), p.ParameterType)).ToArray();
         return built = m.Invoke(null, values);
+    }
+
+    /// <summary>The remaining words, typed, as the array a last params parameter takes.</summary>
+    static Array Rest(Queue<string> words, Type type)
+    {
+        Array rest = Array.CreateInstance(type, words.Count);
+        for (int i = 0; i < rest.Length; i++) rest.SetValue(Value(words.Dequeue(), type), i);
+        return rest;
+    }
+
+    /// <summary>Sets a public field of the live behaviour of that class ("Class.field"), as the Inspector would.</summary>
+    public static void Set(string target, string value)
+    {
+        string[] parts = target.Split('.');
+        MonoBehaviour b = Live(parts[0]) ?? throw new ArgumentException($"no live {parts[0]}");
+        FieldInfo f = b.GetType().GetField(parts[1]) ?? throw new ArgumentException($"no field {target}");
+        f.SetValue(b, Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
     }
 
     static object Value(string word, Type type)
@@ -65,7 +83,7 @@ public static class Host
         return built;
     }
 
-    /// <summary>The screen: a line for each live object whose name holds the text, with its tag, position, the text or fill it shows and the LP its script holds.</summary>
+    /// <summary>The screen: a line for each live object whose name holds the text, with its tag, position, the text or fill it shows and the LP each of its scripts holds.</summary>
     public static string Look(string text = "") => string.Concat(Engine.Live().Where(g => g.name.Contains(text)).Select(Line));
 
     static string Line(GameObject g)
@@ -74,15 +92,12 @@ public static class Host
         if (g.GetComponent<Text>() is Text t) line += $" \"{t.text}\"";
         foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour>())
             if (b.GetType().GetField("LP") is FieldInfo lp && lp.FieldType == typeof(float))
-            {
-                line += string.Format(CultureInfo.InvariantCulture, " LP {0}", lp.GetValue(b));
-                break;
-            }
+                line += string.Format(CultureInfo.InvariantCulture, " {0} LP {1}", b.GetType().Name, lp.GetValue(b));
         if (g.GetComponent<Image>() is Image i) line += string.Format(CultureInfo.InvariantCulture, " fill {0:0.00}", i.fillAmount);
         return line + "\n";
     }
 
-    /// <summary>Runs one typed command: keys [frames], "click Class.Method [arg]" or "build Name [args]" (then one frame), "wait N" or "look [text]" (returns the screen).</summary>
+    /// <summary>Runs one typed command: keys [frames], "click Class.Method [arg]" or "build Name [args]" (then one frame), "set Class.field value" (no frame), "wait N" or "look [text]" (returns the screen).</summary>
     public static string Run(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -98,6 +113,7 @@ public static class Host
             Build(words[1], words.Skip(2).ToArray());
             Engine.Step();
         }
+        else if (words[0] == "set") Set(words[1], words[2]);
         else if (words[0] == "wait") Engine.Step(int.Parse(words[1]));
         else Keys(words[0], words.Length > 1 ? int.Parse(words[1]) : 1);
         return null;

@@ -226,5 +226,12 @@ public class PlayerTests
         Assert.StartsWith("Akainu [Enemy] (2.40, 0.00, 0.00)", Host.Run("look Akainu"));
         Assert.EndsWith(" fill 1.00\n", Host.Run("look LPBar"));
         Assert.Throws<System.ArgumentException>(() => Host.Run("build Nope"));
+
+        Assert.Null(Host.Run("build SubBoss 30 2.5 3 7")); // the last words fill its points
+        Assert.Equal(7, Host.Live("SubBossPatroll").GetComponent<SubBossPatroll>().points[1].position.x);
+        int frame = Engine.Frame;
+        Host.Run("set SubBossPatroll.LP 12.5");
+        Assert.Equal(frame, Engine.Frame);
+        Assert.Contains(" Enemy LP 50 SubBossPatroll LP 12.5", Host.Run("look SubBoss"));
     }
 }
