@@ -31,13 +31,19 @@ public static class Host
     public static MonoBehaviour Live(string type) =>
         Engine.Live().SelectMany(g => g.GetComponents<MonoBehaviour>()).FirstOrDefault(b => b.GetType().Name == type);
 
+    /// <summary>The live behaviour that "Class.member" names, and the member's name.</summary>
+    static (MonoBehaviour, string) Target(string target)
+    {
+        string[] parts = target.Split('.');
+        return (Live(parts[0]) ?? throw new ArgumentException($"no live {parts[0]}"), parts[1]);
+    }
+
     /// <summary>Calls "Class.Method" with its arguments on the live behaviour of that class.</summary>
     public static void Click(string target, params string[] args)
     {
-        string[] parts = target.Split('.');
-        MonoBehaviour b = Live(parts[0]) ?? throw new ArgumentException($"no live {parts[0]}");
+        var (b, method) = Target(target);
         MethodInfo m = b.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
-            .First(x => x.Name == parts[1] && x.GetParameters().Count(p => !p.IsOptional) <= args.Length);
+            .First(x => x.Name == method && x.GetParameters().Count(p => !p.IsOptional) <= args.Length);
         object[] values = m.GetParameters().Select((p, i) => i < args.Length
             ? Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture) : p.DefaultValue).ToArray();
         m.Invoke(b, values);
@@ -69,9 +75,8 @@ public static class Host
     /// <summary>Sets a public field of the live behaviour of that class ("Class.field"), as the Inspector would.</summary>
     public static void Set(string target, string value)
     {
-        string[] parts = target.Split('.');
-        MonoBehaviour b = Live(parts[0]) ?? throw new ArgumentException($"no live {parts[0]}");
-        FieldInfo f = b.GetType().GetField(parts[1]) ?? throw new ArgumentException($"no field {target}");
+        var (b, field) = Target(target);
+        FieldInfo f = b.GetType().GetField(field) ?? throw new ArgumentException($"no field {target}");
         f.SetValue(b, Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
     }
 
