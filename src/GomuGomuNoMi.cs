@@ -79,27 +79,18 @@ public class GomuGomuNoMi : MonoBehaviour
     void Update()
     {
         GomuNoPistol();
-        if(desbloqueables>=1 && PlayerStats.Instance.stamina > 0)
-        {
-            StampGattling();
-        }
-        if(desbloqueables>=2 && PlayerStats.Instance.stamina > 0)
-        {
-            Gattling();
-        }
         if(desbloqueables>=3 && PlayerStats.Instance.stamina > 0)
         {
             GearUp();
         }
 
-         // Clamped after GearUp has run, so extra Q presses at the limit still cost 15 stamina
-         // each without raising the gear.
          if(gears > limitGears)
         {
             gears = limitGears;
         }
         // These blocks rewrite speed and totalATK every frame. That overrides the speed of 0 set
-        // by Pistol, and the attack bonuses set by Stamp and Gattling, on the next frame.
+        // by Pistol in the same frame, and the attack bonuses set by Stamp and Gattling (which run
+        // after them) on the next frame.
         if(gears==1)
         {
             PlayerMove.Instance.speed = 5;
@@ -122,16 +113,20 @@ public class GomuGomuNoMi : MonoBehaviour
             PlayerStats.Instance.totalATK=PlayerStats.Instance.ATK+20;
             Gear4();
         }
-        // With haki at gear 5, EyePopOut and GroundGum are checked twice per frame, here and
-        // inside Gear5. A single key press is still only seen once per frame check, but both
-        // checks read it, so one press can pay and spawn twice.
+        // With haki at gear 5, Gear5 also checks EyePopOut and GroundGum.
         if(gears>=5&&PlayerStats.Instance.haki)
         {
             PlayerMove.Instance.speed = 8;
             PlayerStats.Instance.totalATK=PlayerStats.Instance.ATK+50;
             Gear5();
-            EyePopOut();
-            GroundGum();
+        }
+        if(desbloqueables>=1 && PlayerStats.Instance.stamina > 0)
+        {
+            StampGattling();
+        }
+        if(desbloqueables>=2 && PlayerStats.Instance.stamina > 0)
+        {
+            Gattling();
         }
         if(active==true)
         {
@@ -159,41 +154,39 @@ public class GomuGomuNoMi : MonoBehaviour
             // hawk.
             if(gears<=2)
             {
-            Instantiate(pistolGum, AttackCircle.transform.position, Quaternion.identity);
-            // This sets the scale on the prefab asset, not on the spawned copy, so the new size
-            // takes effect from the next spawn.
-            pistolGum.gameObject.transform.localScale = new Vector3(1,1,1);
+            GameObject copy = Instantiate(pistolGum, AttackCircle.transform.position, Quaternion.identity);
+            copy.transform.localScale = new Vector3(1,1,1);
             } 
             if(gears==2&&PlayerStats.Instance.haki)
             {
-            Instantiate(redHawk, AttackCircle.transform.position, Quaternion.identity);
-            redHawk.gameObject.transform.localScale = new Vector3(1,1,1);
+            GameObject copy = Instantiate(redHawk, AttackCircle.transform.position, Quaternion.identity);
+            copy.transform.localScale = new Vector3(1,1,1);
             } 
             if(gears==3)
             {
-            Instantiate(pistolGum, AttackCircle.transform.position, Quaternion.identity);
-            pistolGum.gameObject.transform.localScale = new Vector3(5,5,5);
+            GameObject copy = Instantiate(pistolGum, AttackCircle.transform.position, Quaternion.identity);
+            copy.transform.localScale = new Vector3(5,5,5);
             } 
             if(gears==4)
             {
-            Instantiate(redHawk, AttackCircle.transform.position, Quaternion.identity);
-            redHawk.gameObject.transform.localScale = new Vector3(5,5,5);
+            GameObject copy = Instantiate(redHawk, AttackCircle.transform.position, Quaternion.identity);
+            copy.transform.localScale = new Vector3(5,5,5);
             } 
             if(gears==5)
             {
-            Instantiate(pistolGum, AttackCircle.transform.position, Quaternion.identity);
-            pistolGum.gameObject.transform.localScale = new Vector3(15,15,15);
+            GameObject copy = Instantiate(pistolGum, AttackCircle.transform.position, Quaternion.identity);
+            copy.transform.localScale = new Vector3(15,15,15);
             } 
 
         }
     }
     /// <summary>
-    /// Each Q press starts the gear timer and moves up one gear, costing 15 stamina.
+    /// Each Q press below limitGears starts the gear timer and moves up one gear, costing 15 stamina.
     /// </summary>
     public void GearUp() // Next gear
     {
         m_Animator = PlayerAnimator.instance.anim;
-        if(Input.GetKeyDown(KeyCode.Q))
+        if(Input.GetKeyDown(KeyCode.Q) && gears < limitGears)
         {
             active = true;
             gears++;
@@ -212,14 +205,14 @@ public class GomuGomuNoMi : MonoBehaviour
             PlayerStats.Instance.stamina =  PlayerStats.Instance.stamina -20;  
             PlayerStats.Instance.totalATK=PlayerStats.Instance.ATK+20;
                         
-            Instantiate(stamp, AttackCircle.transform.position, Quaternion.identity);
+            GameObject copy = Instantiate(stamp, AttackCircle.transform.position, Quaternion.identity);
             if(gears<3)
             {
-            stamp.gameObject.transform.localScale = new Vector3(1,1,1);
+            copy.transform.localScale = new Vector3(1,1,1);
             }
             if(gears==3)
             {
-            stamp.gameObject.transform.localScale = new Vector3(5,5,5);
+            copy.transform.localScale = new Vector3(5,5,5);
             }       
             
         }
@@ -237,14 +230,14 @@ public class GomuGomuNoMi : MonoBehaviour
             PlayerStats.Instance.stamina =  PlayerStats.Instance.stamina -5;  
             PlayerStats.Instance.totalATK=PlayerStats.Instance.ATK+50;
                         
-            Instantiate(gattling, AttackCircle.transform.position, Quaternion.identity);
+            GameObject copy = Instantiate(gattling, AttackCircle.transform.position, Quaternion.identity);
             if(gears<3)
             {
-            gattling.gameObject.transform.localScale = new Vector3(1,1,1);
+            copy.transform.localScale = new Vector3(1,1,1);
             }
             if(gears==3)
             {
-            gattling.gameObject.transform.localScale = new Vector3(5,5,5);
+            copy.transform.localScale = new Vector3(5,5,5);
             }       
             
         }
@@ -264,11 +257,14 @@ public class GomuGomuNoMi : MonoBehaviour
         m_Animator = PlayerAnimator.instance.anim;
         if(Input.GetKey(KeyCode.W)&&Input.GetKeyDown(KeyCode.C))
         {
-            // Targets whichever object FindGameObjectWithTag returns first for Enemy. It needs one
-            // to exist.
+            // Targets whichever object FindGameObjectWithTag returns first for Enemy. With none,
+            // nothing is spent or spawned.
             enemy = GameObject.FindGameObjectWithTag("Enemy");
+            if(enemy != null)
+            {
             PlayerStats.Instance.stamina =  PlayerStats.Instance.stamina -10;  
             Instantiate(eyePopOut, enemy.transform.position, Quaternion.identity);           
+            }
         }
     }
     /// <summary>
@@ -386,12 +382,11 @@ public class GomuGomuNoMi : MonoBehaviour
         }
     }
     /// <summary>
-    /// Each purchase raises the gear cap by one for 100 doriki. Once the cap is 5, further
-    /// purchases still cost 100.
+    /// Each purchase raises the gear cap by one for 100 doriki, up to 5; at 5 it is refused.
     /// </summary>
     public void IncreaseGear()
     {
-        if(PlayerStats.Instance.doriki>=100)
+        if(PlayerStats.Instance.doriki>=100 && limitGears<5)
         {
             limitGears++;
             if(limitGears>=5)
