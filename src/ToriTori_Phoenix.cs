@@ -159,12 +159,12 @@ public class ToriTori_Phoenix : MonoBehaviour
             AttackCircle.SetActive(true);
             active = true;
             
-            // Gravity 10 pulls the player down fast for the dive, but Hibrid runs after it and
-            // sets 0.5, so the higher value is overwritten in the same call.
-            PlayerMove.Instance.rB2D.GetComponent<Rigidbody2D>().gravityScale = 10;
             var fall = Instantiate(phoenixFall, player.transform.position, Quaternion.identity) as GameObject;
 
             Hibrid();
+            // Gravity 10 pulls the player down fast for the dive; set after Hibrid, whose 0.5
+            // would overwrite it.
+            PlayerMove.Instance.rB2D.GetComponent<Rigidbody2D>().gravityScale = 10;
         }
     }
 
