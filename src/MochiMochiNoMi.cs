@@ -39,9 +39,9 @@ public class MochiMochiNoMi : MonoBehaviour
         player.transform.position = GameObject.FindGameObjectWithTag("Player").transform.position;
         MochiGattling();
 
-        // desbloqueables starts at 0, so intangibility is available from the start while stamina
-        // is above zero.
-        if (desbloqueables >= 0 && PlayerStats.Instance.stamina > 0)
+        // desbloqueables starts at 0, so intangibility is available from the start; its own
+        // check gates it on stamina above zero, so releasing S is still seen at zero stamina.
+        if (desbloqueables >= 0)
         {
             MochiIntagibility();
         }
@@ -57,9 +57,10 @@ public class MochiMochiNoMi : MonoBehaviour
         {
             ZoanForm();
         }
-        // logiaAkumaNoMi is not cleared here. If S is held at removal, the flag stays true.
+        // Cleared before Destroy, since Update will not run again to unset it.
         if (PlayerStats.Instance.akumaNoMi >= 2)
         {
+            PlayerStats.Instance.logiaAkumaNoMi = false;
             Destroy(gameObject);
         }
     }
@@ -67,13 +68,12 @@ public class MochiMochiNoMi : MonoBehaviour
     {
         // Holding S drains 0.05 stamina per frame, so the drain depends on frame rate. At 60 fps
         // that is 3 stamina per second.
-        if (Input.GetKey(KeyCode.S))
+        if (Input.GetKey(KeyCode.S) && PlayerStats.Instance.stamina > 0)
         {
             PlayerStats.Instance.logiaAkumaNoMi = true;
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 0.05f;
         }
-        // Releasing S ends intangibility. Because this call is skipped at zero stamina, a key-up
-        // at that moment is missed and the flag stays set.
+        // Releasing S ends intangibility, also once stamina has run out.
         if (Input.GetKeyUp(KeyCode.S))
         {
             PlayerStats.Instance.logiaAkumaNoMi = false;
