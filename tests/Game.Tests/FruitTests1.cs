@@ -138,7 +138,15 @@ public class FruitTests1
             Assert.Equal(speed, PlayerMove.Instance.speed);
             Assert.Equal(atk, P.totalATK);
         }
-        Assert.Equal(55, P.stamina);
+        Assert.Equal(70, P.stamina);
+        Host.Keys("S+C");
+        Assert.Equal(60, P.totalATK);
+        P.transform.position = new Vector3(0, 5, 0);
+        Engine.Step(2);
+        Host.Keys("S");
+        Assert.Equal(30, P.totalATK);
+        P.transform.position = Vector3.zero;
+        Engine.Step(2);
 
         P.doriki = 200;
         Host.Click("GomuGomuNoMi.IncreaseGear");
@@ -153,12 +161,15 @@ public class FruitTests1
         Host.Keys("Q");
         Assert.Equal(60, P.totalATK);
         Assert.Same(gomu.headG5, P.headSprite.sprite);
-        Scene.Obj("Boss", "Enemy", x: 4, y: 1);
         Input.Press(KeyCode.W);
+        Host.Keys("C");
+        Assert.Equal(15, P.stamina);
+        Scene.Obj("Boss", "Enemy", x: 4, y: 1);
         Host.Keys("C");
         Assert.Equal(new Vector3(4, 1, 0), Spawned("eyePopOut").transform.position);
         Host.Keys("Down");
         Assert.Equal(At + new Vector3(0, -0.2f, 0), Spawned("gomuGround").transform.position);
+        Assert.Equal((1, 1, -15f), (Count("eyePopOut"), Count("gomuGround"), P.stamina));
         Input.Release(KeyCode.W);
 
         Engine.Step(600);
@@ -189,6 +200,7 @@ public class FruitTests1
         Engine.Step(2);
         Host.Keys("S");
         Assert.Equal(At, Spawned("phoenixFall").transform.position);
+        Assert.Equal(10, PlayerMove.Instance.rB2D.gravityScale);
         Params("AkumaAttack", 3, 1);
 
         Engine.Step(600);

@@ -337,6 +337,10 @@ public class FruitTests3
         Assert.Equal(97, P.stamina, 3);
         Engine.Step();
         Assert.False(P.logiaAkumaNoMi);
+        P.stamina = 0.1f;
+        Host.Keys("S", 3);
+        Engine.Step();
+        Assert.False(P.logiaAkumaNoMi);
 
         P.stamina = 100;
         Host.Keys("S+Right");
