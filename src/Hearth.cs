@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Pickup that, when the player touches it, spawns an attack at the current Enemy and then removes
-/// itself.
+/// Pickup that, when the player touches it, spawns an attack at the current Enemy, if any, and then
+/// removes itself.
 /// </summary>
 public class Hearth : MonoBehaviour
 {
@@ -23,8 +23,11 @@ public class Hearth : MonoBehaviour
     {
         if (collision.tag == "Player")
         {
-            // Throws if no Enemy existed during the last Update.
-            GameObject attackEnemy = Instantiate(attack, enemy.transform.position, Quaternion.identity);
+            // No attack when no Enemy existed during the last Update; the pickup goes either way.
+            if (enemy != null)
+            {
+                GameObject attackEnemy = Instantiate(attack, enemy.transform.position, Quaternion.identity);
+            }
             Destroy(gameObject);
         }
     }

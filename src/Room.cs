@@ -35,7 +35,7 @@ public class Room : MonoBehaviour
             enemyNumber++;
 
             enemys = GameObject.FindGameObjectsWithTag("Enemy");
-            Instantiate(hearth, enemys[0].transform.position, Quaternion.identity);
+            Instantiate(hearth, collision.transform.position, Quaternion.identity);
 
         }
     }

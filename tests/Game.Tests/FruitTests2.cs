@@ -152,6 +152,16 @@ public class FruitTests2
         Assert.True(heart == null);
         Engine.Step();
         Assert.Equal(45, target.LP);
+        Enemy other = Scene.EnemyAt(0); // a second enemy entering: its own heart, which with no enemy left still goes
+        Engine.Step();
+        heart = Spawned("Hearth");
+        Assert.Equal(other.transform.position, heart.transform.position);
+        Object.Destroy(enemy);
+        Object.Destroy(other.gameObject);
+        Engine.Step(2);
+        P.transform.position = heart.transform.position;
+        Engine.Step();
+        Assert.True(heart == null);
 
         Buy(f, 1);
         Host.Keys("S+Up");
