@@ -44,9 +44,8 @@ public class Mirror : MonoBehaviour
 
         if(collision.tag == "Enemy")
         {
-            // Moves the first object tagged Enemy, not necessarily the one that touched the
-            // mirror, to two units right of spawn.
-            enemy = GameObject.FindGameObjectWithTag("Enemy");
+            // Moves the enemy that touched the mirror to two units right of spawn.
+            enemy = collision.gameObject;
             enemy.transform.position = new Vector3(spawn.transform.position.x + 2, spawn.transform.position.y, spawn.transform.position.z);
         }
     }

@@ -98,10 +98,12 @@ public class WorldTests
         Go(3);
         Assert.Equal(new Vector3(3, 0, 0), GameObject.Find("Echo(Clone)").transform.position);
 
+        GameObject first = Scene.Obj("Marine", "Enemy", x: 30);
         GameObject enemy = Scene.Obj("Pirate", "Enemy", x: 3);
         enemy.Box(1, 1, true);
         Engine.Step();
         Assert.Equal(new Vector3(10, 0, 0), enemy.transform.position);
+        Assert.Equal(new Vector3(30, 0, 0), first.transform.position);
     }
 
     [Fact]
