@@ -56,12 +56,15 @@ public class WeaponsSeller : MonoBehaviour
     }
 
     /// <summary>
-    /// Money is subtracted with no balance check or style check, so it can go negative and is
-    /// charged even when no sprite changes.
+    /// Refused, with no charge, below the price or for a style with no weapon (only 1, 3 and 5 have one).
     /// </summary>
     public void WapondSellerOne()
     {
         //buy weapon selected in panel
+        if (PlayerStats.Instance.money < moneyRequired || (PlayerStats.Instance.estiloDePelea != 1 && PlayerStats.Instance.estiloDePelea != 3 && PlayerStats.Instance.estiloDePelea != 5))
+        {
+            return;
+        }
         PlayerStats.Instance.money = PlayerStats.Instance.money - moneyRequired;
 
         //replace final weapon sprite
@@ -87,6 +90,10 @@ public class WeaponsSeller : MonoBehaviour
     /// </summary>
     public void WapondSellerTwo()
     {
+        if (PlayerStats.Instance.money < moneyRequired || (PlayerStats.Instance.estiloDePelea != 1 && PlayerStats.Instance.estiloDePelea != 3 && PlayerStats.Instance.estiloDePelea != 5))
+        {
+            return;
+        }
         PlayerStats.Instance.money = PlayerStats.Instance.money - moneyRequired;
 
         if (PlayerStats.Instance.estiloDePelea == 1)

@@ -48,7 +48,11 @@ public class CrewTests
         Assert.True(seller.panel.activeSelf);
 
         Host.Click("WeaponsSeller.WapondSellerTwo");
-        Assert.Equal(-30, PlayerStats.Instance.money);
+        Assert.Equal(0, PlayerStats.Instance.money); // refused below the price
+        Assert.NotSame(seller.sword2, PlayerGunAndSword.instance.spr.sprite);
+        PlayerStats.Instance.money = 70;
+        Host.Click("WeaponsSeller.WapondSellerTwo");
+        Assert.Equal(40, PlayerStats.Instance.money);
         Assert.Same(seller.sword2, PlayerGunAndSword.instance.spr.sprite);
         GameObject arm = GameObject.FindGameObjectWithTag("GunArm");
         Assert.Same(arm.transform, PlayerGunAndSword.instance.transform.parent);
@@ -58,6 +62,8 @@ public class CrewTests
         PlayerStats.Instance.estiloDePelea = 4;
         Engine.Step();
         Assert.Same(seller.noWeapond, seller.img1.sprite);
+        Host.Click("WeaponsSeller.WapondSellerOne");
+        Assert.Equal(40, PlayerStats.Instance.money); // no weapon for this style: no charge
     }
 
     [Fact]
