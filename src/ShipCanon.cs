@@ -63,10 +63,9 @@ public class ShipCanon : MonoBehaviour
     {
         if (collision.gameObject.tag == "Player")
         {
-            // Inputs are read only on the entry frame, so a key must be pressed exactly then.
+            // Update reads the keys every frame and alone fires, so one T press makes one ball.
             LeftShot();
             RightShot();
-            Shoot();
         }
         
     }
@@ -77,7 +76,6 @@ public class ShipCanon : MonoBehaviour
         {
             LeftShot();
             RightShot();
-            Shoot();
         }    
     }
 }
