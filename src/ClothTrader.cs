@@ -233,12 +233,12 @@ public class ClothTrader : MonoBehaviour
         panel.SetActive(false);
     }
     /// <summary>
-    /// GetKeyDown in a stay callback can miss presses, since physics steps and frames don't line up
-    /// one to one.
+    /// E is read as held, not as pressed this frame, since a stay callback runs on physics steps,
+    /// which don't line up with frames one to one.
     /// </summary>
     public void OnTriggerStay2D(Collider2D other)
     {
-        if (other.tag == "Player" && Input.GetKeyDown(KeyCode.E))
+        if (other.tag == "Player" && Input.GetKey(KeyCode.E))
         {
             panel.SetActive(true);
         }

@@ -157,11 +157,11 @@ public class ShipTrader : MonoBehaviour
 
     /// <summary>
     /// Only the stay callback opens the panel, since E is usually pressed after the player has
-    /// already entered.
+    /// already entered. E is read as held, since physics steps and frames don't line up one to one.
     /// </summary>
     public void OnTriggerStay2D(Collider2D collision)
     {
-        if (collision.tag == "Player" && Input.GetKeyDown(KeyCode.E))
+        if (collision.tag == "Player" && Input.GetKey(KeyCode.E))
         {
             panel.SetActive(true);
         }
