@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows a news panel for 5 money each time E is pressed while in range; the charge has no balance
-/// check, so money can go below zero.
+/// Shows a news panel for 5 money when E is pressed while in range and the panel is closed; the
+/// charge has no balance check, so money can go below zero.
 /// </summary>
 public class News : MonoBehaviour
 {
@@ -20,7 +20,7 @@ public class News : MonoBehaviour
 
     public void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.tag == "Player" && Input.GetKeyDown(KeyCode.E))
+        if (collision.tag == "Player" && Input.GetKey(KeyCode.E) && !news.activeSelf)
         {
             PlayerStats.Instance.money -= 5;
             news.SetActive(true);
@@ -28,11 +28,12 @@ public class News : MonoBehaviour
     }
 
     /// <summary>
-    /// Each E press re-charges, even while the panel is already open.
+    /// E is read as held, since physics steps and frames don't line up one to one; while the panel is
+    /// open nothing more is charged.
     /// </summary>
     public void OnTriggerStay2D(Collider2D collision)
     {
-        if (collision.tag == "Player" && Input.GetKeyDown(KeyCode.E))
+        if (collision.tag == "Player" && Input.GetKey(KeyCode.E) && !news.activeSelf)
         {
             PlayerStats.Instance.money -= 5;
             news.SetActive(true);

@@ -76,6 +76,8 @@ public class CrewTests
         Host.Keys("E");
         Assert.Equal(7, PlayerStats.Instance.money);
         Assert.True(news.news.activeSelf);
+        Host.Keys("E", 3);
+        Assert.Equal(7, PlayerStats.Instance.money);
         Host.Click("News.CloseNews");
         Assert.False(news.news.activeSelf);
 
