@@ -35,9 +35,8 @@ public class Enemy : MonoBehaviour
     void Update()
     {
         player = GameObject.FindGameObjectWithTag("Player").transform;
-        // The first object tagged "Enemy" is used, which need not be this one, so every instance
-        // may compute the same direction.
-        enemy = GameObject.FindGameObjectWithTag("Enemy").transform;
+        // Each enemy faces the player from its own position.
+        enemy = transform;
 
         if (enemy.transform.position.x < player.transform.position.x)
         {

@@ -48,6 +48,10 @@ public class EnemyTests
         Host.Run("click Enemy.Destroy");
         Assert.Equal(30, P.doriki);
         Assert.True(e == null);
+
+        Enemy left = Scene.EnemyAt(-5), right = Scene.EnemyAt(5);
+        Engine.Step();
+        Assert.Equal((2, 1), (left.direction, right.direction));
     }
 
     [Fact]
@@ -346,6 +350,12 @@ public class EnemyTests
         MovePlayer(5);
         Engine.Step();
         Assert.Equal(lp - 8, P.LP, 3);
+
+        Scene.EnemyAt(25);
+        Engine.Step();
+        bullet = Scene.Spawn(Scene.EnemyBullet(6), 2);
+        Engine.Step();
+        Assert.Equal(2.1f, bullet.transform.position.x, 3);
     }
 
     [Fact]
