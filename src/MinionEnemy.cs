@@ -80,8 +80,7 @@ public class MinionEnemy : MonoBehaviour
     public void getHurt()
     {
         animator.SetTrigger("Hurt");
-        // Reward is paid per hurt call, and OnTriggerStay2D calls this every physics step of
-        // contact.
+        // Reward is paid per hurt call, once per hit (on enter).
         PlayerStats.Instance.doriki = PlayerStats.Instance.doriki + Enemy.instance.doriikiGived;
         PlayerStats.Instance.bounty = PlayerStats.Instance.bounty + 5;
     }
@@ -152,24 +151,9 @@ public class MinionEnemy : MonoBehaviour
     {
     }
     /// <summary>
-    /// Repeats the hit on every physics step while the attack overlaps, so longer contact gives
-    /// more rewards.
+    /// A hit is paid once, on enter; staying in contact pays nothing more.
     /// </summary>
     public void OnTriggerStay2D(Collider2D collision)
     {
-        if (collision.gameObject.tag == "PlayerAtk")
-        {
-            if(faccion == 1)
-            {
-                getHurt();
-            }
-            else if(faccion == 2)
-            {
-                if(PlayerStats.Instance.faccion == 0)
-                {
-                    getHurt();
-                }
-            }
-        }
     }
 }

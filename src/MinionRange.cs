@@ -81,29 +81,16 @@ public class MinionRange : MonoBehaviour
                 if(PlayerStats.Instance.faccion == 0)
                 {
                     getHurt();
-                    // The bounty is granted only for faction 2 hits, once per trigger call
-                    // including every stay step.
+                    // The bounty is granted only for faction 2 hits, once per hit.
                     PlayerStats.Instance.bounty = PlayerStats.Instance.bounty + 5;
                 }
             }
         }
      }
+    /// <summary>
+    /// A hit is paid once, on enter; staying in contact pays nothing more.
+    /// </summary>
     public void OnTriggerStay2D(Collider2D collision)
     {
-        if (collision.gameObject.tag == "PlayerAtk")
-        {
-            if (faccion == 1)
-            {
-                getHurt();
-            }
-            else if(faccion == 2)
-            {
-                if (PlayerStats.Instance.faccion == 0)
-                {
-                    getHurt();
-                    PlayerStats.Instance.bounty = PlayerStats.Instance.bounty + 5;
-                }
-            }
-        }
     }
 }

@@ -87,7 +87,10 @@ public class EnemyTests
         MovePlayer(t.position.x);
         Engine.Step();
         Assert.Equal(92, P.LP);
-        Strike(t.position.x);
+        MovePlayer(t.position.x - 1);
+        P.attackCircle.SetActive(true);
+        Engine.Step(4);
+        Strike();
         Assert.Equal(10, P.doriki);
         Assert.Equal(5, P.bounty);
 
@@ -116,7 +119,10 @@ public class EnemyTests
         Assert.True(GameObject.Find("EnemyShot(Clone)").transform.position.x < 16);
         Assert.True(m.animator.GetBool("ATK"));
 
-        Strike(20);
+        MovePlayer(19);
+        P.attackCircle.SetActive(true);
+        Engine.Step(4);
+        Strike();
         Assert.Equal(10, P.doriki);
         Assert.Equal(5, P.bounty);
         P.faccion = 1;
