@@ -42,9 +42,8 @@ public class AvildaAnimations : MonoBehaviour
         if(LP <= 0)
         {
             Defeat();
-            // Destroys the object found through AvildaUno.instance, which is the latest one to
-            // wake.
-            AvildaUno.instance.Destroy();
+            // Destroys this marine's own mover, the AvildaUno above it.
+            GetComponentInParent<AvildaUno>().Destroy();
         }
     }
 

@@ -245,6 +245,8 @@ public class EnemyTests
     {
         Given.Player();
         AvildaAnimations a = Scene.Avilda(5, LP: 15, tiempoMAX: 1);
+        AvildaAnimations b = Scene.Avilda(30, LP: 10, tiempoMAX: 100);
+        GameObject mover = a.transform.parent.gameObject;
         Engine.Step();
         Assert.False(a.spriteRenderer.flipX);
         MovePlayer(2);
@@ -257,9 +259,13 @@ public class EnemyTests
         Strike();
         Strike();
         Assert.True(a == null);
-        Assert.True(AvildaUno.instance == null);
+        Assert.True(mover == null);
+        Assert.False(b == null);
         Assert.Equal(50, P.doriki);
         Assert.Equal(250, P.bounty);
+        Strike(30);
+        Assert.True(b == null && AvildaUno.instance == null);
+        Assert.Equal(100, P.doriki);
     }
 
     [Fact]
