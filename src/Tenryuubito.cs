@@ -13,6 +13,7 @@ public class Tenryuubito : MonoBehaviour
     private Transform player;
     public GameObject bullet;
     public Animator anim;
+    public bool defeated;
     // Start is called before the first frame update
     void Start()
     {
@@ -64,12 +65,17 @@ public class Tenryuubito : MonoBehaviour
         }
     }
     /// <summary>
-    /// Each player attack hit calls this, so the 500000 money and bounty reward is added once per
-    /// hit, not once per fight.
+    /// Each player attack hit calls this; the 500000 money and bounty reward is added on the first
+    /// only, once per fight.
     /// </summary>
     public void Defeated()
     {
         anim.SetInteger("Move", 1);
+        if (defeated)
+        {
+            return;
+        }
+        defeated = true;
         PlayerStats.Instance.money += 500000;
         PlayerStats.Instance.bounty += 500000;
         // Defeat forces the player's faction to 0, the value Pirate() assigns.

@@ -151,6 +151,11 @@ public class BossTests2
         Engine.Step();
         Assert.Equal(1, t.anim.GetInteger("Move"));
         Assert.Equal((500000, 500000, 0), (p.money, p.bounty, p.faccion));
+        p.attackCircle.SetActive(false);
+        Engine.Step();
+        p.attackCircle.SetActive(true);
+        Engine.Step();
+        Assert.Equal((500000, 500000), (p.money, p.bounty));
         Host.Run("click Tenryuubito.Destroy");
         Assert.True(t == null);
     }
