@@ -16,8 +16,8 @@ public class EnemyProyectil : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Direction is fixed at spawn toward the player, as the shooter it leaves faces (2 right,
-        // 1 left), not from the shared Enemy instance, which need not be the shooter.
+        // Direction is fixed at spawn: toward the player from where it is shot, as its shooter
+        // faces (2 right, 1 left); the shared Enemy instance need not be the shooter.
         direction = transform.position.x < GameObject.FindGameObjectWithTag("Player").transform.position.x ? 2 : 1;
         spriteRenderer = GetComponent<SpriteRenderer>();
     }
