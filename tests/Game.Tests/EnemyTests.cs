@@ -48,6 +48,10 @@ public class EnemyTests
         Host.Run("click Enemy.Destroy");
         Assert.Equal(30, P.doriki);
         Assert.True(e == null);
+
+        Enemy left = Scene.EnemyAt(-5), right = Scene.EnemyAt(5);
+        Engine.Step();
+        Assert.Equal((2, 1), (left.direction, right.direction));
     }
 
     [Fact]
@@ -83,7 +87,10 @@ public class EnemyTests
         MovePlayer(t.position.x);
         Engine.Step();
         Assert.Equal(92, P.LP);
-        Strike(t.position.x);
+        MovePlayer(t.position.x - 1);
+        P.attackCircle.SetActive(true);
+        Engine.Step(4);
+        Strike();
         Assert.Equal(10, P.doriki);
         Assert.Equal(5, P.bounty);
 
@@ -112,7 +119,10 @@ public class EnemyTests
         Assert.True(GameObject.Find("EnemyShot(Clone)").transform.position.x < 16);
         Assert.True(m.animator.GetBool("ATK"));
 
-        Strike(20);
+        MovePlayer(19);
+        P.attackCircle.SetActive(true);
+        Engine.Step(4);
+        Strike();
         Assert.Equal(10, P.doriki);
         Assert.Equal(5, P.bounty);
         P.faccion = 1;
@@ -235,6 +245,8 @@ public class EnemyTests
     {
         Given.Player();
         AvildaAnimations a = Scene.Avilda(5, LP: 15, tiempoMAX: 1);
+        AvildaAnimations b = Scene.Avilda(30, LP: 10, tiempoMAX: 100);
+        GameObject mover = a.transform.parent.gameObject;
         Engine.Step();
         Assert.False(a.spriteRenderer.flipX);
         MovePlayer(2);
@@ -247,9 +259,13 @@ public class EnemyTests
         Strike();
         Strike();
         Assert.True(a == null);
-        Assert.True(AvildaUno.instance == null);
+        Assert.True(mover == null);
+        Assert.False(b == null);
         Assert.Equal(50, P.doriki);
         Assert.Equal(250, P.bounty);
+        Strike(30);
+        Assert.True(b == null && AvildaUno.instance == null);
+        Assert.Equal(100, P.doriki);
     }
 
     [Fact]
@@ -346,6 +362,12 @@ public class EnemyTests
         MovePlayer(5);
         Engine.Step();
         Assert.Equal(lp - 8, P.LP, 3);
+
+        Scene.EnemyAt(25);
+        Engine.Step();
+        bullet = Scene.Spawn(Scene.EnemyBullet(6), 2);
+        Engine.Step();
+        Assert.Equal(2.1f, bullet.transform.position.x, 3);
     }
 
     [Fact]
