@@ -76,7 +76,10 @@ public class Uo_Uo_No_Mi_ModelSeiryu : MonoBehaviour
     }
     void Update()
     {
-        HibridForm();
+        if (PlayerStats.Instance.stamina > 0)
+        {
+            HibridForm();
+        }
 
         // Each tier also needs stamina above zero, so a cast can drive stamina negative: with 10
         // left, a Cloud still fires and leaves -15.
@@ -94,19 +97,19 @@ public class Uo_Uo_No_Mi_ModelSeiryu : MonoBehaviour
             ZoanForm();
         }
 
+        // Once akumaNoMi reaches 2 this controller removes itself; powerUp is zeroed first so a
+        // running power ends below this frame, before the object goes.
+        if(PlayerStats.Instance.akumaNoMi >= 2)
+        {
+            powerUp = 0;
+            Destroy(gameObject);
+        }
+
         // The duration timer only advances while a power is active; it is what restores the normal
         // look, attack and speed.
         if (active == true)
         {
             PowerDuration();
-        }
-
-        // Once akumaNoMi reaches 2 this controller removes itself; powerUp is zeroed first so the
-        // extended duration is not kept on this object.
-        if(PlayerStats.Instance.akumaNoMi >= 2)
-        {
-            powerUp = 0;
-            Destroy(gameObject);
         }
     }
 
@@ -114,13 +117,13 @@ public class Uo_Uo_No_Mi_ModelSeiryu : MonoBehaviour
     {
         m_Animator = PlayerAnimator.instance.anim;
 
-        // Hybrid form needs no unlock and no stamina check, so it is always available and can take
-        // stamina below zero.
+        // Hybrid form needs no unlock; like the tiers it needs stamina above zero.
         if (Input.GetKey(KeyCode.Q) && Input.GetKeyDown(KeyCode.UpArrow))
         {
             AttackCircle.SetActive(true);
 
             active = true;
+            powerUpLimit = 0;
             Hibrid();
         }
     }
@@ -134,6 +137,7 @@ public class Uo_Uo_No_Mi_ModelSeiryu : MonoBehaviour
         {
             AttackCircle.SetActive(true);
             active = true;
+            powerUpLimit = 0;
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 15;
             // totalATK is rebuilt from base ATK here, so any earlier bonus (such as the +10 from
             // Hibrid) is replaced, not stacked.
@@ -150,6 +154,7 @@ public class Uo_Uo_No_Mi_ModelSeiryu : MonoBehaviour
         {
             AttackCircle.SetActive(true);
             active = true;
+            powerUpLimit = 0;
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 25;
             PlayerStats.Instance.totalATK = PlayerStats.Instance.ATK + 20;
 
@@ -170,6 +175,7 @@ public class Uo_Uo_No_Mi_ModelSeiryu : MonoBehaviour
         {
             AttackCircle.SetActive(true);
             active = true;
+            powerUpLimit = 0;
 
             Instantiate(zoanForm, player.transform.position, Quaternion.identity);
             PlayerMove.Instance.Desactivate();
@@ -233,9 +239,8 @@ public class Uo_Uo_No_Mi_ModelSeiryu : MonoBehaviour
             PlayerStats.Instance.torsoSprite.sprite = Ftorso;
         }
 
-        // Adds to the current totalATK, so repeated hybrid activations keep stacking +10 until the
-        // duration ends.
-        PlayerStats.Instance.totalATK = PlayerStats.Instance.totalATK + 10;
+        // Rebuilt from base ATK, so repeated hybrid activations do not stack.
+        PlayerStats.Instance.totalATK = PlayerStats.Instance.ATK + 10;
         PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 10;
         PlayerMove.Instance.speed = 7f;
     }

@@ -223,6 +223,18 @@ public class FruitTests1
         Assert.Equal(10, P.totalATK);
         Assert.Equal(5, PlayerMove.Instance.speed);
         Assert.Same(P.head, P.headSprite.sprite);
+
+        Host.Keys("Q+Up"); // again: the bonus does not stack, and at 0 stamina the form is refused
+        Host.Keys("Q+Up");
+        Assert.Equal(20, P.totalATK);
+        P.stamina = 0;
+        Host.Keys("Q+Up");
+        Assert.Equal(0, P.stamina);
+        Second(5); // a second fruit while the form is on ends it
+        Assert.Equal(10, P.totalATK);
+        Assert.Equal(5, PlayerMove.Instance.speed);
+        Assert.Same(P.head, P.headSprite.sprite);
+        Assert.False(P.attackCircle.activeSelf);
     }
 
     [Fact]
