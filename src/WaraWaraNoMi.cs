@@ -83,10 +83,9 @@ public class WaraWaraNoMi : MonoBehaviour
             // Doll creation has no unlock or stamina gate, so it can drive stamina below zero.
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 5;
 
-            Instantiate(strawDoll, player.transform.position, Quaternion.identity);
-            // This moves the prefab asset, not the spawned copy, so the offset only affects dolls
-            // created after this call.
-            strawDoll.transform.position = new Vector3(player.transform.position.x, player.transform.position.y + 1, player.transform.position.z);
+            GameObject doll = Instantiate(strawDoll, player.transform.position, Quaternion.identity);
+            // The spawned doll sits one unit above the player.
+            doll.transform.position = new Vector3(player.transform.position.x, player.transform.position.y + 1, player.transform.position.z);
 
             // Counts every doll ever created; nothing here decrements it.
             dolls++;

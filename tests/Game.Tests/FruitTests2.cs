@@ -225,7 +225,7 @@ public class FruitTests2
     {
         var f = Eat<WaraWaraNoMi>(18);
         Host.Keys("S+Down");
-        Assert.Equal(At(), Spawned("strawDoll").transform.position);
+        Assert.Equal(At(0, 1), Spawned("strawDoll").transform.position);
         Assert.Equal(1, f.dolls);
         Assert.Equal(95, P.stamina);
         Host.Keys("S+Up");
