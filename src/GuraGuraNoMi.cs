@@ -61,8 +61,7 @@ public class GuraGuraNoMi : MonoBehaviour
         player.transform.position = GameObject.FindGameObjectWithTag("Player").transform.position;
 
         GuraPunch();
-        // Several moves can fire on one S press: S+Right also fires GuraPunch that frame, since
-        // GuraPunch checks only S.
+        // One S press fires one move: GuraPunch leaves S with an arrow or C to an unlocked move.
         if (desbloqueables >= 1 && PlayerStats.Instance.stamina > 0)
         {
             GuraBreak();
@@ -88,7 +87,11 @@ public class GuraGuraNoMi : MonoBehaviour
     public void GuraPunch()
     {
         m_Animator = PlayerAnimator.instance.anim;
-        if (Input.GetKeyDown(KeyCode.S))
+        // Bare S punches; S with an arrow or C belongs to the move on that key while it is unlocked
+        // and stamina is above zero.
+        if (Input.GetKeyDown(KeyCode.S) && !(PlayerStats.Instance.stamina > 0 &&
+            (desbloqueables >= 1 && (Input.GetKey(KeyCode.RightArrow) || Input.GetKey(KeyCode.LeftArrow)) ||
+            desbloqueables >= 2 && Input.GetKey(KeyCode.UpArrow) || desbloqueables >= 3 && Input.GetKey(KeyCode.C))))
         {
             m_Animator.SetBool("StyleAttack", true);
             m_Animator.SetInteger("Type", 4);

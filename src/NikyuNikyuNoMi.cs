@@ -49,8 +49,7 @@ public class NikyuNikyuNoMi : MonoBehaviour
         player = GameObject.FindGameObjectWithTag("Player");
         player.transform.position = GameObject.FindGameObjectWithTag("Player").transform.position;
 
-        // Bare S fires the punch, so any S combination for the other skills fires the punch in the
-        // same frame too.
+        // Bare S fires the punch; an S combination of an unlocked skill fires that skill alone.
         NikyuPunch();
         if (desbloqueables >= 1 && PlayerStats.Instance.stamina > 0)
         {
@@ -73,8 +72,11 @@ public class NikyuNikyuNoMi : MonoBehaviour
     public void NikyuPunch()
     {
         m_Animator = PlayerAnimator.instance.anim;
-        // The punch has no stamina cost and no unlock requirement.
-        if (Input.GetKeyDown(KeyCode.S))
+        // The punch has no stamina cost and no unlock requirement; it leaves S with an arrow or C
+        // to the skill on that key while that skill is unlocked and stamina is above zero.
+        if (Input.GetKeyDown(KeyCode.S) && !(PlayerStats.Instance.stamina > 0 &&
+            (desbloqueables >= 1 && (Input.GetKey(KeyCode.RightArrow) || Input.GetKey(KeyCode.LeftArrow)) ||
+            desbloqueables >= 2 && Input.GetKey(KeyCode.DownArrow) || desbloqueables >= 3 && Input.GetKey(KeyCode.C))))
         {
             m_Animator.SetBool("StyleAttack", true);
             m_Animator.SetInteger("Type", 4);

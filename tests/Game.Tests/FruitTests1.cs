@@ -300,6 +300,7 @@ public class FruitTests1
         Host.Keys("S+C");
         Assert.Equal(new[] { new Vector3(4, 0, 0), new Vector3(-3, 1, 0) },
             Engine.Live().Where(g => g.name == "guraBeack(Clone)").Select(g => g.transform.position));
+        Assert.Equal(2, Count("guraPunch")); // S, S+Right while locked; the move fires alone
         Assert.Equal(0, P.stamina);
     }
 

@@ -112,8 +112,10 @@ public class FruitTests2
         Attack("StyleAttack", 4);
 
         Buy(f, 3);
+        int atks = GameObject.FindGameObjectsWithTag("PlayerAtk").Length;
         Host.Keys("S+C");
         Assert.Equal(At(), Spawned("UrusuShok").transform.position);
+        Assert.Equal(atks + 1, GameObject.FindGameObjectsWithTag("PlayerAtk").Length); // no punch beside it
         Assert.Equal(50, P.stamina);
         P.LP = 30;
         Host.Keys("S+Down");
