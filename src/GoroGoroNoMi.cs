@@ -67,8 +67,8 @@ public class GoroGoroNoMi : MonoBehaviour
     public void Rayo()
     {
         m_Animator = PlayerAnimator.instance.anim;
-        // Strikes 2 units above the enemy for 5 stamina.
-        if(Input.GetKeyDown(KeyCode.S)&&Input.GetKey(KeyCode.DownArrow))
+        // Strikes 2 units above the enemy for 5 stamina; with no enemy there is nothing to strike.
+        if(Input.GetKeyDown(KeyCode.S)&&Input.GetKey(KeyCode.DownArrow)&&enemy!=null)
         {
             PlayerStats.Instance.stamina =  PlayerStats.Instance.stamina -5;
             GameObject ray = Instantiate(rayo, enemy.transform.position, Quaternion.identity);

@@ -75,7 +75,8 @@ public class ZushiZushiNoMi : MonoBehaviour
     public void GravityAtk()
     {
         m_Animator = PlayerAnimator.instance.anim;
-        if (Input.GetKeyDown(KeyCode.S) && Input.GetKey(KeyCode.DownArrow))
+        // Needs an enemy to fall on; with none the attack does not fire.
+        if (Input.GetKeyDown(KeyCode.S) && Input.GetKey(KeyCode.DownArrow) && enemy != null)
         {
             m_Animator.SetBool("AkumaAttack", true);
             m_Animator.SetInteger("Type", 2);
@@ -83,7 +84,6 @@ public class ZushiZushiNoMi : MonoBehaviour
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 5f;
             GameObject gravito1 = Instantiate(gravito, player.transform.position, Quaternion.identity);
             // Spawns at the player, then moves to 2 units above the first object tagged Enemy.
-            // Throws if no enemy exists.
             gravito1.transform.position = new Vector3(enemy.transform.position.x, enemy.transform.position.y + 2, transform.position.z);
         }
     }

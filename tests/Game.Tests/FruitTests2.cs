@@ -167,6 +167,9 @@ public class FruitTests2
     public void F16_GoroIsLogiaStrikesAboveTheEnemyAndThrowsTheBallAhead()
     {
         var f = Eat<GoroGoroNoMi>(16);
+        Host.Keys("S+Down"); // no enemy: nothing to strike, nothing spent
+        Assert.Null(Spawned("rayo"));
+        Assert.Equal(100, P.stamina);
         Enemy enemy = Scene.EnemyAt(6, 1);
         Host.Keys("S+Down");
         Assert.True(P.logiaAkumaNoMi);

@@ -221,6 +221,9 @@ public class FruitTests3
     public void F30_ZushiZushi_GravityOverTheEnemyMeteorsTygerDebris()
     {
         ZushiZushiNoMi zushi = Eat<ZushiZushiNoMi>(30);
+        Host.Keys("S+Down"); // no enemy: nothing to fall on, nothing spent
+        Assert.Empty(Clones("gravito"));
+        Assert.Equal(100, P.stamina);
         Enemy boss = Scene.EnemyAt(4, 1);
         Host.Keys("S+Down");
         Assert.Equal(new Vector3(4, 3, 0), At("gravito"));
