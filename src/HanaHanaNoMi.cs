@@ -86,17 +86,18 @@ public class HanaHanaNoMi : MonoBehaviour
         {
             Gigantescamano();
         }
-        // While active, the timer keeps counting until gravity is restored.
-        if (active)
-        {
-            PowerDuration();
-        }
-
-        // powerUp is zeroed before destroying so a leftover timer cannot hold the low gravity on.
+        // powerUp is zeroed before destroying, so the duration below restores gravity this frame
+        // and a leftover timer cannot hold the low gravity on.
         if (PlayerStats.Instance.akumaNoMi >= 2)
         {
             powerUp = 0;
             Destroy(gameObject);
+        }
+
+        // While active, the timer keeps counting until gravity is restored.
+        if (active)
+        {
+            PowerDuration();
         }
     }
 
@@ -148,8 +149,12 @@ public class HanaHanaNoMi : MonoBehaviour
         {
            
             // FindGameObjectWithTag returns one enemy, or null when none exists, so the clutch
-            // targets a single enemy.
+            // targets a single enemy and does nothing without one.
             enemy = GameObject.FindGameObjectWithTag("Enemy");
+            if (enemy == null)
+            {
+                return;
+            }
 
             PlayerStats.Instance.stamina -= 15;
 

@@ -375,7 +375,10 @@ public class FruitTests2
         Host.Keys("Q+Down");
         Assert.Equal(1, body.gravityScale);
 
-        Buy(f, 1);
+        Buy(f, 2);
+        Host.Keys("S+Down"); // the clutch with no enemy: nothing spent
+        Assert.Null(Spawned("hanaClutch"));
+        Assert.Equal(100, P.stamina);
         Host.Keys("Q+Down");
         GameObject wings = Spawned("hanaWings");
         Assert.Equal(At(0, 0.16f), wings.transform.position);
@@ -387,5 +390,10 @@ public class FruitTests2
         Engine.Step(20);
         Assert.Equal(1, body.gravityScale);
         Assert.False(f.active);
+        Host.Keys("Q+Down");
+        P.akumaNoMi = 2; // a second fruit while the wings are on
+        Engine.Step();
+        Assert.True(f == null);
+        Assert.Equal(1, body.gravityScale);
     }
 }
