@@ -69,16 +69,16 @@ public class DokuDokuNoMi : MonoBehaviour
         {
             VenomDemmon();
         }
-        if (active)
-        {
-            PowerDuration();
-        }
-
-        // A second fruit removes this one; tiempoMax is cleared first.
+        // A second fruit removes this one; tiempoMax is cleared first, so the duration check below
+        // ends a running venom form this frame.
         if (PlayerStats.Instance.akumaNoMi >= 2)
         {
             tiempoMax = 0;
             Destroy(gameObject);
+        }
+        if (active)
+        {
+            PowerDuration();
         }
 
     }

@@ -97,8 +97,8 @@ public class Uo_Uo_No_Mi_ModelSeiryu : MonoBehaviour
             ZoanForm();
         }
 
-        // Once akumaNoMi reaches 2 this controller removes itself; powerUp is zeroed first so a
-        // running power ends below this frame, before the object goes.
+        // Once akumaNoMi reaches 2 this controller removes itself; powerUp is zeroed first, so the
+        // duration check below ends a running power this frame, before the object goes.
         if(PlayerStats.Instance.akumaNoMi >= 2)
         {
             powerUp = 0;

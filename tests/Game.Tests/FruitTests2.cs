@@ -223,6 +223,11 @@ public class FruitTests2
         Assert.False(f.active);
         Assert.False(P.attackCircle.activeSelf);
         Assert.True(PlayerMove.Instance.gameObject.activeSelf);
+        Host.Keys("Q+Down");
+        P.akumaNoMi = 2; // a second fruit while the venom form is on ends it
+        Engine.Step();
+        Assert.True(f == null);
+        Assert.False(P.attackCircle.activeSelf);
     }
 
     [Fact]
