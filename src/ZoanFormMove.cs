@@ -84,10 +84,12 @@ public class ZoanFormMove : MonoBehaviour
     }
 
     /// <summary>
-    /// Gives speed back to the normal player before this object is destroyed.
+    /// Gives speed back to the normal player before this object is destroyed, and stops this
+    /// Update, which would take the speed again if it ran later in the same frame.
     /// </summary>
     public void Destroy()
     {
+        enabled = false;
         PlayerMove.Instance.speed = 5;
         Destroy(gameObject);
     }
