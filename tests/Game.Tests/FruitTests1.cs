@@ -235,6 +235,18 @@ public class FruitTests1
         Assert.Equal(10, P.totalATK);
         Assert.Equal(5, PlayerMove.Instance.speed);
         Assert.Same(P.head, P.headSprite.sprite);
+
+        Host.Keys("Q+Up"); // again: the bonus does not stack, and at 0 stamina the form is refused
+        Host.Keys("Q+Up");
+        Assert.Equal(20, P.totalATK);
+        P.stamina = 0;
+        Host.Keys("Q+Up");
+        Assert.Equal(0, P.stamina);
+        Second(5); // a second fruit while the form is on ends it
+        Assert.Equal(10, P.totalATK);
+        Assert.Equal(5, PlayerMove.Instance.speed);
+        Assert.Same(P.head, P.headSprite.sprite);
+        Assert.False(P.attackCircle.activeSelf);
     }
 
     [Fact]
@@ -300,6 +312,7 @@ public class FruitTests1
         Host.Keys("S+C");
         Assert.Equal(new[] { new Vector3(4, 0, 0), new Vector3(-3, 1, 0) },
             Engine.Live().Where(g => g.name == "guraBeack(Clone)").Select(g => g.transform.position));
+        Assert.Equal(2, Count("guraPunch")); // S, S+Right while locked; the move fires alone
         Assert.Equal(0, P.stamina);
     }
 

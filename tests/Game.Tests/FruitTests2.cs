@@ -112,8 +112,10 @@ public class FruitTests2
         Attack("StyleAttack", 4);
 
         Buy(f, 3);
+        int atks = GameObject.FindGameObjectsWithTag("PlayerAtk").Length;
         Host.Keys("S+C");
         Assert.Equal(At(), Spawned("UrusuShok").transform.position);
+        Assert.Equal(atks + 1, GameObject.FindGameObjectsWithTag("PlayerAtk").Length); // no punch beside it
         Assert.Equal(50, P.stamina);
         P.LP = 30;
         Host.Keys("S+Down");
@@ -175,6 +177,9 @@ public class FruitTests2
     public void F16_GoroIsLogiaStrikesAboveTheEnemyAndThrowsTheBallAhead()
     {
         var f = Eat<GoroGoroNoMi>(16);
+        Host.Keys("S+Down"); // no enemy: nothing to strike, nothing spent
+        Assert.Null(Spawned("rayo"));
+        Assert.Equal(100, P.stamina);
         Enemy enemy = Scene.EnemyAt(6, 1);
         Host.Keys("S+Down");
         Assert.True(P.logiaAkumaNoMi);
@@ -228,6 +233,11 @@ public class FruitTests2
         Assert.False(f.active);
         Assert.False(P.attackCircle.activeSelf);
         Assert.True(PlayerMove.Instance.gameObject.activeSelf);
+        Host.Keys("Q+Down");
+        P.akumaNoMi = 2; // a second fruit while the venom form is on ends it
+        Engine.Step();
+        Assert.True(f == null);
+        Assert.False(P.attackCircle.activeSelf);
     }
 
     [Fact]
@@ -235,7 +245,7 @@ public class FruitTests2
     {
         var f = Eat<WaraWaraNoMi>(18);
         Host.Keys("S+Down");
-        Assert.Equal(At(), Spawned("strawDoll").transform.position);
+        Assert.Equal(At(0, 1), Spawned("strawDoll").transform.position);
         Assert.Equal(1, f.dolls);
         Assert.Equal(95, P.stamina);
         Host.Keys("S+Up");
@@ -380,7 +390,10 @@ public class FruitTests2
         Host.Keys("Q+Down");
         Assert.Equal(1, body.gravityScale);
 
-        Buy(f, 1);
+        Buy(f, 2);
+        Host.Keys("S+Down"); // the clutch with no enemy: nothing spent
+        Assert.Null(Spawned("hanaClutch"));
+        Assert.Equal(100, P.stamina);
         Host.Keys("Q+Down");
         GameObject wings = Spawned("hanaWings");
         Assert.Equal(At(0, 0.16f), wings.transform.position);
@@ -392,5 +405,10 @@ public class FruitTests2
         Engine.Step(20);
         Assert.Equal(1, body.gravityScale);
         Assert.False(f.active);
+        Host.Keys("Q+Down");
+        P.akumaNoMi = 2; // a second fruit while the wings are on
+        Engine.Step();
+        Assert.True(f == null);
+        Assert.Equal(1, body.gravityScale);
     }
 }
