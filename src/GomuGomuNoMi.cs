@@ -128,14 +128,14 @@ public class GomuGomuNoMi : MonoBehaviour
         {
             Gattling();
         }
-        if(active==true)
-        {
-            GearDuration();
-        }
         if(PlayerStats.Instance.akumaNoMi>=2)
         {
             powerUp = 0;
             Destroy(gameObject);
+        }
+        if(active==true)
+        {
+            GearDuration();
         }
     }
     public void GomuNoPistol()

@@ -92,16 +92,16 @@ public class NekoNekoJaguar : MonoBehaviour
             ZoanForm();
         }
 
-        // While active is set, the timer advances once per frame here.
-        if (active == true)
-        {
-            PowerDuration();
-        }
-
         if (PlayerStats.Instance.akumaNoMi >= 2)
         {
             powerUp = 0;
             Destroy(this.gameObject);
+        }
+
+        // While active is set, the timer advances once per frame here.
+        if (active == true)
+        {
+            PowerDuration();
         }
 
     }

@@ -77,16 +77,16 @@ public class RyouRyouNoMi : MonoBehaviour
         {
             ZoanForm();
         }
-        // While active the timer runs; when it passes powerUp the form and stats reset.
-        if (active)
-        {
-            PowerDuration();
-        }
         // powerUp is zeroed before destroying, so a shared duration cannot survive the swap.
         if (PlayerStats.Instance.akumaNoMi >= 2)
         {
             powerUp = 0;
             Destroy(this.gameObject);
+        }
+        // While active the timer runs; when it passes powerUp the form and stats reset.
+        if (active)
+        {
+            PowerDuration();
         }
     }
     public void HibridForm()

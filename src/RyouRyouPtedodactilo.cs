@@ -69,14 +69,14 @@ public class RyouRyouPtedodactilo : MonoBehaviour
         {
             ZoanForm();
         }
-        if (active)
-        {
-            PowerDuration();
-        }
         if (PlayerStats.Instance.akumaNoMi >= 2)
         {
             powerUp = 0;
             Destroy(this.gameObject);
+        }
+        if (active)
+        {
+            PowerDuration();
         }
     }
     public void HibridForm()

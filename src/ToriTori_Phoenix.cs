@@ -102,16 +102,16 @@ public class ToriTori_Phoenix : MonoBehaviour
 
        
 
+         if(PlayerStats.Instance.akumaNoMi >= 2)
+        {
+            // powerUp is cleared before removal, so the duration below ends a running form this frame.
+            powerUp = 0;
+            Destroy(gameObject);
+        }
+
         if(active)
         {
           PowerDuration();   
-        }
-
-         if(PlayerStats.Instance.akumaNoMi >= 2)
-        {
-            // powerUp is cleared before removal.
-            powerUp = 0;
-            Destroy(gameObject);
         }
        
         

@@ -207,6 +207,10 @@ public class FruitTests1
         Assert.False(phoenix.active);
         Assert.Same(P.rArm1, P.rArmSprite1.sprite);
         Assert.Equal(1, PlayerMove.Instance.rB2D.gravityScale);
+        Host.Keys("S+C");
+        Second(5); // a second fruit while the form is on ends it
+        Assert.Same(P.rArm1, P.rArmSprite1.sprite);
+        Assert.Equal(1, PlayerMove.Instance.rB2D.gravityScale);
     }
 
     [Fact]

@@ -98,6 +98,10 @@ public class FruitTests2
         Assert.Equal(At(), Spawned("AlosaurioForm").transform.position);
         Assert.False(PlayerMove.Instance.gameObject.activeSelf);
         Assert.Equal(15, P.stamina);
+        P.akumaNoMi = 2; // a second fruit while the power is on ends it
+        Engine.Step();
+        Assert.True(f == null);
+        Assert.False(P.attackCircle.activeSelf);
     }
 
     [Fact]
