@@ -77,7 +77,10 @@ public class NekoNekoJaguar : MonoBehaviour
         // Follows PlayerMain by copying its position each frame instead of relying only on
         // parenting.
         this.transform.position = new Vector3(playerMain.transform.position.x, playerMain.transform.position.y, playerMain.transform.position.z);
-        HibridForm();
+        if (PlayerStats.Instance.stamina > 0)
+        {
+            HibridForm();
+        }
 
         if (desbloqueables >= 1 && PlayerStats.Instance.stamina > 0)
         {
@@ -109,8 +112,8 @@ public class NekoNekoJaguar : MonoBehaviour
     {
 
         m_Animator = PlayerAnimator.instance.anim;
-        // Q held with Up pressed starts the hybrid form. It is not gated by an unlock or by
-        // stamina > 0.
+        // Q held with Up pressed starts the hybrid form. It needs no unlock; like the tiers it
+        // needs stamina above zero.
         if (Input.GetKey(KeyCode.Q) && Input.GetKeyDown(KeyCode.UpArrow))
         {
             
@@ -226,9 +229,8 @@ public class NekoNekoJaguar : MonoBehaviour
             PlayerStats.Instance.torsoSprite.sprite = Ftorso;
             
         }
-        // This adds to totalATK rather than assigning it, so each repeat press within one form
-        // stacks another +10.
-        PlayerStats.Instance.totalATK = PlayerStats.Instance.totalATK + 10;
+        // Rebuilt from base ATK, so repeated hybrid activations do not stack.
+        PlayerStats.Instance.totalATK = PlayerStats.Instance.ATK + 10;
         PlayerStats.Instance.stamina -= 10;
         PlayerMove.Instance.speed = 7;
     }

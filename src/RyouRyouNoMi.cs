@@ -64,7 +64,10 @@ public class RyouRyouNoMi : MonoBehaviour
         // Tracks PlayerMain's position each frame on top of being parented to it.
         this.transform.position = new Vector3(playerMain.transform.position.x, playerMain.transform.position.y, playerMain.transform.position.z);
 
-        HibridForm();
+        if (PlayerStats.Instance.stamina > 0)
+        {
+            HibridForm();
+        }
         if (desbloqueables >= 1 && PlayerStats.Instance.stamina > 0)
         {
             ClawAttack();
@@ -93,7 +96,7 @@ public class RyouRyouNoMi : MonoBehaviour
     {
         m_Animator = PlayerAnimator.instance.anim;
 
-        // Available at tier 0; costs 10 stamina inside Hibrid without checking stamina first.
+        // Available at tier 0 while stamina is above zero; costs 10 stamina inside Hibrid.
         if (Input.GetKey(KeyCode.Q) && Input.GetKeyDown(KeyCode.UpArrow))
         {
             AttackCircle.SetActive(true);
@@ -204,8 +207,8 @@ public class RyouRyouNoMi : MonoBehaviour
             PlayerStats.Instance.suplement.sprite = FHair;
             PlayerStats.Instance.torsoSprite.sprite = Ftorso;
         }//fim female
-        // Adds to totalATK, so triggering Hibrid again before the timer ends stacks another +10.
-        PlayerStats.Instance.totalATK = PlayerStats.Instance.totalATK + 10;
+        // Rebuilt from base ATK, so repeated hybrid activations do not stack.
+        PlayerStats.Instance.totalATK = PlayerStats.Instance.ATK + 10;
         PlayerStats.Instance.stamina -= 10;
         PlayerMove.Instance.speed = 7f;
     }

@@ -56,7 +56,10 @@ public class RyouRyouPtedodactilo : MonoBehaviour
         player.transform.position = GameObject.FindGameObjectWithTag("Player").transform.position;
         this.transform.position = new Vector3(playerMain.transform.position.x, playerMain.transform.position.y, playerMain.transform.position.z);
 
-        HibridForm();
+        if (PlayerStats.Instance.stamina > 0)
+        {
+            HibridForm();
+        }
         if (desbloqueables >= 1 && PlayerStats.Instance.stamina > 0)
         {
             JumpAttack();
@@ -170,8 +173,8 @@ public class RyouRyouPtedodactilo : MonoBehaviour
             PlayerStats.Instance.suplement.sprite = FHair;
             PlayerStats.Instance.torsoSprite.sprite = Ftorso;
         }//fim female
-        // Stacks on repeated calls until PowerDuration resets totalATK to ATK.
-        PlayerStats.Instance.totalATK = PlayerStats.Instance.totalATK + 10;
+        // Rebuilt from base ATK, so repeated hybrid activations do not stack.
+        PlayerStats.Instance.totalATK = PlayerStats.Instance.ATK + 10;
         PlayerStats.Instance.stamina -= 10;
         PlayerMove.Instance.speed = 7f;
     }
