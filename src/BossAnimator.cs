@@ -317,9 +317,8 @@ public class BossAnimator : MonoBehaviour
         {
             if (logiaUser == true)
             {
-                // The exit handler below only checks haki, so with haki on and logiaAkumaNoMi off
-                // Logia is set here but not cleared on exit.
-                if (PlayerStats.Instance.haki == false || PlayerStats.Instance.logiaAkumaNoMi == false)
+                // Same rule as the enter and exit handlers: only a hit without haki passes through.
+                if (PlayerStats.Instance.haki == false)
                 {
                     anim.SetBool("Logia", true);
                     BossMove.instance.speed = 0;

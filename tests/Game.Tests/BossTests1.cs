@@ -80,6 +80,12 @@ public class BossTests1
         Strike(g);
         Assert.Equal(192, a.LP);
         Assert.Equal(0.96f, a.img.fillAmount, 4);
+        p.attackCircle.SetActive(true); // a blow held with haki (no logia fruit): no dodge is left behind
+        Engine.Step(3);
+        p.attackCircle.SetActive(false);
+        Engine.Step();
+        Assert.False(a.anim.GetBool("Logia"));
+        Assert.Equal(2, m.speed);
 
         Touch(g);
         Assert.Equal(90, p.LP);
