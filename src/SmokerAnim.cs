@@ -165,9 +165,9 @@ public class SmokerAnim : MonoBehaviour
 
         if (collision.tag == "PlayerAtk")
         {
-            // Both branches can run on one hit: with only one of haki or logiaAkumaNoMi true the
-            // boss is made intangible and still takes damage.
-            if (PlayerStats.Instance.haki == false || PlayerStats.Instance.logiaAkumaNoMi == false)
+            // Intangible only when the player has neither haki nor a logia fruit; either one lands
+            // the hit below.
+            if (PlayerStats.Instance.haki == false && PlayerStats.Instance.logiaAkumaNoMi == false)
             {
                 anim.SetBool("Logia", true);
                 SmokerMovement.Instance.speed = 0;

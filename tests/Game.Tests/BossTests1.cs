@@ -282,10 +282,14 @@ public class BossTests1
         Assert.True(a.anim.GetBool("Logia"));
         Assert.Equal(0, m.speed);
         Assert.Equal(120, a.LP);
+        Engine.Step();
         p.haki = true;
         Strike(g);
         Assert.Equal(113, a.LP);
         Assert.Equal(113 / 120f, a.img.fillAmount, 4);
+        Engine.Step(); // the haki blow left: no dodge, no freeze stays behind
+        Assert.False(a.anim.GetBool("Logia"));
+        Assert.Equal(2, m.speed);
 
         Touch(g);
         Assert.Equal(93, p.LP);
