@@ -140,8 +140,8 @@ public class AokijiAnimator : MonoBehaviour
         }
         if (collision.tag == "PlayerAtk")
         {
-            // Without both haki and logia, hits make the boss intangible and freeze it.
-            if (PlayerStats.Instance.haki == false || PlayerStats.Instance.logiaAkumaNoMi == false)
+            // Without haki and without logia, hits make the boss intangible and freeze it.
+            if (PlayerStats.Instance.haki == false && PlayerStats.Instance.logiaAkumaNoMi == false)
             {
                 anim.SetBool("Logia", true);
                 AokijiMoves.Instance.speed = 0;
@@ -166,7 +166,7 @@ public class AokijiAnimator : MonoBehaviour
     {
         if (collision.tag == "PlayerAtk")
         {
-            if (PlayerStats.Instance.haki == false || PlayerStats.Instance.logiaAkumaNoMi == false)
+            if (PlayerStats.Instance.haki == false && PlayerStats.Instance.logiaAkumaNoMi == false)
             {
                 anim.SetBool("Logia", true);
                 AokijiMoves.Instance.speed = 0;

@@ -204,10 +204,14 @@ public class BossTests1
         Assert.True(a.anim.GetBool("Logia"));
         Assert.Equal(0, m.speed);
         Assert.Equal(150, a.LP);
+        Engine.Step();
         p.haki = true;
         Strike(g);
         Assert.Equal(144, a.LP);
         Assert.Equal(0.48f, a.img.fillAmount, 4);
+        Engine.Step(); // the haki blow left: no dodge, no freeze stays behind
+        Assert.False(a.anim.GetBool("Logia"));
+        Assert.Equal(2, m.speed);
 
         float lp = p.LP;
         Touch(g);
