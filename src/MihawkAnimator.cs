@@ -74,8 +74,7 @@ public class MihawkAnimator : MonoBehaviour
         {
             RandomAirAttack(3);
         }
-        // farDistance is never set back to false in the shown code, so after the first time the
-        // player is 5 units away, ranged attacks keep firing on the timer.
+        // Ranged attacks fire on the timer only while the player is more than 5 units away.
         if (MihawkMoves.Instance.farDistance == true)
         {
             CountDown();

@@ -94,5 +94,9 @@ public class MihawkMoves : MonoBehaviour
         {
             farDistance = true;
         }
+        else
+        {
+            farDistance = false;
+        }
     }
 }

@@ -309,7 +309,7 @@ public class BossTests1
     public void B6_MihawkCutsFromAfarThenOnContactOnGroundAndInAir()
     {
         Given.Player();
-        GameObject g = Scene.BossMihawk(x: 8);
+        GameObject g = Scene.BossMihawk(x: 9);
         MihawkAnimator a = g.GetComponent<MihawkAnimator>();
         PlayerStats p = PlayerStats.Instance;
         Engine.Step(65);
@@ -317,13 +317,14 @@ public class BossTests1
         int far = a.animator.GetInteger("Attack");
         Assert.InRange(far, 7, 8);
         GameObject cut = GameObject.Find(far == 7 ? "slash(Clone)" : "thornadus(Clone)");
-        Assert.True(g.transform.position.x < 8);
+        Assert.True(g.transform.position.x < 9);
         Engine.Step(60);
         Assert.True(cut == null); // it flew to the player
         Assert.Equal(80, p.LP);
 
         Touch(g);
         Assert.Equal(55, p.LP);
+        Assert.False(MihawkMoves.Instance.farDistance); // close again: no more cuts from afar
         Assert.InRange(a.animator.GetInteger("Attack"), 1, 3);
         g.transform.position += new Vector3(0, 5, 0);
         Engine.Step();
