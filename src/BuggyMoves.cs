@@ -49,11 +49,11 @@ public class BuggyMoves : MonoBehaviour
 
     private void DirectionChange()
     {
-        // Adding Time.time means idlTimer is a running sum of elapsed time, so once it reaches
-        // idlDuration it is never reset and the car charge runs every frame.
-        idlTimer += Time.time;
+        // The car charges once every idlDuration seconds.
+        idlTimer += Time.deltaTime;
         if (idlTimer >= idlDuration)
         {
+            idlTimer = 0f;
             BuggyCar();
             move = 5;
         }

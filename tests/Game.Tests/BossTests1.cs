@@ -389,11 +389,18 @@ public class BossTests1
         GameObject g = Scene.BossBuggy(x: 8);
         BuggyAnimator a = g.GetComponent<BuggyAnimator>();
         PlayerStats p = PlayerStats.Instance;
+        Rigidbody2D rb = g.GetComponent<Rigidbody2D>();
         Engine.Step(30);
-        Assert.Equal(-2, g.GetComponent<Rigidbody2D>().velocity.x);
+        Assert.Equal(0, rb.velocity.x); // the car charges after an idle second
+        Engine.Step(31);
+        Assert.Equal(-2, rb.velocity.x);
+        rb.velocity = Vector2.zero;
+        Engine.Step();
+        Assert.Equal(0, rb.velocity.x); // once an idle period, not every frame
+        Engine.Step(60);
+        Assert.Equal(0, a.move); // no roll before cronometro's 3 s of idle periods
+        Engine.Step(65);
         Assert.True(g.transform.position.x < 8);
-
-        Engine.Step(95);
         int move = a.animator.GetInteger("Move");
         string attack = new[] { "buggyAxe", "baraBaraPunch", "knifeFeets", "throwKnife", null, null, "cannonBall" }[move - 1];
         if (attack != null) Assert.NotNull(GameObject.Find(attack + "(Clone)"));
