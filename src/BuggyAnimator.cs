@@ -79,9 +79,9 @@ public class BuggyAnimator : MonoBehaviour
             if (idlTimer >= idlDuration)
             {
                 idlTimer = 0f;
-                            // Time.time is the total time since startup, so this grows much faster
-                            // than the idle timer and soon passes cronometro on every check.
-                            timer += Time.time;
+                            // Adds the idle period just elapsed, so a move is rolled once cronometro
+                            // seconds of idle periods have passed.
+                            timer += idlDuration;
                             if (timer >= cronometro)
                             {
                                 RandomItem(6);
