@@ -29,18 +29,15 @@ public class KizaruMove : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        // Chase speed 4.5 to begin with; AnimatorToZero and Move restore it after a stop.
+        speed = 4.5f;
     }
 
     // Update is called once per frame
     void Update()
     {
-        // Copies the animator's move so idle restores chase speed 4.5.
+        // Copies the animator's move.
         move = KizaruAnim.Instance.moves;
-        if(move == 0)
-        {
-            speed = 4.5f;
-        }
         player = GameObject.FindGameObjectWithTag("Player").transform;
         // The transform moves straight toward the player, including on y, independent of the
         // rigidbody.

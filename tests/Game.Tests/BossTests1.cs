@@ -246,9 +246,13 @@ public class BossTests1
         Assert.True(a.anim.GetBool("Logia"));
         Assert.Equal(0, m.speed);
         Assert.Equal(300, a.LP);
+        Engine.Step(); // the blow leaves: the dodge ends at speed 2
+        Assert.Equal(2, m.speed);
         Host.Run("click KizaruAnim.AnimatorToZero");
         Assert.Equal(0, m.move);
         Assert.Equal(4.5f, m.speed);
+        Host.Run("click KizaruMove.MoveStop"); // a stop while idle holds
+        Assert.Equal(0, m.speed);
         p.haki = true;
         Strike(g);
         Assert.Equal(294, a.LP);
