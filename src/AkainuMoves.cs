@@ -80,8 +80,8 @@ public class AkainuMoves : MonoBehaviour
         {
             rb2D.bodyType = RigidbodyType2D.Kinematic;
         }
-        // Checked after the kinematic test, so any grounded flag makes the body dynamic again.
-        if (PlayerMove.Instance.transform.position.y == enemy.transform.position.y ||
+        // Otherwise (both grounded, the player not above) the body is dynamic again.
+        else if (PlayerMove.Instance.transform.position.y == enemy.transform.position.y ||
             PlayerAnimator.instance.grounded == true || AkainuAnimator.Instance.grounded == true)
         {
             rb2D.bodyType = RigidbodyType2D.Dynamic;

@@ -64,8 +64,8 @@ public class AokijiMoves : MonoBehaviour
         {
             rb2D.bodyType = RigidbodyType2D.Kinematic;
         }
-        // Checked last, so any grounded flag restores the dynamic body.
-        if (PlayerMove.Instance.transform.position.y == enemy.transform.position.y ||
+        // Otherwise (both grounded, the player not above) the body is dynamic again.
+        else if (PlayerMove.Instance.transform.position.y == enemy.transform.position.y ||
             PlayerAnimator.instance.grounded == true || AokijiAnimator.Instance.grounded == true)
         {
             rb2D.bodyType = RigidbodyType2D.Dynamic;

@@ -59,13 +59,13 @@ public class KizaruMove : MonoBehaviour
             Enemy.instance.direction = 2;
         }
 
-        // Kinematic while anyone is airborne or the player is at least 1 unit higher; the Dynamic
-        // check below runs afterwards, so it wins when both conditions hold.
+        // Kinematic while anyone is airborne or the player is at least 1 unit higher; dynamic
+        // otherwise.
         if(PlayerMove.Instance.transform.position.y >= enemy.transform.position.y + 1 || PlayerAnimator.instance.grounded == false || KizaruAnim.Instance.grounded == false)
         {
             rb2D.bodyType = RigidbodyType2D.Kinematic;
         }
-        if (PlayerMove.Instance.transform.position.y == enemy.transform.position.y || PlayerAnimator.instance.grounded == true || KizaruAnim.Instance.grounded == true)
+        else if (PlayerMove.Instance.transform.position.y == enemy.transform.position.y || PlayerAnimator.instance.grounded == true || KizaruAnim.Instance.grounded == true)
         {
             rb2D.bodyType = RigidbodyType2D.Dynamic;
         }

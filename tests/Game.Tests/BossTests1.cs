@@ -216,6 +216,11 @@ public class BossTests1
         float lp = p.LP;
         Touch(g);
         Assert.Equal(lp - 17, p.LP);
+        g.transform.position = new Vector3(4, 0, 0);
+        Engine.Step(5);
+        PlayerMove.Instance.transform.position += new Vector3(0, 2, 0); // the player above him, he on the ground
+        Engine.Step();
+        Assert.Equal(RigidbodyType2D.Kinematic, m.rb2D.bodyType);
 
         a.LP = 0;
         Engine.Step();
