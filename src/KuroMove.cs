@@ -47,8 +47,8 @@ public class KuroMove : MonoBehaviour
     public void MoveStop()
     {
         // Exact vector equality, so this only fires when the boss sits exactly on a point, as the
-        // teleports leave it.
-        if (Kuro.position == point1.position || Kuro.position == point2.position || Kuro.position == point3.position || Kuro.position == player.position)
+        // teleports leave it (under the player: at the player's x and point2's height).
+        if (Kuro.position == point1.position || Kuro.position == point2.position || Kuro.position == point3.position || Kuro.position == new Vector3(player.position.x, point2.position.y))
         {
             KuroAnimation.instance.StopIDL();
         }
