@@ -49,7 +49,8 @@ public class HelperMove : MonoBehaviour
     }
 
     /// <summary>
-    /// Both branches set the same negative x scale, so facing never changes with the enemy's side.
+    /// Faces the enemy as BossMove faces the player: positive x scale with the enemy on the left,
+    /// negative with it on the right.
     /// </summary>
     public void RigidBodyMove()
     {
@@ -57,11 +58,11 @@ public class HelperMove : MonoBehaviour
         {
             if (canTransform == false)
             {
-                itself.transform.localScale = new Vector3(-regularSize, regularSize, 1);
+                itself.transform.localScale = new Vector3(regularSize, regularSize, 1);
             }
             if (canTransform == true)
             {
-                itself.transform.localScale = new Vector3(-bigSize, bigSize, 1);
+                itself.transform.localScale = new Vector3(bigSize, bigSize, 1);
             }
         }
        else if (enemy.transform.position.x >= itself.position.x)

@@ -111,8 +111,8 @@ public class KizaruMove : MonoBehaviour
     }
 
     /// <summary>
-    /// Places Kizaru 0.8 units from the player on the same side he is already on. Player must be
-    /// assigned, so this needs at least one Update first.
+    /// Places Kizaru 0.8 units past the player, on the other side from where he was, as BossMove's
+    /// TPNextToPlayer does. Player must be assigned, so this needs at least one Update first.
     /// </summary>
     public void TP()
     {
