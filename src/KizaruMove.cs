@@ -29,18 +29,15 @@ public class KizaruMove : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        // Chase speed 4.5 to begin with; AnimatorToZero and Move restore it after a stop.
+        speed = 4.5f;
     }
 
     // Update is called once per frame
     void Update()
     {
-        // Copies the animator's move so idle restores chase speed 4.5.
+        // Copies the animator's move.
         move = KizaruAnim.Instance.moves;
-        if(move == 0)
-        {
-            speed = 4.5f;
-        }
         player = GameObject.FindGameObjectWithTag("Player").transform;
         // The transform moves straight toward the player, including on y, independent of the
         // rigidbody.
@@ -62,13 +59,13 @@ public class KizaruMove : MonoBehaviour
             Enemy.instance.direction = 2;
         }
 
-        // Kinematic while anyone is airborne or the player is at least 1 unit higher; the Dynamic
-        // check below runs afterwards, so it wins when both conditions hold.
+        // Kinematic while anyone is airborne or the player is at least 1 unit higher; dynamic
+        // otherwise.
         if(PlayerMove.Instance.transform.position.y >= enemy.transform.position.y + 1 || PlayerAnimator.instance.grounded == false || KizaruAnim.Instance.grounded == false)
         {
             rb2D.bodyType = RigidbodyType2D.Kinematic;
         }
-        if (PlayerMove.Instance.transform.position.y == enemy.transform.position.y || PlayerAnimator.instance.grounded == true || KizaruAnim.Instance.grounded == true)
+        else if (PlayerMove.Instance.transform.position.y == enemy.transform.position.y || PlayerAnimator.instance.grounded == true || KizaruAnim.Instance.grounded == true)
         {
             rb2D.bodyType = RigidbodyType2D.Dynamic;
         }
@@ -114,8 +111,8 @@ public class KizaruMove : MonoBehaviour
     }
 
     /// <summary>
-    /// Places Kizaru 0.8 units from the player on the same side he is already on. Player must be
-    /// assigned, so this needs at least one Update first.
+    /// Places Kizaru 0.8 units past the player, on the other side from where he was, as BossMove's
+    /// TPNextToPlayer does. Player must be assigned, so this needs at least one Update first.
     /// </summary>
     public void TP()
     {

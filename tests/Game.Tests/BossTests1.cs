@@ -80,6 +80,12 @@ public class BossTests1
         Strike(g);
         Assert.Equal(192, a.LP);
         Assert.Equal(0.96f, a.img.fillAmount, 4);
+        p.attackCircle.SetActive(true); // a blow held with haki (no logia fruit): no dodge is left behind
+        Engine.Step(3);
+        p.attackCircle.SetActive(false);
+        Engine.Step();
+        Assert.False(a.anim.GetBool("Logia"));
+        Assert.Equal(2, m.speed);
 
         Touch(g);
         Assert.Equal(90, p.LP);
@@ -198,14 +204,23 @@ public class BossTests1
         Assert.True(a.anim.GetBool("Logia"));
         Assert.Equal(0, m.speed);
         Assert.Equal(150, a.LP);
+        Engine.Step();
         p.haki = true;
         Strike(g);
         Assert.Equal(144, a.LP);
         Assert.Equal(0.48f, a.img.fillAmount, 4);
+        Engine.Step(); // the haki blow left: no dodge, no freeze stays behind
+        Assert.False(a.anim.GetBool("Logia"));
+        Assert.Equal(2, m.speed);
 
         float lp = p.LP;
         Touch(g);
         Assert.Equal(lp - 17, p.LP);
+        g.transform.position = new Vector3(4, 0, 0);
+        Engine.Step(5);
+        PlayerMove.Instance.transform.position += new Vector3(0, 2, 0); // the player above him, he on the ground
+        Engine.Step();
+        Assert.Equal(RigidbodyType2D.Kinematic, m.rb2D.bodyType);
 
         a.LP = 0;
         Engine.Step();
@@ -236,9 +251,13 @@ public class BossTests1
         Assert.True(a.anim.GetBool("Logia"));
         Assert.Equal(0, m.speed);
         Assert.Equal(300, a.LP);
+        Engine.Step(); // the blow leaves: the dodge ends at speed 2
+        Assert.Equal(2, m.speed);
         Host.Run("click KizaruAnim.AnimatorToZero");
         Assert.Equal(0, m.move);
         Assert.Equal(4.5f, m.speed);
+        Host.Run("click KizaruMove.MoveStop"); // a stop while idle holds
+        Assert.Equal(0, m.speed);
         p.haki = true;
         Strike(g);
         Assert.Equal(294, a.LP);
@@ -276,10 +295,14 @@ public class BossTests1
         Assert.True(a.anim.GetBool("Logia"));
         Assert.Equal(0, m.speed);
         Assert.Equal(120, a.LP);
+        Engine.Step();
         p.haki = true;
         Strike(g);
         Assert.Equal(113, a.LP);
         Assert.Equal(113 / 120f, a.img.fillAmount, 4);
+        Engine.Step(); // the haki blow left: no dodge, no freeze stays behind
+        Assert.False(a.anim.GetBool("Logia"));
+        Assert.Equal(2, m.speed);
 
         Touch(g);
         Assert.Equal(93, p.LP);
@@ -295,7 +318,7 @@ public class BossTests1
     public void B6_MihawkCutsFromAfarThenOnContactOnGroundAndInAir()
     {
         Given.Player();
-        GameObject g = Scene.BossMihawk(x: 8);
+        GameObject g = Scene.BossMihawk(x: 9);
         MihawkAnimator a = g.GetComponent<MihawkAnimator>();
         PlayerStats p = PlayerStats.Instance;
         Engine.Step(65);
@@ -303,13 +326,14 @@ public class BossTests1
         int far = a.animator.GetInteger("Attack");
         Assert.InRange(far, 7, 8);
         GameObject cut = GameObject.Find(far == 7 ? "slash(Clone)" : "thornadus(Clone)");
-        Assert.True(g.transform.position.x < 8);
+        Assert.True(g.transform.position.x < 9);
         Engine.Step(60);
         Assert.True(cut == null); // it flew to the player
         Assert.Equal(80, p.LP);
 
         Touch(g);
         Assert.Equal(55, p.LP);
+        Assert.False(MihawkMoves.Instance.farDistance); // close again: no more cuts from afar
         Assert.InRange(a.animator.GetInteger("Attack"), 1, 3);
         g.transform.position += new Vector3(0, 5, 0);
         Engine.Step();
@@ -374,11 +398,18 @@ public class BossTests1
         GameObject g = Scene.BossBuggy(x: 8);
         BuggyAnimator a = g.GetComponent<BuggyAnimator>();
         PlayerStats p = PlayerStats.Instance;
+        Rigidbody2D rb = g.GetComponent<Rigidbody2D>();
         Engine.Step(30);
-        Assert.Equal(-2, g.GetComponent<Rigidbody2D>().velocity.x);
+        Assert.Equal(0, rb.velocity.x); // the car charges after an idle second
+        Engine.Step(31);
+        Assert.Equal(-2, rb.velocity.x);
+        rb.velocity = Vector2.zero;
+        Engine.Step();
+        Assert.Equal(0, rb.velocity.x); // once an idle period, not every frame
+        Engine.Step(60);
+        Assert.Equal(0, a.move); // no roll before cronometro's 3 s of idle periods
+        Engine.Step(65);
         Assert.True(g.transform.position.x < 8);
-
-        Engine.Step(95);
         int move = a.animator.GetInteger("Move");
         string attack = new[] { "buggyAxe", "baraBaraPunch", "knifeFeets", "throwKnife", null, null, "cannonBall" }[move - 1];
         if (attack != null) Assert.NotNull(GameObject.Find(attack + "(Clone)"));
