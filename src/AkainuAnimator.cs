@@ -152,14 +152,13 @@ public class AkainuAnimator : MonoBehaviour
         }
         if (collision.tag == "PlayerAtk")
         {
-            // Without both haki and the logia flag, the hit turns intangible and stops the boss.
-            if (PlayerStats.Instance.haki == false || PlayerStats.Instance.logiaAkumaNoMi == false)
+            // Without haki and without the logia flag, the hit turns intangible and stops the boss.
+            if (PlayerStats.Instance.haki == false && PlayerStats.Instance.logiaAkumaNoMi == false)
             {
                 anim.SetBool("Logia", true);
                 AkainuMoves.Instance.speed = 0;
             }
-            // Damage lands if either flag is true, so with one flag set the Logia state is
-            // triggered and damage still applies.
+            // Damage lands if either flag is true.
             if (PlayerStats.Instance.haki == true || PlayerStats.Instance.logiaAkumaNoMi == true)
             {
                 damage = DEF - PlayerStats.Instance.ATK;
@@ -179,7 +178,7 @@ public class AkainuAnimator : MonoBehaviour
     {
         if (collision.tag == "PlayerAtk")
         {
-            if (PlayerStats.Instance.haki == false || PlayerStats.Instance.logiaAkumaNoMi == false)
+            if (PlayerStats.Instance.haki == false && PlayerStats.Instance.logiaAkumaNoMi == false)
             {
                 anim.SetBool("Logia", true);
                 AkainuMoves.Instance.speed = 0;

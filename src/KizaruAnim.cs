@@ -154,9 +154,9 @@ public class KizaruAnim : MonoBehaviour
         }
         if (collision.tag == "PlayerAtk")
         {
-            // These conditions overlap: a player with only one of haki or a logia fruit both
-            // triggers the logia dodge and deals damage.
-            if(PlayerStats.Instance.haki == false || PlayerStats.Instance.logiaAkumaNoMi == false)
+            // Intangible only when the player has neither haki nor a logia fruit; either one lands
+            // the hit below.
+            if(PlayerStats.Instance.haki == false && PlayerStats.Instance.logiaAkumaNoMi == false)
             {
                 anim.SetBool("Logia", true);
                 KizaruMove.Instance.speed = 0f;
@@ -182,7 +182,7 @@ public class KizaruAnim : MonoBehaviour
     {
         if(collision.tag == "PlayerAtk")
         {
-            if (PlayerStats.Instance.haki == false || PlayerStats.Instance.logiaAkumaNoMi == false)
+            if (PlayerStats.Instance.haki == false && PlayerStats.Instance.logiaAkumaNoMi == false)
             {
                 anim.SetBool("Logia", true);
                 KizaruMove.Instance.speed = 0f;

@@ -163,9 +163,12 @@ public class BossTests1
         Assert.True(a.anim.GetBool("Logia"));
         Assert.Equal(0, m.speed);
         Assert.Equal(150, a.LP);
+        Engine.Step();
         p.haki = true;
         Strike(g);
         Assert.Equal(144, a.LP);
+        Engine.Step(); // the haki blow left: no dodge, no freeze stays behind
+        Assert.False(a.anim.GetBool("Logia"));
 
         Touch(g);
         Assert.Equal(80, p.LP);
@@ -262,6 +265,7 @@ public class BossTests1
         Strike(g);
         Assert.Equal(294, a.LP);
         Assert.Equal(0.98f, a.img.fillAmount, 4);
+        Assert.False(a.anim.GetBool("Logia")); // a haki blow is not dodged
 
         Touch(g);
         Assert.Equal(85, p.LP);
