@@ -4,7 +4,7 @@ using TMPro;
 
 /// <summary>
 /// Haki powers bought with doriki: observation held on K, armor toggled on B, and king's haki
-/// triggered on H. The two sustained powers drain stamina every frame.
+/// triggered on H. The two sustained powers drain stamina over time.
 /// </summary>
 public class Haki : MonoBehaviour
 {
@@ -18,6 +18,7 @@ public class Haki : MonoBehaviour
     GameObject playerAtk;
     public bool observationHaki;
     public bool armorHaki;
+    public bool kingHaki;
     [Header("UI")]
     public GameObject upgradePanel;
     [Header("UI")]
@@ -50,16 +51,15 @@ public class Haki : MonoBehaviour
         {
             ArmorHaki();
         }
-        if (desbloqueables >= 3 && PlayerStats.Instance.stamina > 0)
+        if (desbloqueables >= 3 && (PlayerStats.Instance.stamina > 0 || kingHaki))
         {
             KingHaki();
         }
         if (observationHaki == true)
         {
             PlayerStats.Instance.logiaAkumaNoMi = true;
-            // The drain is per frame, not per second, so the stamina cost grows with frame rate.
-            // At 60 fps this is about 2.4 stamina per second.
-            PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 0.04f;
+            // The drain is per second (2.4 stamina), whatever the frame rate.
+            PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 2.4f * Time.deltaTime;
         }
         else if (observationHaki == false)
         {
@@ -68,16 +68,19 @@ public class Haki : MonoBehaviour
         if (armorHaki == true)
         {
             PlayerStats.Instance.haki = true;
-            PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 0.08f;
+            PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 4.8f * Time.deltaTime;
         }
         else if (armorHaki == false)
         {
             PlayerStats.Instance.haki = false;
         }
-        // Zero stamina forces both sustained powers off. ATK is not lowered here, so the +150 from
-        // armor haki stays applied.
+        // Zero stamina forces both sustained powers off, and takes back the +150 of armor haki.
         if (PlayerStats.Instance.stamina <= 0)
         {
+            if (armorHaki == true)
+            {
+                PlayerStats.Instance.ATK = PlayerStats.Instance.ATK - 150f;
+            }
             armorHaki = false;
             observationHaki = false;
             PlayerStats.Instance.haki = false;
@@ -133,11 +136,13 @@ public class Haki : MonoBehaviour
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 85f;
             PlayerStats.Instance.ATK = PlayerStats.Instance.ATK + 100;
             PlayerStats.Instance.haki = true;
+            kingHaki = true;
         }
-        // The +100 is removed on any release of H, and this runs only while tier 3 and stamina
-        // above 0 still hold. A release missed by those checks keeps the bonus.
-        if (Input.GetKeyUp(KeyCode.H))
+        // The +100 is removed on the release of the H press that added it, even with no stamina
+        // left.
+        if (Input.GetKeyUp(KeyCode.H) && kingHaki == true)
         {
+            kingHaki = false;
             PlayerStats.Instance.haki = false;
             PlayerStats.Instance.ATK = PlayerStats.Instance.ATK - 100;
         }

@@ -228,6 +228,23 @@ public class StyleTests
         Input.Release(KeyCode.H);
         Engine.Step();
         Assert.Equal(10, P.ATK);
+
+        Host.Keys("H"); // with 85 or less stamina left, the release still takes back the +100
+        Engine.Step();
+        Assert.True(P.stamina <= 0);
+        Assert.Equal(10, P.ATK);
+        P.stamina = 0.05f;
+        Host.Keys("B"); // armour drains the stamina to 0: its +150 goes with it
+        Engine.Step();
+        Assert.Equal(10, P.ATK);
+        P.stamina = 50;
+        Host.Keys("B");
+        Assert.Equal(160, P.ATK);
+        Host.Keys("B");
+        Time.timeScale = 2; // half the frames a second: the same drain a second
+        Host.Keys("K", 30);
+        Assert.Equal(50 - 0.08f - 2.4f, P.stamina, 3);
+        Time.timeScale = 1;
     }
 
     [Fact]
