@@ -24,26 +24,29 @@ public class AttackPlayer : MonoBehaviour
     //when player toush enemy attack, lost LP
     public void OnTriggerEnter2D(Collider2D collision)
     {
-        // Every hit calls all three singletons, so Enemy, MinionEnemy and MinionRange instances
-        // must all exist or this throws. They are damaged regardless of which enemy was touched.
+        // Only the enemy touched is hurt, through whichever of Enemy, MinionEnemy and MinionRange
+        // it holds.
         if(collision.gameObject.tag == "Enemy")
         {
-            Enemy.instance.LoseLP();
-            MinionEnemy.Instance.getHurt();
-            MinionRange.Instance.getHurt();
+            if (collision.GetComponent<Enemy>() != null)
+            {
+                collision.GetComponent<Enemy>().LoseLP();
+            }
+            if (collision.GetComponent<MinionEnemy>() != null)
+            {
+                collision.GetComponent<MinionEnemy>().getHurt();
+            }
+            if (collision.GetComponent<MinionRange>() != null)
+            {
+                collision.GetComponent<MinionRange>().getHurt();
+            }
         }
     }
     /// <summary>
-    /// Runs every physics step while overlapping, so damage repeats as long as contact lasts.
+    /// Runs every physics step while overlapping; the hit was dealt on enter, so lasting contact
+    /// hurts no more.
     /// </summary>
     public void OnTriggerStay2D(Collider2D collision)
     {
-        //when player toush enemy attack, lost LP
-        if (collision.gameObject.tag == "Enemy")
-        {
-            Enemy.instance.LoseLP();
-            MinionEnemy.Instance.getHurt();
-            MinionRange.Instance.getHurt();
-        }
     }
 }

@@ -55,14 +55,17 @@ public class PlayerProyectile : MonoBehaviour
             
             if(PlayerStats.Instance.ATK > Enemy.instance.ATK)
             {
-                EnemyProyectil.Instance.DestroyProyectil();
+                if (collision.GetComponent<EnemyProyectil>() != null)
+                {
+                    collision.GetComponent<EnemyProyectil>().DestroyProyectil();
+                }
             }
         }
     }
 
     /// <summary>
     /// While overlapping, ATK is compared with the boss projectile's damage. When they are equal,
-    /// both projectiles are removed.
+    /// both this shot and the enemy projectile it touches are removed.
     /// </summary>
     public void OnTriggerStay2D(Collider2D collision)
     {
@@ -76,12 +79,18 @@ public class PlayerProyectile : MonoBehaviour
             if (PlayerStats.Instance.ATK == BossProyectil.Instance.damage)
             {
                 Destroy(gameObject);
-                EnemyProyectil.Instance.DestroyProyectil();
+                if (collision.GetComponent<EnemyProyectil>() != null)
+                {
+                    collision.GetComponent<EnemyProyectil>().DestroyProyectil();
+                }
             }
 
             if (PlayerStats.Instance.ATK > BossProyectil.Instance.damage)
             {
-                EnemyProyectil.Instance.DestroyProyectil();
+                if (collision.GetComponent<EnemyProyectil>() != null)
+                {
+                    collision.GetComponent<EnemyProyectil>().DestroyProyectil();
+                }
             }
         }
     }

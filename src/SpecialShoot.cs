@@ -51,10 +51,19 @@ public class SpecialShoot : MonoBehaviour
     {
         if (collision.gameObject.tag == "Enemy")
         {
-            // Damages the shared enemy singletons, not the specific enemy that was hit.
-            Enemy.instance.LoseLP();
-            MinionEnemy.Instance.getHurt();
-            MinionRange.Instance.getHurt();
+            // Damages the enemy that was hit, through whichever of the three it holds.
+            if (collision.GetComponent<Enemy>() != null)
+            {
+                collision.GetComponent<Enemy>().LoseLP();
+            }
+            if (collision.GetComponent<MinionEnemy>() != null)
+            {
+                collision.GetComponent<MinionEnemy>().getHurt();
+            }
+            if (collision.GetComponent<MinionRange>() != null)
+            {
+                collision.GetComponent<MinionRange>().getHurt();
+            }
         }
         if (collision.gameObject.tag == "Ground")
         {

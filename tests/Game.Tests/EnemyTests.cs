@@ -369,9 +369,11 @@ public class EnemyTests
         e.ATK = 5;
         shot = Scene.Spawn(Scene.PlayerShot(6), 5);
         GameObject bullet = Scene.Spawn(Scene.EnemyBullet(0), 6);
+        GameObject far = Scene.Spawn(Scene.EnemyBullet(0), 12);
         Engine.Step(20);
         Assert.True(bullet == null);
         Assert.True(shot.transform.position.x > 6.5f);
+        Assert.False(far == null); // the bullet not hit stays, though it was fired last
     }
 
     [Fact]
@@ -407,6 +409,12 @@ public class EnemyTests
         Vector3 at = s.transform.position;
         Engine.Step(5);
         Assert.Equal(at, s.transform.position);
+
+        Enemy hit = Scene.EnemyAt(8), other = Scene.EnemyAt(30); // no minions here
+        Scene.Spawn(Scene.SpecialShot(0), 8);
+        Engine.Step();
+        Assert.Equal(40, hit.LP); // its own PlayerAtk hit and the shot's
+        Assert.Equal(50, other.LP);
     }
 
     [Fact]
@@ -425,18 +433,18 @@ public class EnemyTests
     }
 
     [Fact]
-    public void F37_AttackBoxHurtsTheSharedEnemiesOnEveryFrameOfContact()
+    public void F37_AttackBoxHurtsOnlyTheEnemyTouchedOnceAContact()
     {
         Given.Player();
-        MinionEnemy melee = Scene.Minion(1, x: 20, left: 20, right: 20);
-        MinionRange range = Scene.RangeMinion(1, x: 30);
         Enemy e = Scene.EnemyAt(4, LP: 50, DEF: 5, doriki: 1);
+        MinionEnemy melee = Scene.Minion(1, x: 20, left: 20, right: 20); // no ranged minion here
         Engine.Step();
         Scene.Spawn(Scene.AttackBox(), 4);
-        Engine.Step(2);
-        Assert.Equal(35, e.LP);
-        Assert.Equal(4, P.doriki);
-        Assert.Equal(10, P.bounty);
-        Assert.True(melee.animator.GetBool("Hurt") && range.animator.GetBool("Hurt"));
+        Engine.Step(3);
+        Assert.Equal(40, e.LP); // its own PlayerAtk hit and the box's, on enter only
+        Assert.Equal(50, melee.GetComponent<Enemy>().LP);
+        Assert.Equal(0, P.doriki);
+        Assert.Equal(0, P.bounty);
+        Assert.False(melee.animator.GetBool("Hurt"));
     }
 }
