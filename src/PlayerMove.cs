@@ -26,10 +26,14 @@ public class PlayerMove : MonoBehaviour
 
     void Update()
     {
-        // Re-parents under PlayerMain every frame.
+        // Re-parents under PlayerMain once loose, so a ship set as parent by the collision
+        // callbacks keeps carrying the player.
         playerMain = GameObject.FindGameObjectWithTag("PlayerMain");
 
-        transform.parent = playerMain.transform;
+        if (transform.parent == null)
+        {
+            transform.parent = playerMain.transform;
+        }
 
         Move();
     }
@@ -117,6 +121,13 @@ public class PlayerMove : MonoBehaviour
         if (collision.gameObject.tag == "Ship")
         {
             transform.parent = collision.transform;
+        }
+    }
+    public void OnTriggerExit2D(Collider2D collision)
+    {
+        if (collision.gameObject.tag == "Ship")
+        {
+            ParentOFF();
         }
     }
 }

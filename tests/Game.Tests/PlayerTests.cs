@@ -100,6 +100,15 @@ public class PlayerTests
         Engine.Step(2);
         Host.Keys("Z");
         Assert.True(PlayerMove.Instance.rB2D.velocity.y < 0);
+
+        GameObject ship = Scene.Obj("Raft", "Ship", y: 3); // landed on, it carries the player as it sails
+        ship.Box(4, 1, false);
+        Engine.Step(30);
+        Assert.Equal(4.5f, PlayerStats.Instance.transform.position.y, 3);
+        ship.transform.position += new Vector3(2, 0, 0);
+        Assert.Equal(2, PlayerStats.Instance.transform.position.x, 3);
+        Host.Keys("Right", 60);
+        Assert.Same(GameObject.FindGameObjectWithTag("PlayerMain").transform, PlayerStats.Instance.transform.parent); // off it, not
     }
 
     static void Hit(float damage, bool haki = false)
