@@ -81,8 +81,8 @@ public class FaccionManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Faction 0 is pirate. For genero 0 it is guarded by faccinSelected, but the genero 1 branch
-    /// has no guard and runs on every call.
+    /// Faction 0 is pirate. Both genero branches are guarded by faccinSelected, so the choice is
+    /// made once.
     /// </summary>
     public void Pirate()
     {
@@ -97,7 +97,7 @@ public class FaccionManager : MonoBehaviour
             faccinSelected = true;
             PlayerStats.Instance.Aparence();
         }
-        if (PlayerStats.Instance.genero == 1)
+        if (!faccinSelected && PlayerStats.Instance.genero == 1)
         {
             PlayerStats.Instance.faccion = 0;
             faccionAsigned = true;
@@ -110,7 +110,7 @@ public class FaccionManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Faction 1 is marine, with the same single guard on the genero 0 branch only.
+    /// Faction 1 is marine, with the same guard on both genero branches.
     /// </summary>
     public void Marine()
     {
@@ -125,7 +125,7 @@ public class FaccionManager : MonoBehaviour
             faccinSelected = true;
             PlayerStats.Instance.Aparence();
         }
-        if (PlayerStats.Instance.genero == 1)
+        if (!faccinSelected && PlayerStats.Instance.genero == 1)
         {
             PlayerStats.Instance.faccion = 1;
             faccionAsigned = true;
