@@ -61,7 +61,8 @@ public class Haki : MonoBehaviour
             // The drain is per second (2.4 stamina), whatever the frame rate.
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 2.4f * Time.deltaTime;
         }
-        else if (observationHaki == false)
+        // Cleared when observation ends, not every frame, so a logia fruit keeps the flag it sets.
+        else if (observationHaki == false && Input.GetKeyUp(KeyCode.K))
         {
             PlayerStats.Instance.logiaAkumaNoMi = false;
         }
@@ -70,11 +71,12 @@ public class Haki : MonoBehaviour
             PlayerStats.Instance.haki = true;
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 4.8f * Time.deltaTime;
         }
-        else if (armorHaki == false)
+        else if (armorHaki == false && kingHaki == false)
         {
             PlayerStats.Instance.haki = false;
         }
-        // Zero stamina forces both sustained powers off, and takes back the +150 of armor haki.
+        // Zero stamina forces both sustained powers off, and takes back the +150 of armor haki and
+        // the logia flag of observation.
         if (PlayerStats.Instance.stamina <= 0)
         {
             if (armorHaki == true)
@@ -82,6 +84,10 @@ public class Haki : MonoBehaviour
                 PlayerStats.Instance.ATK = PlayerStats.Instance.ATK - 150f;
             }
             armorHaki = false;
+            if (observationHaki == true)
+            {
+                PlayerStats.Instance.logiaAkumaNoMi = false;
+            }
             observationHaki = false;
             PlayerStats.Instance.haki = false;
             if (PlayerStats.Instance.logiaAkumaNoMi == true)

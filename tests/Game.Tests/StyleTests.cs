@@ -224,6 +224,7 @@ public class StyleTests
         Engine.Step(5);
         Assert.Equal(stamina - 85, P.stamina, 3);
         Assert.Equal(110, P.ATK);
+        Assert.True(P.haki);
         Assert.Equal(P.transform.position, GameObject.Find("HaoshokuHaki(Clone)").transform.position);
         Input.Release(KeyCode.H);
         Engine.Step();
@@ -245,6 +246,10 @@ public class StyleTests
         Host.Keys("K", 30);
         Assert.Equal(50 - 0.08f - 2.4f, P.stamina, 3);
         Time.timeScale = 1;
+        Host.story.offer.devilFruitID = 25; // a logia fruit eaten after the haki is placed keeps its flag
+        Host.Click("DevilFruit.getDevilFruit");
+        Engine.Step(2);
+        Assert.True(P.logiaAkumaNoMi);
     }
 
     [Fact]
