@@ -118,11 +118,12 @@ public class WeaponsSeller : MonoBehaviour
     }
 
     /// <summary>
-    /// The panel only opens, it is never closed here; Close must be wired to a UI button.
+    /// The panel only opens, it is never closed here; Close must be wired to a UI button. E is read
+    /// as held, since physics steps and frames don't line up one to one.
     /// </summary>
     public void OnTriggerStay2D(Collider2D collision)
     {
-        if (collision.tag == "Player" && Input.GetKeyDown(KeyCode.E))
+        if (collision.tag == "Player" && Input.GetKey(KeyCode.E))
         {
             panel.SetActive(true);
         }
