@@ -9,7 +9,6 @@ public class Room : MonoBehaviour
 
     public int enemyNumber;
 
-    GameObject[] enemys;
     public GameObject hearth;
 
     public void Awake()
@@ -34,7 +33,6 @@ public class Room : MonoBehaviour
         {
             enemyNumber++;
 
-            enemys = GameObject.FindGameObjectsWithTag("Enemy");
             Instantiate(hearth, collision.transform.position, Quaternion.identity);
 
         }
