@@ -28,7 +28,7 @@ namespace UnityEngine
                 Vector3 scale = Vector3.one;
                 for (Transform p = t; p != null; p = p.parent) scale = Vector3.Scale(scale, p.localScale);
                 var abs = new Vector3(Mathf.Abs(scale.x), Mathf.Abs(scale.y), Mathf.Abs(scale.z));
-                return new Bounds(t.position + Vector3.Scale((Vector3)offset, scale), Vector3.Scale(new Vector3(size.x, size.y, 0), abs));
+                return new Bounds(t.position + Vector3.Scale(offset, scale), Vector3.Scale(new Vector3(size.x, size.y, 0), abs));
             }
         }
     }
