@@ -5,7 +5,7 @@ using Xunit;
 public class PlayerTests
 {
     [Fact]
-    public void P1_GenderSpawnsThePlayerAtTheMapStart()
+    public void GenderSpawnsThePlayerAtTheMapStart()
     {
         Story s = Scene.Story();
         s.map.startPosition.position = new Vector3(3, 0, 0);
@@ -21,7 +21,7 @@ public class PlayerTests
     }
 
     [Fact]
-    public void P2_FactionSetsOutfitAndASecondMaleChoiceIsRefused()
+    public void FactionSetsOutfitAndASecondMaleChoiceIsRefused()
     {
         Story s = Given.Player();
         Host.Run("click FaccionManager.Pirate");
@@ -41,7 +41,7 @@ public class PlayerTests
     }
 
     [Fact]
-    public void P3_StyleSpawnsAtThePlayerAndTheManagerGoes()
+    public void StyleSpawnsAtThePlayerAndTheManagerGoes()
     {
         Story s = Given.Player();
         GameObject.FindGameObjectWithTag("GunArm").transform.position = new Vector3(0.5f, 0.3f, 0);
@@ -61,7 +61,7 @@ public class PlayerTests
     }
 
     [Fact]
-    public void P4_MoveFaceJumpGuardAndCameraFollow()
+    public void MoveFaceJumpGuardAndCameraFollow()
     {
         Story s = Given.Player();
         Rigidbody2D body = PlayerMove.Instance.rB2D;
@@ -93,7 +93,7 @@ public class PlayerTests
     }
 
     [Fact]
-    public void P4_NoJumpInTheAir()
+    public void NoJumpInTheAir()
     {
         Given.Player();
         PlayerStats.Instance.transform.position = new Vector3(0, 5, 0);
@@ -119,7 +119,7 @@ public class PlayerTests
     }
 
     [Fact]
-    public void P4_AJumpAndAKnockBackLandOnTheGroundAndTheBrawlerStillFights()
+    public void AJumpAndAKnockBackLandOnTheGroundAndTheBrawlerStillFights()
     {
         Given.Styled("BrawlerStyle");
         Transform player = PlayerStats.Instance.transform;
@@ -142,7 +142,7 @@ public class PlayerTests
     }
 
     [Fact]
-    public void P5_HitsGuardLogiaAndRespawn()
+    public void HitsGuardLogiaAndRespawn()
     {
         Story s = Given.Player();
         Scene.Obj("Boss", "Enemy", x: 5).Add<Enemy>();
@@ -176,7 +176,7 @@ public class PlayerTests
     }
 
     [Fact]
-    public void P6_HudShowsStatsAndUpgradesCost50Doriki()
+    public void HudShowsStatsAndUpgradesCost50Doriki()
     {
         Story s = Given.Player();
         PlayerStats p = PlayerStats.Instance;
@@ -200,7 +200,7 @@ public class PlayerTests
     }
 
     [Fact]
-    public void P7_PauseMenuPausesAndLoadsScenes()
+    public void PauseMenuPausesAndLoadsScenes()
     {
         Story s = Given.Player();
         Host.Keys("Escape");
