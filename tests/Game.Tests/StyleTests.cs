@@ -55,7 +55,7 @@ public class StyleTests
     static int Tier(MonoBehaviour b) => (int)b.GetType().GetField("desbloqueables").GetValue(b);
 
     [Fact]
-    public void S1_BrawlerPunchJumpKickUppercutAndMeteorCannon()
+    public void BrawlerPunchJumpKickUppercutAndMeteorCannon()
     {
         Given.Styled("BrawlerStyle");
         Move("X", 4, 1, 0);
@@ -82,7 +82,7 @@ public class StyleTests
     }
 
     [Fact]
-    public void S2_SwordSlashRyuFallTornadusAndPoundHo()
+    public void SwordSlashRyuFallTornadusAndPoundHo()
     {
         Given.Styled("SwordStyle");
         Move("X", 1, 1, 0);
@@ -107,7 +107,7 @@ public class StyleTests
     }
 
     [Fact]
-    public void S3_KickAirKickUpKickAndDiableJamble()
+    public void KickAirKickUpKickAndDiableJamble()
     {
         Given.Styled("KickerStyle");
         Move("X", 2, 1, 0);
@@ -128,7 +128,7 @@ public class StyleTests
     }
 
     [Fact]
-    public void S4_ShooterShotVinesFlameBirdAndWolfTree()
+    public void ShooterShotVinesFlameBirdAndWolfTree()
     {
         Given.Styled("ShootStyle");
         Host.Keys("Right");
@@ -157,7 +157,7 @@ public class StyleTests
     }
 
     [Fact]
-    public void S5_ClimaTactGuardWindStormAndLance()
+    public void ClimaTactGuardWindStormAndLance()
     {
         Given.Styled("ClimaTactStyle");
         Move("X+Up", 1, 1, 0);
@@ -185,7 +185,7 @@ public class StyleTests
     }
 
     [Fact]
-    public void S6_HakiObservationArmourAndKingsHaki()
+    public void HakiObservationArmourAndKingsHaki()
     {
         Given.Player();
         Haki haki = Scene.PlaceHaki();
