@@ -22,14 +22,14 @@ public class ExplosiveProyectile : MonoBehaviour
     {
         if (collision.gameObject.tag == "Enemy")
         {
-            GameObject c1 = Instantiate(Explocive, transform.position, Quaternion.identity);
+            Instantiate(Explocive, transform.position, Quaternion.identity);
             Destroy(gameObject);
         }
         // This check is separate from the Enemy check, not an else. Destroy is deferred to the end
         // of the frame.
         if (collision.gameObject.tag == "Ground")
         {
-            GameObject c1 = Instantiate(Explocive, transform.position, Quaternion.identity);
+            Instantiate(Explocive, transform.position, Quaternion.identity);
             Destroy(gameObject);
         }
     }
