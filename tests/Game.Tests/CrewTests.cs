@@ -4,7 +4,7 @@ using Xunit;
 public class CrewTests
 {
     [Fact]
-    public void W12_ClothTraderSellsOutfitsForItsPrice()
+    public void ClothTraderSellsOutfitsForItsPrice()
     {
         Given.Player();
         ClothTrader trader = Scene.Npc<ClothTrader>(0);
@@ -36,7 +36,7 @@ public class CrewTests
     }
 
     [Fact]
-    public void W13_WeaponsSellerShowsTheStylesWeaponsAndEquipsOne()
+    public void WeaponsSellerShowsTheStylesWeaponsAndEquipsOne()
     {
         Given.Styled("SwordStyle");
         WeaponsSeller seller = Scene.Npc<WeaponsSeller>(0);
@@ -67,7 +67,7 @@ public class CrewTests
     }
 
     [Fact]
-    public void W14_W15_NewsChargesAndPosterShowsABounty()
+    public void NewsChargesAndPosterShowsABounty()
     {
         Given.Player();
         News news = Scene.Npc<News>(0);
@@ -100,7 +100,7 @@ public class CrewTests
     }
 
     [Fact]
-    public void W16_CrewRecruitChecksItsRequirements()
+    public void CrewRecruitChecksItsRequirements()
     {
         Story s = Given.Player();
         CrewRecruit npc = Scene.Npc<CrewRecruit>(0);
@@ -149,7 +149,7 @@ public class CrewTests
     }
 
     [Fact]
-    public void W17_CrewSlotSummonsItsMemberForPowerUpSeconds()
+    public void CrewSlotSummonsItsMemberForPowerUpSeconds()
     {
         Given.Player();
         PlayerStats.Instance.tripulationNumber = 1;
@@ -176,7 +176,7 @@ public class CrewTests
     }
 
     [Fact]
-    public void W17_CrewMembersHealFollowEnemiesAndPatrol()
+    public void CrewMembersHealFollowEnemiesAndPatrol()
     {
         Given.Player();
         GameObject slot = Scene.CrewSlot(3);

@@ -11,7 +11,7 @@ public class MiniGameTests
     }
 
     [Fact]
-    public void M1_DavyBackFightOpensPlaysAndRewards()
+    public void DavyBackFightOpensPlaysAndRewards()
     {
         Given.Player();
         DavyBackFight davy = Scene.Davy(0);
@@ -41,7 +41,7 @@ public class MiniGameTests
     }
 
     [Fact]
-    public void M2_FutbolKickRightWinsEnemyLeftLoses()
+    public void FutbolKickRightWinsEnemyLeftLoses()
     {
         Given.Player();
         DavyBackFight davy = Scene.Davy(10);
@@ -72,7 +72,7 @@ public class MiniGameTests
     }
 
     [Fact]
-    public void M3_ShipRaceSpeedLanesAndFinish()
+    public void ShipRaceSpeedLanesAndFinish()
     {
         Given.Player();
         DavyBackFight davy = Scene.Davy(10);
@@ -106,7 +106,7 @@ public class MiniGameTests
     }
 
     [Fact]
-    public void M4_BattleWonAtBossZeroLostBackAtMapStart()
+    public void BattleWonAtBossZeroLostBackAtMapStart()
     {
         Given.Player();
         DavyBackFight davy = Scene.Davy(10);
@@ -137,7 +137,7 @@ public class MiniGameTests
     }
 
     [Fact]
-    public void M5_VersusSelectsUpToTheUnlockCountAndStarts()
+    public void VersusSelectsUpToTheUnlockCountAndStarts()
     {
         Story s = Scene.Story();
         Scene.Versus(s);

@@ -24,7 +24,7 @@ public class WorldTests
     static int Count(string name) => Engine.Live().Count(g => g.name == name);
 
     [Fact]
-    public void W1_NextMapAndSeaSpawnTheirMapAndTheOldMapGoes()
+    public void NextMapAndSeaSpawnTheirMapAndTheOldMapGoes()
     {
         Story s = Given.Player();
         Scene.World(s);
@@ -53,7 +53,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void W1_AManagerStartingWithThePlayerChosenResetsItsInitialPoint()
+    public void AManagerStartingWithThePlayerChosenResetsItsInitialPoint()
     {
         Story s = Given.Player();
         s.map.startPosition.position = new Vector3(4, 2, 0);
@@ -64,7 +64,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void W2_DoorsTakeThePlayerToTheirSpawnMarineDoorsOnlyMarines()
+    public void DoorsTakeThePlayerToTheirSpawnMarineDoorsOnlyMarines()
     {
         Given.Player();
         PlayerStats p = PlayerStats.Instance;
@@ -84,7 +84,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void W3_MirrorTeleportsEchoesAttacksAndMovesEnemies()
+    public void MirrorTeleportsEchoesAttacksAndMovesEnemies()
     {
         Given.Player();
         PlayerStats p = PlayerStats.Instance;
@@ -107,7 +107,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void W4_DeathCounterShowsDeathsAndAtTheLimitSendsToItsMap()
+    public void DeathCounterShowsDeathsAndAtTheLimitSendsToItsMap()
     {
         Story s = Given.Player();
         Scene.World(s);
@@ -134,7 +134,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void W5_HostageTimerCountsEnemiesAddTimeAndThePlayerStopsIt()
+    public void HostageTimerCountsEnemiesAddTimeAndThePlayerStopsIt()
     {
         Given.Player();
         PlayerStats p = PlayerStats.Instance;
@@ -159,7 +159,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void W6_PickupsRefillUnlockAndBringBackTheCrewButton()
+    public void PickupsRefillUnlockAndBringBackTheCrewButton()
     {
         Given.Player();
         PlayerStats p = PlayerStats.Instance;
@@ -200,7 +200,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void W6_TreasureGivesOneRewardAFruitOfferAmongThem()
+    public void TreasureGivesOneRewardAFruitOfferAmongThem()
     {
         Given.Player();
         PlayerStats p = PlayerStats.Instance;
@@ -223,7 +223,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void W7_ButtonsShowWhileInsideFactionRevealsOnlyTheirFaction()
+    public void ButtonsShowWhileInsideFactionRevealsOnlyTheirFaction()
     {
         Given.Player();
         Host.Run("click FaccionManager.Pirate");
@@ -244,7 +244,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void W8_OceanMapShipSailsShowsPartsSinksRefillsAndLeavesOnLand()
+    public void OceanMapShipSailsShowsPartsSinksRefillsAndLeavesOnLand()
     {
         Story s = Given.Player();
         Scene.World(s);
@@ -294,7 +294,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void W9_CanonTurnsWithEAndRAndTFiresABallItsWay()
+    public void CanonTurnsWithEAndRAndTFiresABallItsWay()
     {
         Given.Player();
         ShipCanon canon = Scene.Canon(3, 5);
@@ -320,7 +320,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void W10_EnemyShipLoopsFiresOnTimeAndStopsWhenSunk()
+    public void EnemyShipLoopsFiresOnTimeAndStopsWhenSunk()
     {
         Given.Player();
         EnemyShip ship = Scene.EnemyShip(10, 3);
@@ -345,7 +345,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void W11_TraderOpensWithEAndSellsShipsMasksAndProwsAtTheirPrice()
+    public void TraderOpensWithEAndSellsShipsMasksAndProwsAtTheirPrice()
     {
         Given.Player();
         PlayerStats p = PlayerStats.Instance;
