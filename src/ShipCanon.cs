@@ -48,7 +48,7 @@ public class ShipCanon : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.T))
         {
             // The ball gets no direction here; its own script must handle movement.
-            GameObject cship = Instantiate(canonBall, transform.position, Quaternion.identity);
+            Instantiate(canonBall, transform.position, Quaternion.identity);
         }
     }
 
