@@ -16,7 +16,7 @@ public class CrewMember : MonoBehaviour
         player = GameObject.FindGameObjectWithTag("Player");
         if (typeOfCrewMember == 2)
         {
-            GameObject crewMemeber1 = Instantiate(crewMemeber, player.transform.position, Quaternion.identity);
+            Instantiate(crewMemeber, player.transform.position, Quaternion.identity);
         }
         if (typeOfCrewMember == 3)
         {
