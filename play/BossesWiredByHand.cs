@@ -1,11 +1,11 @@
-// The host's part: the bosses of part 2 (Don Krieg, Kuro, Morgan, the Tenryuubito), the boss
+// The host's part: the bosses wired field by field (Don Krieg, Kuro, Morgan, the Tenryuubito), the boss
 // swap and wake triggers, and the ally, each built as its scene object would hold it.
 using UnityEngine;
 
 public static partial class Scene
 {
     /// <summary>A boss body tagged Enemy: trigger box, Animator, SpriteRenderer and an Enemy for the shared direction.</summary>
-    static GameObject BossBody2(string name, float x, float y)
+    static GameObject BossBody(string name, float x, float y)
     {
         GameObject boss = EnemyBody(name, x, y);
         boss.Add<Enemy>();
@@ -15,7 +15,7 @@ public static partial class Scene
     /// <summary>DonKrieg with its four thrown attack prefabs (the bombs explode) and the inactive level end panel.</summary>
     public static DonKrieg KriegBoss(float x = 5, float y = 0)
     {
-        GameObject boss = BossBody2("DonKrieg", x, y);
+        GameObject boss = BossBody("DonKrieg", x, y);
         DonKrieg krieg = boss.Add<DonKrieg>();
         krieg.tiempoLimite = 1;
         krieg.LP = krieg.MaxLP = 100;
@@ -32,7 +32,7 @@ public static partial class Scene
     /// <summary>Kuro (KuroAnimation + KuroMove on one body) and its three teleport points on the ground line.</summary>
     public static KuroAnimation KuroBoss(float x = 5, float y = 0)
     {
-        GameObject boss = BossBody2("Kuro", x, y);
+        GameObject boss = BossBody("Kuro", x, y);
         KuroAnimation anim = boss.Add<KuroAnimation>();
         anim.LP = 80;
         KuroMove move = boss.Add<KuroMove>();
@@ -47,7 +47,7 @@ public static partial class Scene
     /// <summary>Morgan (MorganAnimator + MorganMoves on one body), its attack and marine prefabs and two walk points.</summary>
     public static MorganAnimator MorganBoss(float x = 5, float y = 0)
     {
-        GameObject boss = BossBody2("Morgan", x, y);
+        GameObject boss = BossBody("Morgan", x, y);
         MorganAnimator anim = boss.Add<MorganAnimator>();
         anim.idlDuration = 1;
         MorganMoves moves = boss.Add<MorganMoves>();
@@ -66,7 +66,7 @@ public static partial class Scene
     /// <summary>The Tenryuubito: a BossProyectil bullet prefab and the three admirals it may summon.</summary>
     public static Tenryuubito TenryuubitoBoss(float x = 5, float y = 0)
     {
-        GameObject boss = BossBody2("Tenryuubito", x, y);
+        GameObject boss = BossBody("Tenryuubito", x, y);
         Tenryuubito t = boss.Add<Tenryuubito>();
         t.tenryuubito = boss.transform;
         GameObject bullet = Obj("Bullet", "EnemyATK");
@@ -96,7 +96,7 @@ public static partial class Scene
     /// <summary>A boss named as one of ChangeEnemy's IDs 7-8 ("Tashigui"): a BossAnimator with that ATK.</summary>
     public static BossAnimator TashiguiBoss(float atk, float x = 8, float y = 0)
     {
-        GameObject boss = BossBody2("Tashigui", x, y);
+        GameObject boss = BossBody("Tashigui", x, y);
         BossAnimator anim = boss.Add<BossAnimator>();
         anim.ATK = atk;
         anim.LP = anim.maxLP = 100;

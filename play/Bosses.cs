@@ -1,4 +1,4 @@
-// The host's part: bosses, part 1, as their scenes hold them. A boss is one body (tagged Enemy,
+// The host's part: the bosses built by Boss, as their scenes hold them. A boss is one body (tagged Enemy,
 // Rigidbody2D, trigger box, Animator, sprite) holding its animator and move scripts, an Enemy for
 // the shared direction and an LP bar; its attacks are prefabs.
 using System.Linq;
