@@ -52,7 +52,7 @@ public static partial class Scene
         return Prefab(g);
     }
 
-    /// <summary>B1: the generic logia boss (BossAnimator + BossMove).</summary>
+    /// <summary>The generic logia boss (BossAnimator + BossMove).</summary>
     public static GameObject BossGeneric(float x = 3)
     {
         GameObject g = Boss<BossAnimator, BossMove>("Boss", x);
@@ -74,7 +74,7 @@ public static partial class Scene
         return g;
     }
 
-    /// <summary>B2: Akainu (AkainuAnimator + AkainuMoves).</summary>
+    /// <summary>Akainu (AkainuAnimator + AkainuMoves).</summary>
     public static GameObject BossAkainu(float x = 3)
     {
         GameObject g = Boss<AkainuAnimator, AkainuMoves>("Akainu", x);
@@ -86,7 +86,7 @@ public static partial class Scene
         return g;
     }
 
-    /// <summary>B3: Aokiji (AokijiAnimator + AokijiMoves).</summary>
+    /// <summary>Aokiji (AokijiAnimator + AokijiMoves).</summary>
     public static GameObject BossAokiji(float x = 3)
     {
         GameObject g = Boss<AokijiAnimator, AokijiMoves>("Aokiji", x);
@@ -99,7 +99,7 @@ public static partial class Scene
         return g;
     }
 
-    /// <summary>B4: Kizaru (KizaruAnim + KizaruMove).</summary>
+    /// <summary>Kizaru (KizaruAnim + KizaruMove).</summary>
     public static GameObject BossKizaru(float x = 3)
     {
         GameObject g = Boss<KizaruAnim, KizaruMove>("Kizaru", x);
@@ -111,7 +111,7 @@ public static partial class Scene
         return g;
     }
 
-    /// <summary>B5: Smoker (SmokerAnim + SmokerMovement).</summary>
+    /// <summary>Smoker (SmokerAnim + SmokerMovement).</summary>
     public static GameObject BossSmoker(float x = 3)
     {
         GameObject g = Boss<SmokerAnim, SmokerMovement>("Smoker", x);
@@ -124,7 +124,7 @@ public static partial class Scene
         return g;
     }
 
-    /// <summary>B6: Mihawk (MihawkAnimator + MihawkMoves); his bar counts 1500 LP.</summary>
+    /// <summary>Mihawk (MihawkAnimator + MihawkMoves); his bar counts 1500 LP.</summary>
     public static GameObject BossMihawk(float x = 3)
     {
         GameObject g = Boss<MihawkAnimator, MihawkMoves>("Mihawk", x);
@@ -137,7 +137,7 @@ public static partial class Scene
         return g;
     }
 
-    /// <summary>B7: Arlong (ArlongAnim + ArlongMove) with his crew prefabs.</summary>
+    /// <summary>Arlong (ArlongAnim + ArlongMove) with his crew prefabs.</summary>
     public static GameObject BossArlong(float x = 3)
     {
         GameObject g = Boss<ArlongAnim, ArlongMove>("Arlong", x);
@@ -152,7 +152,7 @@ public static partial class Scene
         return g;
     }
 
-    /// <summary>B8: Buggy (BuggyAnimator + BuggyMoves); his bar counts 64 LP.</summary>
+    /// <summary>Buggy (BuggyAnimator + BuggyMoves); his bar counts 64 LP.</summary>
     public static GameObject BossBuggy(float x = 3)
     {
         GameObject g = Boss<BuggyAnimator, BuggyMoves>("Buggy", x);
