@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class BossTests2
+public partial class BossTests
 {
     [Fact]
     public void B9_DonKriegRollsThrowsHurtsAndPays()

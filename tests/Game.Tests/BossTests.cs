@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class BossTests1
+public partial class BossTests
 {
     /// <summary>After a frame apart, the player's attack circle comes out on the boss for one frame (it leaves at the next).</summary>
     static void Strike(GameObject boss)
