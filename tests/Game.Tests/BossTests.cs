@@ -43,7 +43,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B1_GenericBossRollsAttacksChasesDodgesAndPays()
+    public void GenericBossRollsAttacksChasesDodgesAndPays()
     {
         Given.Player();
         GameObject g = Scene.BossGeneric(x: 4);
@@ -102,7 +102,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B1_GenericBossFliesTeleportsGrabsAndReleases()
+    public void GenericBossFliesTeleportsGrabsAndReleases()
     {
         Given.Player();
         GameObject g = Scene.BossGeneric(x: 4);
@@ -138,7 +138,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B2_AkainuRollsPunchesDodgesWithoutHakiAndPays()
+    public void AkainuRollsPunchesDodgesWithoutHakiAndPays()
     {
         Given.Player();
         GameObject g = Scene.BossAkainu(x: 8);
@@ -183,7 +183,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B3_AokijiFillsHisBarRollsIceDodgesAndPaysAtZero()
+    public void AokijiFillsHisBarRollsIceDodgesAndPaysAtZero()
     {
         Given.Player();
         GameObject g = Scene.BossAokiji(x: 8);
@@ -232,7 +232,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B4_KizaruStopsForHisLaserAndHisDodge()
+    public void KizaruStopsForHisLaserAndHisDodge()
     {
         Given.Player();
         GameObject g = Scene.BossKizaru(x: 8);
@@ -277,7 +277,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B5_SmokerAttacksByHisMoveDodgesAndPays()
+    public void SmokerAttacksByHisMoveDodgesAndPays()
     {
         Given.Player();
         GameObject g = Scene.BossSmoker(x: 8);
@@ -319,7 +319,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B6_MihawkCutsFromAfarThenOnContactOnGroundAndInAir()
+    public void MihawkCutsFromAfarThenOnContactOnGroundAndInAir()
     {
         Given.Player();
         GameObject g = Scene.BossMihawk(x: 9);
@@ -357,7 +357,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B7_ArlongSummonsCrewShootsChargesAndPays()
+    public void ArlongSummonsCrewShootsChargesAndPays()
     {
         Given.Player();
         GameObject g = Scene.BossArlong(x: 4);
@@ -396,7 +396,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B8_BuggyDrivesAtThePlayerRollsAnAttackAndPays()
+    public void BuggyDrivesAtThePlayerRollsAnAttackAndPays()
     {
         Given.Player();
         GameObject g = Scene.BossBuggy(x: 8);

@@ -6,7 +6,7 @@ using Xunit;
 public partial class BossTests
 {
     [Fact]
-    public void B9_DonKriegRollsThrowsHurtsAndPays()
+    public void DonKriegRollsThrowsHurtsAndPays()
     {
         Given.Player();
         PlayerStats p = PlayerStats.Instance;
@@ -47,7 +47,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B10_KuroTeleportsToItsPointsOrUnderThePlayerAndPays()
+    public void KuroTeleportsToItsPointsOrUnderThePlayerAndPays()
     {
         Given.Player();
         PlayerStats p = PlayerStats.Instance;
@@ -88,7 +88,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B11_MorganAttacksLowHighSummonsMarinesAndWalks()
+    public void MorganAttacksLowHighSummonsMarinesAndWalks()
     {
         Given.Player();
         PlayerStats p = PlayerStats.Instance;
@@ -124,7 +124,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B12_TenryuubitoShootsSummonsAndAHitMakesThePlayerAPirate()
+    public void TenryuubitoShootsSummonsAndAHitMakesThePlayerAPirate()
     {
         Given.Player();
         Host.Run("click FaccionManager.Marine");
@@ -161,7 +161,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B13_ChangeEnemyHidesTheNamedBossForItsFormAndShowsItAgain()
+    public void ChangeEnemyHidesTheNamedBossForItsFormAndShowsItAgain()
     {
         Given.Player();
         DonKrieg krieg = Scene.KriegBoss(8);
@@ -177,7 +177,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B13_TashiguiIsSwappedOnlyWhenThePlayerOutHitsIt()
+    public void TashiguiIsSwappedOnlyWhenThePlayerOutHitsIt()
     {
         foreach (var (atk, swapped) in new[] { (50f, false), (5f, true) })
         {
@@ -191,7 +191,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B14_EnteringWakesTheBossOnce()
+    public void EnteringWakesTheBossOnce()
     {
         Given.Player();
         DonKrieg krieg = Scene.KriegBoss(8);
@@ -217,7 +217,7 @@ public partial class BossTests
     }
 
     [Fact]
-    public void B15_AllyChasesMovesIsHurtByEnemyShotsAndDodgesAsLogia()
+    public void AllyChasesMovesIsHurtByEnemyShotsAndDodgesAsLogia()
     {
         Given.Player();
         GameObject foe = Scene.Obj("Foe", "Enemy", x: 8);

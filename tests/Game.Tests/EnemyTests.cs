@@ -24,7 +24,7 @@ public class EnemyTests
         Engine.Live().Where(g => g.name == name + "(Clone)").Select(g => g.transform.position.ToString()).ToArray();
 
     [Fact]
-    public void E1_EnemyTakesHitsAboveItsDefFacesThePlayerAndPays()
+    public void EnemyTakesHitsAboveItsDefFacesThePlayerAndPays()
     {
         Given.Player();
         Enemy e = Scene.EnemyAt(1, LP: 50, DEF: 5, doriki: 30);
@@ -55,7 +55,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void E2_MinionPatrolsSeesThePlayerInFrontAttacksAndPays()
+    public void MinionPatrolsSeesThePlayerInFrontAttacksAndPays()
     {
         Given.Player();
         Scene.Spawn(Scene.EnemyShot(8, speed: 0), 30);
@@ -108,7 +108,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void E3_RangeMinionFiresEveryTimerAndPaysWhenHurt()
+    public void RangeMinionFiresEveryTimerAndPaysWhenHurt()
     {
         Given.Player();
         MinionRange m = Scene.RangeMinion(2, x: 20, timer: 1);
@@ -131,7 +131,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void E4_BombMinionThrowsTowardThePlayerAndFallsToOneHit()
+    public void BombMinionThrowsTowardThePlayerAndFallsToOneHit()
     {
         Given.Player();
         MinionBomb b = Scene.BombMinion(4);
@@ -158,7 +158,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void E5_SubBossWalksItsPointsShootsAndIsDefeated()
+    public void SubBossWalksItsPointsShootsAndIsDefeated()
     {
         Given.Player();
         SubBossPatroll s = Scene.SubBoss(15, 1, 6, 9);
@@ -180,7 +180,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void E6_RichyAttacksWhileThePlayerIsNearShootsAndFalls()
+    public void RichyAttacksWhileThePlayerIsNearShootsAndFalls()
     {
         Given.Player();
         Richy r = Scene.RichyAt(3, LP: 15);
@@ -202,7 +202,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void E7_PearlAttacksAboveLeftAndPays50AtZero()
+    public void PearlAttacksAboveLeftAndPays50AtZero()
     {
         Given.Player();
         Pearl p = Scene.PearlAt(3, LP: 15);
@@ -222,7 +222,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void E8_PandamanGivesOneRewardOrAFruitOfferAndGoes()
+    public void PandamanGivesOneRewardOrAFruitOfferAndGoes()
     {
         var seen = new System.Collections.Generic.HashSet<string>();
         for (int seed = 0; seen.Count < 4 && seed < 40; seed++)
@@ -241,7 +241,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void E9_AvildaTeleportsUnderThePlayerStrikesAndPaysAtZero()
+    public void AvildaTeleportsUnderThePlayerStrikesAndPaysAtZero()
     {
         Given.Player();
         AvildaAnimations a = Scene.Avilda(5, LP: 15, tiempoMAX: 1);
@@ -269,7 +269,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void E10_ObstacleShowsItsLPRevealsItsObjectAndOffensiveOnesHurt()
+    public void ObstacleShowsItsLPRevealsItsObjectAndOffensiveOnesHurt()
     {
         Given.Player();
         Obstacle o = Scene.ObstacleAt(3, LP: 15, ofensive: true, ATK: 1);
@@ -288,7 +288,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void E11_BossShotFliesByTheEnemyHurtsExplodesAndClashes()
+    public void BossShotFliesByTheEnemyHurtsExplodesAndClashes()
     {
         Given.Player();
         Scene.EnemyAt(6);
@@ -313,7 +313,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void E11_BulletHakiClashCannonBallExplosionAndSpikes()
+    public void BulletHakiClashCannonBallExplosionAndSpikes()
     {
         Given.Player();
         Enemy e = Scene.EnemyAt(2);
@@ -371,7 +371,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void F37_PlayerShotFliesByFacingAndTheWeakerClashingShotGoes()
+    public void PlayerShotFliesByFacingAndTheWeakerClashingShotGoes()
     {
         Given.Player();
         Enemy e = Scene.EnemyAt(9, ATK: 20);
@@ -399,7 +399,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void F37_ExplosiveAttacksLeaveTheirBlastWhichLastsItsTime()
+    public void ExplosiveAttacksLeaveTheirBlastWhichLastsItsTime()
     {
         Given.Player();
         Scene.EnemyAt(4);
@@ -418,7 +418,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void F37_SpecialShotFallsByFacingLeavesGrassAndStopsOnAnArrow()
+    public void SpecialShotFallsByFacingLeavesGrassAndStopsOnAnArrow()
     {
         Given.Player();
         Host.Keys("Right");
@@ -440,7 +440,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void F37_MaguSpecialSendsMeteorsDownLeftAndRight()
+    public void MaguSpecialSendsMeteorsDownLeftAndRight()
     {
         Given.Player();
         Scene.Spawn(Scene.MaguSpecial(6), 2);
@@ -455,7 +455,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void F37_AttackBoxHurtsOnlyTheEnemyTouchedOnceAContact()
+    public void AttackBoxHurtsOnlyTheEnemyTouchedOnceAContact()
     {
         Given.Player();
         Enemy e = Scene.EnemyAt(4, LP: 50, DEF: 5, doriki: 1);
