@@ -383,10 +383,10 @@ public class EnemyTests
 
         Host.Keys("Right");
         shot = Scene.Spawn(Scene.PlayerShot(6), 2);
-        GameObject boss = Scene.Spawn(Scene.EnemyShot(20, speed: 0), 4);
+        GameObject bossShot = Scene.Spawn(Scene.EnemyShot(20, speed: 0), 4);
         Engine.Step(20);
         Assert.True(shot == null);
-        Assert.False(boss == null);
+        Assert.False(bossShot == null);
 
         e.ATK = 5;
         shot = Scene.Spawn(Scene.PlayerShot(6), 5);
