@@ -126,11 +126,11 @@ public class SmokerMovement : MonoBehaviour
     public void SmokeStorm()
     {
         speed = 0;
-        GameObject go = Instantiate(smokeStorm, this.transform.position, Quaternion.identity);
-        GameObject go2 = Instantiate(smokeStorm, this.transform.position, Quaternion.identity);
+        GameObject rightStorm = Instantiate(smokeStorm, this.transform.position, Quaternion.identity);
+        GameObject leftStorm = Instantiate(smokeStorm, this.transform.position, Quaternion.identity);
         // Two storms half a unit to each side of the boss.
-        go.transform.position = new Vector3(enemy.transform.position.x + 0.5f, enemy.transform.position.y, enemy.transform.position.z);
-        go2.transform.position = new Vector3(enemy.transform.position.x - 0.5f, enemy.transform.position.y, enemy.transform.position.z);
+        rightStorm.transform.position = new Vector3(enemy.transform.position.x + 0.5f, enemy.transform.position.y, enemy.transform.position.z);
+        leftStorm.transform.position = new Vector3(enemy.transform.position.x - 0.5f, enemy.transform.position.y, enemy.transform.position.z);
     }
 
     public void SmokeGround()
