@@ -113,22 +113,22 @@ public class HelperMove : MonoBehaviour
     {
         // Each distance attack roots the ally by setting speed to 0 until Move or a trigger exit
         // resets it.
-        GameObject distance = Instantiate(distanceATK, transform.position, Quaternion.identity);
+        Instantiate(distanceATK, transform.position, Quaternion.identity);
         speed = 0f;
     }
     public void DistanceATK2()
     {
-        GameObject distance2 = Instantiate(distanceATK2, transform.position, Quaternion.identity);
+        Instantiate(distanceATK2, transform.position, Quaternion.identity);
         speed = 0f;
     }
     public void DistanceATK3()
     {
-        GameObject distance3 = Instantiate(distanceATK3, transform.position, Quaternion.identity);
+        Instantiate(distanceATK3, transform.position, Quaternion.identity);
         speed = 0f;
     }
     public void DistanceATK4()
     {
-        GameObject distance4 = Instantiate(distanceATK4, transform.position, Quaternion.identity);
+        Instantiate(distanceATK4, transform.position, Quaternion.identity);
         speed = 0f;
     }
 
