@@ -103,35 +103,35 @@ public class HelperAnimator : MonoBehaviour
     {
         // Range with int arguments excludes the upper bound, so this gives 1 to maxInt. With 5,
         // only moves 1 to 5 are possible. With 10, a roll of 6 leaves the current move unchanged.
-        int counter = UnityEngine.Random.Range(1, maxInt+1);
-        if (counter == 1)
+        int number = UnityEngine.Random.Range(1, maxInt+1);
+        if (number == 1)
         {
             moves = 1;
             anim.SetInteger("Move", 1);
         }
-        if (counter == 2)
+        if (number == 2)
         {
             moves = 2;
             anim.SetInteger("Move", 2);
         }
-        if (counter == 3)
+        if (number == 3)
         {
             moves = 3;
             anim.SetInteger("Move", 3);
         }
-        if (counter == 4)
+        if (number == 4)
         {
             moves = 4;
             anim.SetInteger("Move", 4);
         }
-        if (counter == 5)
+        if (number == 5)
         {
             moves = 5;
             anim.SetInteger("Move", 5);
         }
         // Values 7 to 10 set moves but not the Move parameter. They only change the Transformation
         // parameter.
-        if (counter == 7)
+        if (number == 7)
         {
             moves = 7;
             if (canTransform == true)
@@ -139,7 +139,7 @@ public class HelperAnimator : MonoBehaviour
                 anim.SetInteger("Transformation", 1);
             }
         }
-        if (counter == 8)
+        if (number == 8)
         {
             moves = 8;
             if (canTransform == true)
@@ -147,7 +147,7 @@ public class HelperAnimator : MonoBehaviour
                 anim.SetInteger("Transformation", 2);
             }
         }
-        if (counter == 9)
+        if (number == 9)
         {
             moves = 9;
             if (canTransform == true)
@@ -155,7 +155,7 @@ public class HelperAnimator : MonoBehaviour
                 anim.SetInteger("Transformation", 3);
             }
         }
-        if (counter == 10)
+        if (number == 10)
         {
             moves = 10;
             if (canTransform == true)
