@@ -35,14 +35,14 @@ public static partial class Scene
     {
         GameObject g = Obj(controller.Name);
         g.Add(controller);
-        WireFruits1(g);
-        WireFruits2(g);
-        WireFruits3(g);
+        WireGomuToJiki(g);
+        WireRyouToHana(g);
+        WireMeraToNeko(g);
         Attacks(g);
         return Prefab(g);
     }
 
-    static partial void WireFruits1(GameObject fruit);
-    static partial void WireFruits2(GameObject fruit);
-    static partial void WireFruits3(GameObject fruit);
+    static partial void WireGomuToJiki(GameObject fruit);
+    static partial void WireRyouToHana(GameObject fruit);
+    static partial void WireMeraToNeko(GameObject fruit);
 }

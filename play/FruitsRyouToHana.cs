@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static partial class Scene
 {
-    static partial void WireFruits2(GameObject fruit)
+    static partial void WireRyouToHana(GameObject fruit)
     {
         switch (fruit.GetComponent<MonoBehaviour>())
         {

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public static partial class Scene
 {
-    static partial void WireFruits1(GameObject fruit)
+    static partial void WireGomuToJiki(GameObject fruit)
     {
         switch (fruit.GetComponent<MonoBehaviour>())
         {

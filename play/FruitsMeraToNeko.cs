@@ -28,7 +28,7 @@ public static partial class Scene
         return Prefab(limit.gameObject);
     }
 
-    static partial void WireFruits3(GameObject fruit)
+    static partial void WireMeraToNeko(GameObject fruit)
     {
         switch (fruit.GetComponent<MonoBehaviour>())
         {
@@ -48,7 +48,7 @@ public static partial class Scene
                 neko.powerUp = FormSeconds;
                 neko.zoanForm = ZoanForm("Jaguar");
                 break;
-            // The zoan fruits of parts 1 and 2, unless their own wiring gave them a form.
+            // The zoan fruits from Gomu to Hana, unless their own wiring gave them a form.
             case ToriTori_Phoenix tori when tori.zoanForm == null:
                 tori.zoanForm = ZoanForm("Phoenix", fly: true, canShoot: true);
                 break;
