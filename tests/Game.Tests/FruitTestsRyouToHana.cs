@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Devil fruits 13-24 (jobs F13-F24), each eaten through the story scene's offer.</summary>
-public class FruitTests2
+public class FruitTestsRyouToHana
 {
     static PlayerStats P => PlayerStats.Instance;
     static Animator Anim => PlayerAnimator.instance.anim;

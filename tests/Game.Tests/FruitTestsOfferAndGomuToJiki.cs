@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class FruitTests1
+public class FruitTestsOfferAndGomuToJiki
 {
     static PlayerStats P => PlayerStats.Instance;
     static Animator Anim => PlayerAnimator.instance.anim;
