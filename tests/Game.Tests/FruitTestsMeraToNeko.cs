@@ -46,7 +46,7 @@ public class FruitTestsMeraToNeko
     }
 
     [Fact]
-    public void F25_MeraMera_LogiaHidarumaHikenFireFallEntei()
+    public void MeraMera_LogiaHidarumaHikenFireFallEntei()
     {
         MeraMeraNoMi mera = Eat<MeraMeraNoMi>(25);
         Assert.True(P.logiaAkumaNoMi);
@@ -87,7 +87,7 @@ public class FruitTestsMeraToNeko
     }
 
     [Fact]
-    public void F26_ShiroShiro_WallsCrewReArmCannonBallBigFather()
+    public void ShiroShiro_WallsCrewReArmCannonBallBigFather()
     {
         ShiroShiroNoMi shiro = Eat<ShiroShiroNoMi>(26);
         Host.Keys("S+Up");
@@ -118,7 +118,7 @@ public class FruitTestsMeraToNeko
     }
 
     [Fact]
-    public void F27_ToshiToshi_AgeMovesAndTheKidFormEnds()
+    public void ToshiToshi_AgeMovesAndTheKidFormEnds()
     {
         ToshiToshiNoMi toshi = Eat<ToshiToshiNoMi>(27);
         Host.Keys("S+Q");
@@ -152,7 +152,7 @@ public class FruitTestsMeraToNeko
     }
 
     [Fact]
-    public void F28_RyouRyouPtera_HybridEndsHeadWaveAndZoanForm()
+    public void RyouRyouPtera_HybridEndsHeadWaveAndZoanForm()
     {
         RyouRyouPtedodactilo ptera = Eat<RyouRyouPtedodactilo>(28);
         Host.Keys("Q+Up");
@@ -190,7 +190,7 @@ public class FruitTestsMeraToNeko
     }
 
     [Fact]
-    public void F29_BaraBara_PunchFootAxeFestival()
+    public void BaraBara_PunchFootAxeFestival()
     {
         BaraBaraNoMi bara = Eat<BaraBaraNoMi>(29);
         Host.Keys("S+Down");
@@ -218,7 +218,7 @@ public class FruitTestsMeraToNeko
     }
 
     [Fact]
-    public void F30_ZushiZushi_GravityOverTheEnemyMeteorsTygerDebris()
+    public void ZushiZushi_GravityOverTheEnemyMeteorsTygerDebris()
     {
         ZushiZushiNoMi zushi = Eat<ZushiZushiNoMi>(30);
         Host.Keys("S+Down"); // no enemy: nothing to fall on, nothing spent
@@ -251,7 +251,7 @@ public class FruitTestsMeraToNeko
     }
 
     [Fact]
-    public void F31_MokuMoku_LogiaPunchFallStormSnake()
+    public void MokuMoku_LogiaPunchFallStormSnake()
     {
         MokuMokuNoMi moku = Eat<MokuMokuNoMi>(31);
         Assert.True(P.logiaAkumaNoMi);
@@ -279,7 +279,7 @@ public class FruitTestsMeraToNeko
     }
 
     [Fact]
-    public void F32_HoroHoro_MiniNegativeBigArmy()
+    public void HoroHoro_MiniNegativeBigArmy()
     {
         HoroHoroNoMi horo = Eat<HoroHoroNoMi>(32);
         Host.Keys("S+Down");
@@ -306,7 +306,7 @@ public class FruitTestsMeraToNeko
     }
 
     [Fact]
-    public void F33_HoruHoru_ChangeGenderHealTensionDeathWink()
+    public void HoruHoru_ChangeGenderHealTensionDeathWink()
     {
         HoruHoruNoMi horu = Eat<HoruHoruNoMi>(33);
         Host.Keys("S+Right");
@@ -332,7 +332,7 @@ public class FruitTestsMeraToNeko
     }
 
     [Fact]
-    public void F34_MochiMochi_IntangibleWhileSHeldGattlingTokiZanGiriDonut()
+    public void MochiMochi_IntangibleWhileSHeldGattlingTokiZanGiriDonut()
     {
         MochiMochiNoMi mochi = Eat<MochiMochiNoMi>(34);
         Host.Keys("S", 60);
@@ -371,7 +371,7 @@ public class FruitTestsMeraToNeko
     }
 
     [Fact]
-    public void F35_NekoNekoJaguar_HybridEndsClawTailAndAWalkingForm()
+    public void NekoNekoJaguar_HybridEndsClawTailAndAWalkingForm()
     {
         NekoNekoJaguar neko = Eat<NekoNekoJaguar>(35);
         Host.Keys("Q+Up");
@@ -408,7 +408,7 @@ public class FruitTestsMeraToNeko
     }
 
     [Fact]
-    public void F36_BeastFormFliesShootsReturnsThePlayerAndItsTimeIsBought()
+    public void BeastFormFliesShootsReturnsThePlayerAndItsTimeIsBought()
     {
         RyouRyouPtedodactilo ptera = Eat<RyouRyouPtedodactilo>(28);
         BuyAll(ptera);

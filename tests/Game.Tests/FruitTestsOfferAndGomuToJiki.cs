@@ -43,7 +43,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F0_OfferRollsEatsAndSells()
+    public void OfferRollsEatsAndSells()
     {
         Story s = Scene.Story(3);
         Host.Run("click GenderCharacter.MaleSummon");
@@ -67,7 +67,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F0_SecondFruitRemovesTheControllersAndYamiResetAllowsAnother()
+    public void SecondFruitRemovesTheControllersAndYamiResetAllowsAnother()
     {
         Eat(4);
         Assert.True(P.logiaAkumaNoMi);
@@ -93,7 +93,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F1_12_TiersRefusedWithoutDorikiAndControllersGoAtASecondFruit()
+    public void TiersRefusedWithoutDorikiAndControllersGoAtASecondFruit()
     {
         for (int id = 1; id <= 12; id++)
         {
@@ -119,7 +119,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F1_GomuPistolGearsHakiGearsAndGearTime()
+    public void GomuPistolGearsHakiGearsAndGearTime()
     {
         Eat(1);
         var gomu = (GomuGomuNoMi)Host.Live("GomuGomuNoMi");
@@ -178,7 +178,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F2_PhoenixHybridGuardFallAndFormTime()
+    public void PhoenixHybridGuardFallAndFormTime()
     {
         Eat(2);
         var phoenix = (ToriTori_Phoenix)Host.Live("ToriTori_Phoenix");
@@ -214,7 +214,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F3_SeiryuHybridBreathCloudAndFormTime()
+    public void SeiryuHybridBreathCloudAndFormTime()
     {
         Eat(3);
         var seiryu = (Uo_Uo_No_Mi_ModelSeiryu)Host.Live("Uo_Uo_No_Mi_ModelSeiryu");
@@ -254,7 +254,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F4_MaguLogiaPunchAndVolcano()
+    public void MaguLogiaPunchAndVolcano()
     {
         Eat(4);
         Assert.True(P.logiaAkumaNoMi);
@@ -274,7 +274,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F5_DoruLockWallAndArmourTime()
+    public void DoruLockWallAndArmourTime()
     {
         Eat(5);
         var doru = (DoruDoruNoMi)Host.Live("DoruDoruNoMi");
@@ -300,7 +300,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F6_GuraPunchAndQuakeAtEveryEnemy()
+    public void GuraPunchAndQuakeAtEveryEnemy()
     {
         Eat(6);
         Host.Keys("S");
@@ -321,7 +321,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F7_YamiLiberationSpendsAnAbsorption()
+    public void YamiLiberationSpendsAnAbsorption()
     {
         Eat(7);
         Host.Keys("S+Right");
@@ -346,7 +346,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F8_SoruSoulsPawnAndRandomHomie()
+    public void SoruSoulsPawnAndRandomHomie()
     {
         Eat(8);
         var soru = (SoruSoruNoMi)Host.Live("SoruSoruNoMi");
@@ -372,7 +372,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F9_HieLogiaPunchAndIceAge()
+    public void HieLogiaPunchAndIceAge()
     {
         Eat(9);
         Assert.True(P.logiaAkumaNoMi);
@@ -391,7 +391,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F10_KageShadowsAndZombie()
+    public void KageShadowsAndZombie()
     {
         Eat(10);
         var kage = (KagekageNoMi)Host.Live("KagekageNoMi");
@@ -413,7 +413,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F11_PikaSwordAndMirrorsThatCarryThePlayer()
+    public void PikaSwordAndMirrorsThatCarryThePlayer()
     {
         Eat(11);
         Assert.True(P.logiaAkumaNoMi);
@@ -447,7 +447,7 @@ public class FruitTestsOfferAndGomuToJiki
     }
 
     [Fact]
-    public void F12_JikiMetalsAndSummons()
+    public void JikiMetalsAndSummons()
     {
         Eat(12);
         var jiki = (JikiJikiNoMi)Host.Live("JikiJikiNoMi");

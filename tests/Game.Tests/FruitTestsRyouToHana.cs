@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Devil fruits 13-24 (jobs F13-F24), each eaten through the story scene's offer.</summary>
+/// <summary>Devil fruits 13-24, each eaten through the story scene's offer.</summary>
 public class FruitTestsRyouToHana
 {
     static PlayerStats P => PlayerStats.Instance;
@@ -48,7 +48,7 @@ public class FruitTestsRyouToHana
     }
 
     [Fact]
-    public void F13_RyouRyouHybridEndsClawsTailRumbleBallAndZoan()
+    public void RyouRyouHybridEndsClawsTailRumbleBallAndZoan()
     {
         var f = Eat<RyouRyouNoMi>(13);
         Host.Keys("Q+Up");
@@ -105,7 +105,7 @@ public class FruitTestsRyouToHana
     }
 
     [Fact]
-    public void F14_NikyuPunchIsFreePainRefillsLPAndStaminaGatesTiers()
+    public void NikyuPunchIsFreePainRefillsLPAndStaminaGatesTiers()
     {
         var f = Eat<NikyuNikyuNoMi>(14);
         Host.Keys("S+Left");
@@ -136,7 +136,7 @@ public class FruitTestsRyouToHana
     }
 
     [Fact]
-    public void F15_OpeRoomPutsAHeartOnTheEnemyThatStrikesItWhenTouched()
+    public void OpeRoomPutsAHeartOnTheEnemyThatStrikesItWhenTouched()
     {
         var f = Eat<OpeOpeNoMi>(15);
         Enemy target = Scene.EnemyAt(12);
@@ -178,7 +178,7 @@ public class FruitTestsRyouToHana
     }
 
     [Fact]
-    public void F16_GoroIsLogiaStrikesAboveTheEnemyAndThrowsTheBallAhead()
+    public void GoroIsLogiaStrikesAboveTheEnemyAndThrowsTheBallAhead()
     {
         var f = Eat<GoroGoroNoMi>(16);
         Host.Keys("S+Down"); // no enemy: nothing to strike, nothing spent
@@ -212,7 +212,7 @@ public class FruitTestsRyouToHana
     }
 
     [Fact]
-    public void F17_DokuHydraIsFreeAndTheVenomDemonEndsAfterTiempoMax()
+    public void DokuHydraIsFreeAndTheVenomDemonEndsAfterTiempoMax()
     {
         var f = Eat<DokuDokuNoMi>(17);
         Host.Keys("S+Right");
@@ -245,7 +245,7 @@ public class FruitTestsRyouToHana
     }
 
     [Fact]
-    public void F18_WaraDollsAreFreeTheSwordIsBoughtAndTheStrawFormGivesThePlayerBack()
+    public void WaraDollsAreFreeTheSwordIsBoughtAndTheStrawFormGivesThePlayerBack()
     {
         var f = Eat<WaraWaraNoMi>(18);
         Host.Keys("S+Down");
@@ -272,7 +272,7 @@ public class FruitTestsRyouToHana
     }
 
     [Fact]
-    public void F19_UtaLyricsAreFreeTheCloudSitsAboveAndTotMusicaStaysLocked()
+    public void UtaLyricsAreFreeTheCloudSitsAboveAndTotMusicaStaysLocked()
     {
         var f = Eat<UtaUtaNoMi>(19);
         Host.Keys("S+Down");
@@ -293,7 +293,7 @@ public class FruitTestsRyouToHana
     }
 
     [Fact]
-    public void F20_ItoStringsFromTheAttackCircleAndTheWebOnTheFacingSide()
+    public void ItoStringsFromTheAttackCircleAndTheWebOnTheFacingSide()
     {
         var f = Eat<ItoItoNoMi>(20);
         Host.Keys("S+Up");
@@ -315,7 +315,7 @@ public class FruitTestsRyouToHana
     }
 
     [Fact]
-    public void F21_BariBarrierOnTheFacingSidePunchAndDome()
+    public void BariBarrierOnTheFacingSidePunchAndDome()
     {
         var f = Eat<BariBariNoMi>(21);
         Host.Keys("Left");
@@ -337,7 +337,7 @@ public class FruitTestsRyouToHana
     }
 
     [Fact]
-    public void F22_MeroCharmIsFreeNoLogiaKissAndAirArrow()
+    public void MeroCharmIsFreeNoLogiaKissAndAirArrow()
     {
         var f = Eat<MeroMeroNoMi>(22);
         Host.Keys("S+Down");
@@ -360,7 +360,7 @@ public class FruitTestsRyouToHana
     }
 
     [Fact]
-    public void F23_SunaIsLogiaTornadoesFreeGroundSecoBelowAndTheAirMoveLocked()
+    public void SunaIsLogiaTornadoesFreeGroundSecoBelowAndTheAirMoveLocked()
     {
         var f = Eat<SunaSunaNoMi>(23);
         Host.Keys("S+Up");
@@ -383,7 +383,7 @@ public class FruitTestsRyouToHana
     }
 
     [Fact]
-    public void F24_HanaTreeAheadAndWingsHalveGravityUntilPowerUpRunsOut()
+    public void HanaTreeAheadAndWingsHalveGravityUntilPowerUpRunsOut()
     {
         var f = Eat<HanaHanaNoMi>(24);
         Rigidbody2D body = PlayerMove.Instance.rB2D;
