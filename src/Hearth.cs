@@ -26,7 +26,7 @@ public class Hearth : MonoBehaviour
             // No attack when no Enemy existed during the last Update; the pickup goes either way.
             if (enemy != null)
             {
-                GameObject attackEnemy = Instantiate(attack, enemy.transform.position, Quaternion.identity);
+                Instantiate(attack, enemy.transform.position, Quaternion.identity);
             }
             Destroy(gameObject);
         }
