@@ -168,7 +168,7 @@ public class SoruSoruNoMi : MonoBehaviour
 
                     PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 5;
 
-                    var spirit = Instantiate(pawnWarrior, player.transform.position, Quaternion.identity) as GameObject;
+                    Instantiate(pawnWarrior, player.transform.position, Quaternion.identity);
                 }
             if(souls >= 5)
                 {
@@ -208,7 +208,7 @@ public class SoruSoruNoMi : MonoBehaviour
                     AttackCircle.SetActive(true);
                     PlayerMove.Instance.speed = 0;
 
-                    var zeusStorm1 = Instantiate(zeusStorm, player.transform.position, Quaternion.identity) as GameObject;
+                    Instantiate(zeusStorm, player.transform.position, Quaternion.identity);
                 }
             if(bigHommies == 2)
                 {
@@ -218,7 +218,7 @@ public class SoruSoruNoMi : MonoBehaviour
                     AttackCircle.SetActive(true);
                     PlayerMove.Instance.speed = 0;
 
-                    var prometheusFire1 = Instantiate(prometheusFire, player.transform.position, Quaternion.identity) as GameObject;
+                    Instantiate(prometheusFire, player.transform.position, Quaternion.identity);
                 }
         }
     }
