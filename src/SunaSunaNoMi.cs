@@ -97,8 +97,8 @@ public class SunaSunaNoMi : MonoBehaviour
 
         if(Input.GetKeyDown(KeyCode.S) && Input.GetKey(KeyCode.UpArrow))
         {
-            var little = Instantiate(littleThornadus, player.transform.position, Quaternion.identity) as GameObject;
-            var big = Instantiate(bigThornadus, player.transform.position, Quaternion.identity) as GameObject;
+            Instantiate(littleThornadus, player.transform.position, Quaternion.identity);
+            Instantiate(bigThornadus, player.transform.position, Quaternion.identity);
             
           
         }
@@ -124,7 +124,7 @@ public class SunaSunaNoMi : MonoBehaviour
 
             PlayerMove.Instance.speed = 0;
 
-            var sableSpada = Instantiate(sableslaSpada, player.transform.position, Quaternion.identity) as GameObject;
+            Instantiate(sableslaSpada, player.transform.position, Quaternion.identity);
             
         }
 
