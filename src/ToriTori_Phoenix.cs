@@ -141,7 +141,7 @@ public class ToriTori_Phoenix : MonoBehaviour
             AttackCircle.SetActive(true);
             active = true;
 
-            var guard = Instantiate(phoenixGuard, player.transform.position, Quaternion.identity) as GameObject;
+            Instantiate(phoenixGuard, player.transform.position, Quaternion.identity);
             
             Hibrid();
         }
@@ -159,7 +159,7 @@ public class ToriTori_Phoenix : MonoBehaviour
             AttackCircle.SetActive(true);
             active = true;
             
-            var fall = Instantiate(phoenixFall, player.transform.position, Quaternion.identity) as GameObject;
+            Instantiate(phoenixFall, player.transform.position, Quaternion.identity);
 
             Hibrid();
             // Gravity 10 pulls the player down fast for the dive; set after Hibrid, whose 0.5
@@ -176,7 +176,7 @@ public class ToriTori_Phoenix : MonoBehaviour
         {
             AttackCircle.SetActive(true);
             active = true;
-            var zoan = Instantiate(zoanForm, player.transform.position, Quaternion.identity) as GameObject;
+            Instantiate(zoanForm, player.transform.position, Quaternion.identity);
 
             // The zoan form skips Hibrid and deactivates movement; the timer still runs because
             // active is set.
