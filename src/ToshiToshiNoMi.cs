@@ -107,11 +107,11 @@ public class ToshiToshiNoMi : MonoBehaviour
             // genero matches neither.
             if(PlayerStats.Instance.genero == 0)
             {
-                 var male = Instantiate(maleKid, player.transform.position, Quaternion.identity) as GameObject;
+                 Instantiate(maleKid, player.transform.position, Quaternion.identity);
             }
             if(PlayerStats.Instance.genero == 1)
             {
-                var female = Instantiate(femaleKid, player.transform.position, Quaternion.identity) as GameObject;
+                Instantiate(femaleKid, player.transform.position, Quaternion.identity);
             }
 
         PlayerMove.Instance.Desactivate();
@@ -138,7 +138,7 @@ public class ToshiToshiNoMi : MonoBehaviour
             
             // Spawned at the attack circle, not the player, so it uses wherever the circle
             // currently sits.
-            var regretion = Instantiate(ageRegretion, AttackCircle.transform.position, Quaternion.identity) as GameObject;
+            Instantiate(ageRegretion, AttackCircle.transform.position, Quaternion.identity);
         }
     }
     public void AgeRegretionRoom()
@@ -151,7 +151,7 @@ public class ToshiToshiNoMi : MonoBehaviour
 
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 5;
             
-            var kid = Instantiate(enemyKid, AttackCircle.transform.position, Quaternion.identity) as GameObject;
+            Instantiate(enemyKid, AttackCircle.transform.position, Quaternion.identity);
         }
     }
     public void NikaMitai()
