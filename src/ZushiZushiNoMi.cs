@@ -110,7 +110,7 @@ public class ZushiZushiNoMi : MonoBehaviour
         // something else restores speed.
         if (Input.GetKeyDown(KeyCode.S) && Input.GetKey(KeyCode.LeftArrow) || Input.GetKeyDown(KeyCode.S) && Input.GetKey(KeyCode.RightArrow))
         {
-            GameObject gravityTyger1 = Instantiate(gravityTyger, player.transform.position, Quaternion.identity);
+            Instantiate(gravityTyger, player.transform.position, Quaternion.identity);
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 20f;
             m_Animator.SetBool("StyleAttack", true);
             m_Animator.SetInteger("Type", 1);
