@@ -139,7 +139,7 @@ public class SoruSoruNoMi : MonoBehaviour
 
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 1;
 
-            var death = Instantiate(deathOrLive, player.transform.position, Quaternion.identity) as GameObject;
+            var death = Instantiate(deathOrLive, player.transform.position, Quaternion.identity);
             
             death.transform.parent = player.transform;
         }
@@ -262,7 +262,7 @@ public class SoruSoruNoMi : MonoBehaviour
         if(_randomInt == 1)
         {
            
-           var zeus1 = Instantiate(zeus, player.transform.position, Quaternion.identity) as GameObject;
+           var zeus1 = Instantiate(zeus, player.transform.position, Quaternion.identity);
            // Parented to the player and raised 0.34 above it; z is taken from this object, not the
            // player.
            zeus1.transform.parent = player.transform;
@@ -274,7 +274,7 @@ public class SoruSoruNoMi : MonoBehaviour
         if(_randomInt == 2)
             {
                 
-                var prometheus1 = Instantiate(prometheus, player.transform.position, Quaternion.identity) as GameObject;
+                var prometheus1 = Instantiate(prometheus, player.transform.position, Quaternion.identity);
                 prometheus1.transform.parent = player.transform;
                 prometheus1.transform.position = new Vector3 (player.transform.position.x, player.transform.position.y + 0.34f, transform.position.z);
                 bigHommies = 2;
@@ -291,7 +291,7 @@ public class SoruSoruNoMi : MonoBehaviour
          if(_randomInt == 1)
         {
            
-           var zeus1 = Instantiate(zeusBig, player.transform.position, Quaternion.identity) as GameObject;
+           var zeus1 = Instantiate(zeusBig, player.transform.position, Quaternion.identity);
            zeus1.transform.position = new Vector3 (player.transform.position.x, player.transform.position.y - 0.4f, transform.position.z);
           
 
@@ -299,13 +299,13 @@ public class SoruSoruNoMi : MonoBehaviour
         if(_randomInt == 2)
             {
                 
-                var prometheus1 = Instantiate(prometheusBig, player.transform.position, Quaternion.identity) as GameObject;
+                var prometheus1 = Instantiate(prometheusBig, player.transform.position, Quaternion.identity);
                 prometheus1.transform.position = new Vector3 (player.transform.position.x, player.transform.position.y - 0.4f, transform.position.z);
             }
           if(_randomInt == 3)
             {
                 
-                var tsunami1 = Instantiate(tsunami, player.transform.position, Quaternion.identity) as GameObject;
+                var tsunami1 = Instantiate(tsunami, player.transform.position, Quaternion.identity);
                 tsunami1.transform.position = new Vector3 (player.transform.position.x, player.transform.position.y - 0.4f, transform.position.z);
             }
 

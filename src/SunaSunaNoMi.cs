@@ -148,7 +148,7 @@ public class SunaSunaNoMi : MonoBehaviour
             // bonus; no line here restores it.
             PlayerStats.Instance.totalATK = PlayerStats.Instance.ATK + 10;
             
-            var ground = Instantiate(groundSeco, player.transform.position, Quaternion.identity) as GameObject;
+            var ground = Instantiate(groundSeco, player.transform.position, Quaternion.identity);
 
             // Moved 0.3 below the player so the effect sits at ground level.
             ground.transform.position = new Vector3 (player.transform.position.x, player.transform.position.y - 0.3f, transform.position.z);
@@ -168,7 +168,7 @@ public class SunaSunaNoMi : MonoBehaviour
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 50;
             PlayerStats.Instance.totalATK = PlayerStats.Instance.ATK + 10;
 
-            var sableP = Instantiate(sablePesado, player.transform.position, Quaternion.identity) as GameObject;
+            var sableP = Instantiate(sablePesado, player.transform.position, Quaternion.identity);
 
             sableP.transform.position = new Vector3 (player.transform.position.x, player.transform.position.y - 0.5f, transform.position.z);
         }

@@ -168,7 +168,7 @@ public class ToshiToshiNoMi : MonoBehaviour
 
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 50;
 
-            var nika = Instantiate(nikaPunch, AttackCircle.transform.position, Quaternion.identity) as GameObject;
+            var nika = Instantiate(nikaPunch, AttackCircle.transform.position, Quaternion.identity);
             // Scaled fivefold right after spawning, whatever the prefab's own scale.
             nika.transform.localScale = new Vector3(5f, 5f, 5f); 
             
