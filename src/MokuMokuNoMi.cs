@@ -120,14 +120,14 @@ public class MokuMokuNoMi : MonoBehaviour
             m_Animator.SetInteger("NumberAttack", 2);
             PlayerStats.Instance.stamina -= 20;
             PlayerStats.Instance.totalATK = PlayerStats.Instance.ATK + 10;
-            GameObject mokstorml = Instantiate(mokuStorm, player.transform.position, Quaternion.identity);
-            GameObject mokstornr = Instantiate(mokuStorm, player.transform.position, Quaternion.identity);
+            GameObject rightStorm = Instantiate(mokuStorm, player.transform.position, Quaternion.identity);
+            GameObject leftStorm = Instantiate(mokuStorm, player.transform.position, Quaternion.identity);
             // The two clones sit 0.3 units to either side of the player on x and take z from this
             // controller.
-            mokstorml.transform.position = new Vector3(player.transform.position.x + 0.3f
+            rightStorm.transform.position = new Vector3(player.transform.position.x + 0.3f
                                                   , player.transform.position.y
                                               , transform.position.z);
-            mokstornr.transform.position = new Vector3(player.transform.position.x - 0.3f
+            leftStorm.transform.position = new Vector3(player.transform.position.x - 0.3f
                                                 ,player.transform.position.y
                                                 ,transform.position.z);
         }
