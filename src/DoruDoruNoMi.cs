@@ -137,16 +137,16 @@ public class DoruDoruNoMi : MonoBehaviour
         {
             AttackCircle.SetActive(true);
             PlayerStats.Instance.stamina =  PlayerStats.Instance.stamina -50;
-            GameObject mur = Instantiate(doruCandle, player.transform.position, Quaternion.identity);
+            GameObject candle = Instantiate(doruCandle, player.transform.position, Quaternion.identity);
             if(PlayerMove.Instance.directions==1)
             {
                 // The candle appears 4 units ahead and 2 units up, on the facing side.
-                mur.transform.position = new Vector3(player.transform.position.x-4, player.transform.position.y+2, transform.position.z);
-                mur.transform.localScale = new Vector3(-1,1,1);
+                candle.transform.position = new Vector3(player.transform.position.x-4, player.transform.position.y+2, transform.position.z);
+                candle.transform.localScale = new Vector3(-1,1,1);
             }
             if(PlayerMove.Instance.directions==2)
             {
-                mur.transform.position = new Vector3(player.transform.position.x+4, player.transform.position.y+2, transform.position.z);
+                candle.transform.position = new Vector3(player.transform.position.x+4, player.transform.position.y+2, transform.position.z);
             }
         }
     }
