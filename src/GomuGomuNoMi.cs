@@ -248,8 +248,8 @@ public class GomuGomuNoMi : MonoBehaviour
         if(Input.GetKey(KeyCode.W)&&Input.GetKeyDown(KeyCode.DownArrow))
         {
             PlayerStats.Instance.stamina =  PlayerStats.Instance.stamina -20;  
-            GameObject ex1 = Instantiate(gomuGround, AttackCircle.transform.position, Quaternion.identity);
-            ex1.transform.position = new Vector3(player.transform.position.x, player.transform.position.y-0.2f, player.transform.position.z);
+            GameObject ground = Instantiate(gomuGround, AttackCircle.transform.position, Quaternion.identity);
+            ground.transform.position = new Vector3(player.transform.position.x, player.transform.position.y-0.2f, player.transform.position.z);
         }
     }
     public void EyePopOut()
