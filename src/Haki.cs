@@ -138,7 +138,7 @@ public class Haki : MonoBehaviour
         m_Animator = PlayerAnimator.instance.anim;
         if (Input.GetKeyDown(KeyCode.H))
         {
-            GameObject haoshokuHaki1 = Instantiate(haoshokuHaki, player.transform.position, Quaternion.identity);
+            Instantiate(haoshokuHaki, player.transform.position, Quaternion.identity);
             PlayerStats.Instance.stamina = PlayerStats.Instance.stamina - 85f;
             PlayerStats.Instance.ATK = PlayerStats.Instance.ATK + 100;
             PlayerStats.Instance.haki = true;
