@@ -24,22 +24,29 @@ public class AttackPlayer : MonoBehaviour
     //when player toush enemy attack, lost LP
     public void OnTriggerEnter2D(Collider2D collision)
     {
-        // Only the enemy touched is hurt, through whichever of Enemy, MinionEnemy and MinionRange
-        // it holds.
         if(collision.gameObject.tag == "Enemy")
         {
-            if (collision.GetComponent<Enemy>() != null)
-            {
-                collision.GetComponent<Enemy>().LoseLP();
-            }
-            if (collision.GetComponent<MinionEnemy>() != null)
-            {
-                collision.GetComponent<MinionEnemy>().getHurt();
-            }
-            if (collision.GetComponent<MinionRange>() != null)
-            {
-                collision.GetComponent<MinionRange>().getHurt();
-            }
+            HurtEnemy(collision);
+        }
+    }
+
+    /// <summary>
+    /// Hurts only the enemy touched, through whichever of Enemy, MinionEnemy and MinionRange it
+    /// holds.
+    /// </summary>
+    public static void HurtEnemy(Collider2D collision)
+    {
+        if (collision.GetComponent<Enemy>() != null)
+        {
+            collision.GetComponent<Enemy>().LoseLP();
+        }
+        if (collision.GetComponent<MinionEnemy>() != null)
+        {
+            collision.GetComponent<MinionEnemy>().getHurt();
+        }
+        if (collision.GetComponent<MinionRange>() != null)
+        {
+            collision.GetComponent<MinionRange>().getHurt();
         }
     }
     /// <summary>

@@ -51,19 +51,8 @@ public class SpecialShoot : MonoBehaviour
     {
         if (collision.gameObject.tag == "Enemy")
         {
-            // Damages the enemy that was hit, through whichever of the three it holds.
-            if (collision.GetComponent<Enemy>() != null)
-            {
-                collision.GetComponent<Enemy>().LoseLP();
-            }
-            if (collision.GetComponent<MinionEnemy>() != null)
-            {
-                collision.GetComponent<MinionEnemy>().getHurt();
-            }
-            if (collision.GetComponent<MinionRange>() != null)
-            {
-                collision.GetComponent<MinionRange>().getHurt();
-            }
+            // Damages the enemy that was hit, as the attack box does.
+            AttackPlayer.HurtEnemy(collision);
         }
         if (collision.gameObject.tag == "Ground")
         {
